@@ -1,0 +1,33 @@
+using XUtliPoolLib;
+using UnityEngine;
+using XMainClient.UI;
+
+namespace XMainClient
+{
+	internal class Process_PtcG2C_DragonSoulSkillNtf
+	{
+        public static void Process(PtcG2C_DragonSoulSkillNtf roPtc)
+		{
+			XEntity entity = XSingleton<XEntityMgr>.singleton.GetEntity(roPtc.Data.roleid);
+			bool flag = entity == null || !entity.IsVisible || !entity.IsInnerCamera;
+			if (!flag)
+			{
+				bool flag2 = entity is XRole;
+				if (flag2)
+				{
+					DragonSoulSkillList.RowData soulSkillInfo = XDragonSpiritDocument.Doc.GetSoulSkillInfo(roPtc.Data.skillhash);
+					bool flag3 = soulSkillInfo == null;
+					if (!flag3)
+					{
+						(entity as XRole).PlayGotDragonSoulBuffEffect(soulSkillInfo.Effect);
+						bool isPlayer = entity.IsPlayer;
+						if (isPlayer)
+						{
+							XSingleton<UiUtility>.singleton.ShowSystemTip(XSingleton<XStringTable>.singleton.GetString(soulSkillInfo.Words), "fece00");
+						}
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+using XUtliPoolLib;
+using XMainClient.UI;
+using TALNEVEX;
+using MessageID;
+
+namespace XMainClient
+{
+	internal class Process_RpcC2G_CombineShopRequest
+	{
+		public static void OnReply(CombineShopRequestArg oArg, CombineShopRequestRes oRes)
+		{
+		}
+
+        public static void OnTimeout(CombineShopRequestArg oArg)
+		{
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+using XUtliPoolLib;
+using XMainClient.UI;
+using TALNEVEX;
+using MessageID;
+
+namespace XMainClient
+{
+	internal class Process_RpcC2G_EquipReforge
+	{
+        public static void OnReply(EquipReforgeArg oArg, EquipReforgeRes oRes)
+		{
+			XEquipReforgeDoc.Doc.OnEquipReforgeBack(oArg.opType, oRes);
+		}
+
+        public static void OnTimeout(EquipReforgeArg oArg)
+		{
+		}
+	}
+}

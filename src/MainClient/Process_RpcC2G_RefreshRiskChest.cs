@@ -1,0 +1,20 @@
+using UnityEngine;
+using XUtliPoolLib;
+using XMainClient.UI;
+using TALNEVEX;
+using MessageID;
+
+namespace XMainClient
+{
+	internal class Process_RpcC2G_RefreshRiskChest
+	{
+        public static void OnReply(EmptyData oArg, RefreshRiskChestRes oRes)
+		{
+			XSuperRiskDocument.Doc.OnReqRefreshChestBack(oRes);
+		}
+
+        public static void OnTimeout(EmptyData oArg)
+		{
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using XUtliPoolLib;
+using XMainClient.UI;
+using TALNEVEX;
+using MessageID;
+
+namespace XMainClient
+{
+	internal class Process_RpcC2M_TopDragonNestDonate
+	{
+		public static void OnReply(TopDragonNestDonateArg oArg, TopDragonNestDonateRes oRes)
+		{
+			XDragonNestDocument specificDocument = XDocuments.GetSpecificDocument<XDragonNestDocument>(XDragonNestDocument.uuID);
+			bool flag = specificDocument != null;
+			if (flag)
+			{
+				specificDocument.TopDNInfoReply(oArg, oRes);
+			}
+		}
+
+        public static void OnTimeout(TopDragonNestDonateArg oArg)
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace XMainClient
+{
+    public class AttributeSeq
+    {
+        public uint AttributeID;
+        public uint Num;
+
+        public AttributeSeq()
+        {
+        }
+    }
+}

@@ -1,0 +1,125 @@
+using Onemore.Protobuf;
+namespace TALNEVEX
+{
+    public sealed class DragonSoulOperatorRes : IMessage
+    {
+        private DragonSoulInfo __info = null;
+        private ErrorCode __error;
+        private bool __errorSpecified;
+        private int _size;
+        public DragonSoulInfo info
+        {
+            get
+            {
+                return __info;
+            }
+            set
+            {
+                this.__info = value;
+            }
+        }
+        public bool infoSpecified
+        {
+            get
+            {
+                return __info != null;
+            }
+        }
+        public ErrorCode error
+        {
+            get
+            {
+                return this.__error;
+            }
+            set
+            {
+                this.__error = value;
+                this.__errorSpecified = true;
+            }
+        }
+        public bool errorSpecified
+        {
+            get
+            {
+                return this.__errorSpecified;
+            }
+            set
+            {
+                this.__errorSpecified = value;
+            }
+        }
+        public void WriteTo(OutputStream _output)
+        {
+            if (_size == 0)
+            {
+                this.CalculateSize();
+            }
+            if (this.infoSpecified)
+            {
+                _output.WriteTag(10u);
+                _output.WriteLength(this.__info.GetSize());
+                this.__info.WriteTo(_output);
+            }
+            if (this.errorSpecified)
+            {
+                _output.WriteTag(16u);
+                _output.WriteEnum((int)this.__error);
+            }
+        }
+        public void ReadFrom(InputStream _input)
+        {
+            uint tag;
+            while ((tag = _input.ReadTag()) != 0u)
+            {
+                this.ReadOneField(_input, tag);
+            }
+        }
+        internal void InternalReadFrom(InputStream _input)
+        {
+            int num = _input.ReadLength();
+            long position = _input.Position + (long)num;
+            while (_input.Position < position)
+            {
+                uint tag = _input.ReadTag();
+                this.ReadOneField(_input, tag);
+            }
+        }
+        private void ReadOneField(InputStream _input, uint _tag)
+        {
+            WireFormat.WireType tagWireType = WireFormat.GetTagWireType(_tag);
+            switch (WireFormat.GetTagFieldNumber(_tag))
+            {
+                case 1:
+                    if (@info == null)
+                    {
+                        @info = new DragonSoulInfo();
+                    }
+                    this.@info.InternalReadFrom(_input);
+                    return;
+                case 2:
+                    this.error = (ErrorCode)_input.ReadEnum();
+                    return;
+                default:
+                    _input.SkipField(tagWireType);
+                    return;
+            }
+        }
+        public int GetSize()
+        {
+            return this._size;
+        }
+        public int CalculateSize()
+        {
+            this._size = 0;
+            if (this.infoSpecified)
+            {
+                this._size += 1 + this.__info.CalculateSize() + OutputStream.ComputeLengthSize(this.__info.GetSize());
+            }
+            if (this.errorSpecified)
+            {
+                this._size += 1 + OutputStream.ComputeEnumSize((int)this.__error);
+            }
+            return this._size;
+        }
+    }
+}
