@@ -1,6 +1,6 @@
 namespace TALNEVEX
 {
-	public sealed class BattlePassInfoRes : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassInfoRes : Onemore.Protobuf.IMessage
 	{
 		private ErrorCode __error_code;
 		private bool __error_codeSpecified;
@@ -238,7 +238,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -294,7 +294,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -303,7 +303,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -314,10 +314,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -342,7 +342,7 @@ namespace TALNEVEX
 				}
 				case 5:
 				{
-					if (_wireType == Elmetor.Protobuf.WireFormat.WireType.LengthDelimited)
+					if (_wireType == Onemore.Protobuf.WireFormat.WireType.LengthDelimited)
 					{
 						int length = _input.ReadLength();
 						long limit = _input.Position + length;
@@ -398,25 +398,25 @@ namespace TALNEVEX
 			if (this.error_codeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
 				}
 			}
 			if (this.levelSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
 				}
 			}
 			if (this.expSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__exp);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__exp);
 				}
 			}
 			if (this.battle_pass_typeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__battle_pass_type);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__battle_pass_type);
 				}
 			}
 			if (this.reward_listSpecified)
@@ -426,33 +426,33 @@ namespace TALNEVEX
 				for (int i = 0; i < this.__reward_list.Count; i++)
 				{
 					uint element = this.__reward_list[i];
-					this.__reward_list__packed_size += Elmetor.Protobuf.OutputStream.ComputeUInt32Size(element);
+					this.__reward_list__packed_size += Onemore.Protobuf.OutputStream.ComputeUInt32Size(element);
 				}
-				_size = 1 + this.__reward_list__packed_size + Elmetor.Protobuf.OutputStream.ComputeLengthSize(this.__reward_list__packed_size);
+				_size = 1 + this.__reward_list__packed_size + Onemore.Protobuf.OutputStream.ComputeLengthSize(this.__reward_list__packed_size);
 				this._size += _size;
 			}
 			if (this.start_timeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__start_time);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__start_time);
 				}
 			}
 			if (this.end_timeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__end_time);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__end_time);
 				}
 			}
 			if (this.season_idSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__season_id);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__season_id);
 				}
 			}
 			if (this.weekSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__week);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__week);
 				}
 			}
 			return this._size;
@@ -461,7 +461,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassBuyPassArg : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassBuyPassArg : Onemore.Protobuf.IMessage
 	{
 		private uint __pass_cfg_id;
 		private bool __pass_cfg_idSpecified;
@@ -492,7 +492,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -503,7 +503,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -512,7 +512,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -523,10 +523,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -553,7 +553,7 @@ namespace TALNEVEX
 			if (this.pass_cfg_idSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__pass_cfg_id);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__pass_cfg_id);
 				}
 			}
 			return this._size;
@@ -562,7 +562,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassBuyPassRes : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassBuyPassRes : Onemore.Protobuf.IMessage
 	{
 		private ErrorCode __error_code;
 		private bool __error_codeSpecified;
@@ -620,7 +620,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -636,7 +636,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -645,7 +645,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -656,10 +656,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -691,13 +691,13 @@ namespace TALNEVEX
 			if (this.error_codeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
 				}
 			}
 			if (this.pass_typeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__pass_type);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__pass_type);
 				}
 			}
 			return this._size;
@@ -706,7 +706,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassBuyLevelArg : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassBuyLevelArg : Onemore.Protobuf.IMessage
 	{
 		private uint __level;
 		private bool __levelSpecified;
@@ -737,7 +737,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -748,7 +748,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -757,7 +757,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -768,10 +768,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -798,7 +798,7 @@ namespace TALNEVEX
 			if (this.levelSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
 				}
 			}
 			return this._size;
@@ -807,7 +807,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassBuyLevelRes : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassBuyLevelRes : Onemore.Protobuf.IMessage
 	{
 		private ErrorCode __error_code;
 		private bool __error_codeSpecified;
@@ -892,7 +892,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -913,7 +913,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -922,7 +922,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -933,10 +933,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -973,19 +973,19 @@ namespace TALNEVEX
 			if (this.error_codeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
 				}
 			}
 			if (this.levelSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
 				}
 			}
 			if (this.expSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__exp);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__exp);
 				}
 			}
 			return this._size;
@@ -994,7 +994,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassTakeRewardArg : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassTakeRewardArg : Onemore.Protobuf.IMessage
 	{
 		private uint __reward_id;
 		private bool __reward_idSpecified;
@@ -1025,7 +1025,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -1036,7 +1036,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -1045,7 +1045,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -1056,10 +1056,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -1086,7 +1086,7 @@ namespace TALNEVEX
 			if (this.reward_idSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__reward_id);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__reward_id);
 				}
 			}
 			return this._size;
@@ -1095,7 +1095,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassTakeRewardRes : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassTakeRewardRes : Onemore.Protobuf.IMessage
 	{
 		private ErrorCode __error_code;
 		private bool __error_codeSpecified;
@@ -1153,7 +1153,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -1169,7 +1169,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -1178,7 +1178,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -1189,10 +1189,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -1224,13 +1224,13 @@ namespace TALNEVEX
 			if (this.error_codeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
 				}
 			}
 			if (this.reward_idSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__reward_id);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__reward_id);
 				}
 			}
 			return this._size;
@@ -1239,7 +1239,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassTaskArg : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassTaskArg : Onemore.Protobuf.IMessage
 	{
 		private uint __type;
 		private bool __typeSpecified;
@@ -1270,7 +1270,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -1281,7 +1281,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -1290,7 +1290,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -1301,10 +1301,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -1331,7 +1331,7 @@ namespace TALNEVEX
 			if (this.typeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__type);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__type);
 				}
 			}
 			return this._size;
@@ -1340,7 +1340,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassTaskRes : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassTaskRes : Onemore.Protobuf.IMessage
 	{
 		private ErrorCode __error_code;
 		private bool __error_codeSpecified;
@@ -1442,7 +1442,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -1473,7 +1473,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -1482,7 +1482,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -1493,10 +1493,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -1540,7 +1540,7 @@ namespace TALNEVEX
 			if (this.error_codeSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeEnumSize((int) this.__error_code);
 				}
 			}
 			if (this.task_infoSpecified)
@@ -1549,20 +1549,20 @@ namespace TALNEVEX
 				for (int i = 0; i < this.__task_info.Count; i++)
 				{
 					var element = this.__task_info[i];
-					_size += 1 + element.CalculateSize() + Elmetor.Protobuf.OutputStream.ComputeLengthSize(element.GetSize());
+					_size += 1 + element.CalculateSize() + Onemore.Protobuf.OutputStream.ComputeLengthSize(element.GetSize());
 				}
 				this._size += _size;
 			}
 			if (this.levelSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__level);
 				}
 			}
 			if (this.expSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__exp);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__exp);
 				}
 			}
 			return this._size;
@@ -1571,7 +1571,7 @@ namespace TALNEVEX
 }
 namespace TALNEVEX
 {
-	public sealed class BattlePassTakeTaskRewardArg : Elmetor.Protobuf.IMessage
+	public sealed class BattlePassTakeTaskRewardArg : Onemore.Protobuf.IMessage
 	{
 		private uint __task_id;
 		private bool __task_idSpecified;
@@ -1602,7 +1602,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void WriteTo(Elmetor.Protobuf.OutputStream _output)
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (this._size == 0)
 				this.CalculateSize();
@@ -1613,7 +1613,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		public void ReadFrom(Elmetor.Protobuf.InputStream _input)
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			uint _tag;
 			while ((_tag = _input.ReadTag()) != 0)
@@ -1622,7 +1622,7 @@ namespace TALNEVEX
 			}
 		}
 		
-		internal void InternalReadFrom(Elmetor.Protobuf.InputStream _input)
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
 		{
 			int _length = _input.ReadLength();
 			long _limit = _input.Position + _length;
@@ -1633,10 +1633,10 @@ namespace TALNEVEX
 			}
 		}
 		
-		private void ReadOneField(Elmetor.Protobuf.InputStream _input, uint _tag)
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
 		{
-			var _wireType = Elmetor.Protobuf.WireFormat.GetTagWireType(_tag);
-			int _field = Elmetor.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			var _wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int _field = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (_field)
 			{
 				case 1:
@@ -1663,7 +1663,7 @@ namespace TALNEVEX
 			if (this.task_idSpecified)
 			{
 				{
-					this._size += 1 + Elmetor.Protobuf.OutputStream.ComputeUInt32Size(this.__task_id);
+					this._size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(this.__task_id);
 				}
 			}
 			return this._size;

@@ -1,0 +1,8 @@
+namespace TALNEVEX
+{
+	public enum BattlePassType
+	{
+		kBattlePass_Free = 0,
+		kBattlePass_Gold = 1
+	}
+}

@@ -1,0 +1,8 @@
+namespace TALNEVEX
+{
+	public enum GuildFishOperation
+	{
+		Join = 0,
+		Leave = 1
+	}
+}

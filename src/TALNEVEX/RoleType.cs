@@ -1,0 +1,7 @@
+namespace TALNEVEX
+{
+	public enum RoleType
+	{
+		ROLE_WUTONG = 0
+	}
+}
