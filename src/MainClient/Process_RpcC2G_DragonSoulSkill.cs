@@ -2,7 +2,6 @@ using UnityEngine;
 using XUtliPoolLib;
 using XMainClient.UI;
 using TALNEVEX;
-using MessageID;
 
 namespace XMainClient
 {

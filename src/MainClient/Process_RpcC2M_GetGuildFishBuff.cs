@@ -3,7 +3,6 @@ using XUtliPoolLib;
 using XMainClient.UI;
 using XMainClient.UI.UICommon;
 using TALNEVEX;
-using MessageID;
 
 namespace XMainClient
 {

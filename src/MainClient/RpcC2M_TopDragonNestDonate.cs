@@ -1,4 +1,3 @@
-using MessageID;
 using TALNEVEX;
 using System.IO;
 using ProtoBuf;

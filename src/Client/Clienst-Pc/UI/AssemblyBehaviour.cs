@@ -1,3 +1,4 @@
+using IFix.Core;
 using System;
 using UnityEngine;
 using UILib;

@@ -1,3 +1,4 @@
+using IFix.Core;
 using UnityEngine;
 using UILib;
 using XUtliPoolLib;

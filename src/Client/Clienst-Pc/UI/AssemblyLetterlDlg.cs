@@ -1,3 +1,4 @@
+using IFix.Core;
 using UILib;
 using UnityEngine;
 using XMainClient;

@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+
+namespace XMainClient
+{
+	// The host of every document, found by the document's uuID.
+	public class XDocuments : XObject
+	{
+		private static readonly Dictionary<uint, XDocComponent> _documents = new Dictionary<uint, XDocComponent>();
+
+		public static XDocuments Host { get; private set; }
+
+		public static T GetSpecificDocument<T>(uint uuID) where T : XDocComponent
+		{
+			XDocComponent doc;
+			_documents.TryGetValue(uuID, out doc);
+			return doc as T;
+		}
+
+		// Creates and attaches every document class in the build, after its tables are loaded.
+		public static void Initialize()
+		{
+			Host = new XDocuments();
+			_documents.Clear();
+			foreach (Type type in typeof(XDocuments).Assembly.GetTypes())
+			{
+				if (type.IsAbstract || !typeof(XDocComponent).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null)
+				{
+					continue;
+				}
+				MethodInfo execute = type.GetMethod("Execute", BindingFlags.Public | BindingFlags.Static);
+				if (execute != null)
+				{
+					execute.Invoke(null, new object[execute.GetParameters().Length]);
+				}
+				XDocComponent doc = (XDocComponent)Activator.CreateInstance(type);
+				_documents[doc.ID] = doc;
+				Host.AttachComponent(doc);
+			}
+		}
+
+		public static void Update(float deltaTime)
+		{
+			foreach (XComponent doc in Host._components)
+			{
+				doc.PostUpdate(deltaTime);
+			}
+		}
+
+		public static void EnterSceneFinally()
+		{
+			foreach (XDocComponent doc in _documents.Values)
+			{
+				doc.OnEnterSceneFinally();
+			}
+		}
+	}
+}

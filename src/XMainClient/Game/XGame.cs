@@ -1,0 +1,41 @@
+using System;
+using GameServer;
+using XMainClient.UI.UICommon;
+using XUtliPoolLib;
+
+namespace XMainClient
+{
+	// The client: boots the strings, settings, documents and their tables, the protocols, the
+	// connection; then ticks timers, network, documents and the visible dialogs each frame.
+	public class XGame : XSingleton<XGame>
+	{
+		public bool Booted { get; private set; }
+
+		public int ProtocolCount { get; private set; }
+
+		public void Init(XGameServer server, string serverName)
+		{
+			XSingleton<XStringTable>.singleton.Load();
+			XSingleton<XGlobalConfig>.singleton.Load();
+			XDocuments.Initialize();
+			foreach (Type type in typeof(XGame).Assembly.GetTypes())
+			{
+				if (!type.IsAbstract && typeof(Protocol).IsAssignableFrom(type))
+				{
+					XSingleton<XClientNetwork>.singleton.RegisterProtocol((Protocol)Activator.CreateInstance(type));
+					ProtocolCount++;
+				}
+			}
+			XSingleton<XClientNetwork>.singleton.Connect(server, serverName);
+			Booted = true;
+		}
+
+		public void Update(float deltaTime)
+		{
+			XSingleton<XTimerMgr>.singleton.Update(deltaTime);
+			XSingleton<XClientNetwork>.singleton.Update(deltaTime);
+			XDocuments.Update(deltaTime);
+			XSingleton<UIManager>.singleton.Update(deltaTime);
+		}
+	}
+}

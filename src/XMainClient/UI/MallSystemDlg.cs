@@ -1,0 +1,32 @@
+using XMainClient.UI.UICommon;
+using XUtliPoolLib;
+
+namespace XMainClient.UI
+{
+	// The mall, opened at one of its shops.
+	internal class MallSystemDlg : DlgBase<MallSystemDlg, MallSystemBehaviour>
+	{
+		public XSysDefine CurrentShop { get; private set; }
+
+		public ulong CurrentItem { get; private set; }
+
+		public override string fileName
+		{
+			get
+			{
+				return "GameSystem/MallSystemDlg";
+			}
+		}
+
+		public void ShowShopSystem(XSysDefine shop, ulong itemID = 0UL)
+		{
+			CurrentShop = shop;
+			CurrentItem = itemID;
+			SetVisible(true, true);
+		}
+	}
+
+	internal class MallSystemBehaviour : DlgBehaviourBase
+	{
+	}
+}

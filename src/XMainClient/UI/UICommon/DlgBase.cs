@@ -1,0 +1,203 @@
+using UnityEngine;
+using XUtliPoolLib;
+
+namespace XMainClient.UI.UICommon
+{
+	// A dialog: one instance each, its view made on first show from fileName (no prefab exists, so
+	// the view is a new object whose behaviour's Awake finds, and so creates, its widgets).
+	public abstract class DlgBase<TDlgClass, TUIBehaviour> : IDlgHandlerMgr, IXUIDlg where TDlgClass : new() where TUIBehaviour : DlgBehaviourBase
+	{
+		private static readonly TDlgClass s_instance = new TDlgClass();
+
+		public static TDlgClass singleton
+		{
+			get
+			{
+				return s_instance;
+			}
+		}
+
+		public TUIBehaviour uiBehaviour { get; private set; }
+
+		public virtual string fileName
+		{
+			get
+			{
+				return string.Empty;
+			}
+		}
+
+		public virtual int sysid
+		{
+			get
+			{
+				return 0;
+			}
+		}
+
+		public virtual bool hideMainMenu
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public virtual bool pushstack
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public virtual bool fullscreenui
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public virtual bool autoload
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public virtual bool isMainUI
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		public virtual int layer
+		{
+			get
+			{
+				return 1;
+			}
+		}
+
+		public virtual int group
+		{
+			get
+			{
+				return 0;
+			}
+		}
+
+		public bool IsLoaded()
+		{
+			return uiBehaviour != null;
+		}
+
+		public bool IsVisible()
+		{
+			return IsLoaded() && uiBehaviour.gameObject.activeSelf;
+		}
+
+		public void Load()
+		{
+			if (IsLoaded())
+			{
+				return;
+			}
+			GameObject go = new GameObject(fileName);
+			go.SetActive(false);
+			go.transform.parent = XSingleton<UIManager>.singleton.UIRoot;
+			uiBehaviour = go.AddComponent<TUIBehaviour>();
+			Init();
+			RegisterEvent();
+			OnLoad();
+			XSingleton<UIManager>.singleton.OnLoaded(this);
+		}
+
+		public void UnLoad()
+		{
+			if (!IsLoaded())
+			{
+				return;
+			}
+			if (IsVisible())
+			{
+				SetVisible(false, true);
+			}
+			OnUnload();
+			XSingleton<UIManager>.singleton.OnUnloaded(this);
+			Object.Destroy(uiBehaviour.gameObject);
+			uiBehaviour = null;
+		}
+
+		public void SetVisible(bool isVisible, bool bEnableAuto = true)
+		{
+			if (isVisible)
+			{
+				Load();
+				if (IsVisible())
+				{
+					return;
+				}
+				uiBehaviour.gameObject.SetActive(true);
+				OnShow();
+			}
+			else if (IsVisible())
+			{
+				OnHide();
+				uiBehaviour.gameObject.SetActive(false);
+			}
+		}
+
+		// No animation is played: the dialog shows or hides at once, then the callback runs.
+		public void SetVisibleWithAnimation(bool isVisible, DlgBase<TDlgClass, TUIBehaviour>.OnAnimationOver finishEventHandler = null)
+		{
+			SetVisible(isVisible, true);
+			if (finishEventHandler != null)
+			{
+				finishEventHandler();
+			}
+		}
+
+		public delegate void OnAnimationOver();
+
+		protected virtual void Init()
+		{
+		}
+
+		public virtual void RegisterEvent()
+		{
+		}
+
+		public virtual void UnRegisterEvent()
+		{
+		}
+
+		protected virtual void OnLoad()
+		{
+		}
+
+		protected virtual void OnShow()
+		{
+		}
+
+		protected virtual void OnHide()
+		{
+		}
+
+		protected virtual void OnUnload()
+		{
+		}
+
+		public virtual void StackRefresh()
+		{
+		}
+
+		public virtual void OnUpdate()
+		{
+		}
+	}
+}

@@ -1,0 +1,131 @@
+using UnityEngine;
+
+namespace XMainClient.UI.UICommon
+{
+	// A part of a dialog with its own lifecycle: a tab page, a tip, a sub-view. With a FileName its
+	// panel is a new child object of the parent (no prefab exists); without, the parent is its panel.
+	public class DlgHandlerBase : IDlgHandlerMgr
+	{
+		public GameObject PanelObject { get; private set; }
+
+		public Transform transform
+		{
+			get
+			{
+				return PanelObject.transform;
+			}
+		}
+
+		protected virtual string FileName
+		{
+			get
+			{
+				return string.Empty;
+			}
+		}
+
+		public static T EnsureCreate<T>(ref T handler, GameObject parent, IDlgHandlerMgr parentMgr = null, bool visible = false) where T : DlgHandlerBase, new()
+		{
+			if (handler == null)
+			{
+				handler = new T();
+				handler.Load(parent);
+			}
+			handler.SetVisible(visible);
+			return handler;
+		}
+
+		public static T EnsureCreate<T>(ref T handler, Transform parent, bool visible = false, IDlgHandlerMgr parentMgr = null) where T : DlgHandlerBase, new()
+		{
+			return EnsureCreate(ref handler, parent.gameObject, parentMgr, visible);
+		}
+
+		public static void EnsureUnload<T>(ref T handler) where T : DlgHandlerBase
+		{
+			if (handler != null)
+			{
+				handler.OnUnload();
+				handler = null;
+			}
+		}
+
+		private void Load(GameObject parent)
+		{
+			if (string.IsNullOrEmpty(FileName))
+			{
+				PanelObject = parent;
+			}
+			else
+			{
+				PanelObject = new GameObject(FileName);
+				PanelObject.transform.parent = parent.transform;
+			}
+			PanelObject.SetActive(false);
+			Init();
+			RegisterEvent();
+		}
+
+		public bool IsVisible()
+		{
+			return PanelObject != null && PanelObject.activeSelf;
+		}
+
+		public void SetVisible(bool isVisible)
+		{
+			if (isVisible == IsVisible())
+			{
+				return;
+			}
+			if (isVisible)
+			{
+				PanelObject.SetActive(true);
+				OnShow();
+			}
+			else
+			{
+				OnHide();
+				PanelObject.SetActive(false);
+			}
+		}
+
+		protected virtual void Init()
+		{
+		}
+
+		public virtual void RegisterEvent()
+		{
+		}
+
+		public virtual void UnRegisterEvent()
+		{
+		}
+
+		protected virtual void OnShow()
+		{
+		}
+
+		protected virtual void OnHide()
+		{
+		}
+
+		public virtual void OnUnload()
+		{
+			if (IsVisible())
+			{
+				SetVisible(false);
+			}
+		}
+
+		public virtual void StackRefresh()
+		{
+		}
+
+		public virtual void RefreshData()
+		{
+		}
+
+		public virtual void OnUpdate()
+		{
+		}
+	}
+}

@@ -1,0 +1,75 @@
+namespace XUtliPoolLib
+{
+	// A list of fixed-width sequences, as a table cell or a setting holds it: "a=b|c=d".
+	public class SeqList<T>
+	{
+		private readonly T[,] _values;
+
+		public SeqList(T[,] values)
+		{
+			_values = values;
+		}
+
+		public int Count
+		{
+			get
+			{
+				return _values.GetLength(0);
+			}
+		}
+
+		public T this[int index, int dim]
+		{
+			get
+			{
+				return _values[index, dim];
+			}
+		}
+	}
+
+	// The same, read-only, for table rows.
+	public struct SeqListRef<T>
+	{
+		private readonly T[,] _values;
+
+		public SeqListRef(T[,] values)
+		{
+			_values = values;
+		}
+
+		public int Count
+		{
+			get
+			{
+				return _values == null ? 0 : _values.GetLength(0);
+			}
+		}
+
+		public T this[int index, int dim]
+		{
+			get
+			{
+				return _values[index, dim];
+			}
+		}
+	}
+
+	// One sequence "a=b" in a table row.
+	public struct SeqRef<T>
+	{
+		private readonly T[,] _values;
+
+		public SeqRef(T[,] values)
+		{
+			_values = values;
+		}
+
+		public T this[int dim]
+		{
+			get
+			{
+				return _values[0, dim];
+			}
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System.Collections.Generic;
+
+namespace XUtliPoolLib
+{
+	// The game's settings, from data/Table/GlobalConfig.txt (Name, Value).
+	public class XGlobalConfig : XSingleton<XGlobalConfig>
+	{
+		public class GlobalTable : CVSReader
+		{
+			public class RowData
+			{
+				public string Name;
+				public string Value;
+			}
+
+			public RowData[] Table = new RowData[0];
+		}
+
+		private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
+
+		public void Load()
+		{
+			GlobalTable table = new GlobalTable();
+			table.ReadFile("Table/GlobalConfig");
+			_values.Clear();
+			for (int i = 0; i < table.Table.Length; i++)
+			{
+				_values[table.Table[i].Name] = table.Table[i].Value;
+			}
+		}
+
+		public string GetValue(string key)
+		{
+			string value;
+			if (_values.TryGetValue(key, out value))
+			{
+				return value;
+			}
+			XSingleton<XDebug>.singleton.AddErrorLog("no setting ", key);
+			return string.Empty;
+		}
+
+		public int GetInt(string key)
+		{
+			return (int)CVSReader.Parse(typeof(int), GetValue(key));
+		}
+
+		public List<int> GetIntList(string key)
+		{
+			return new List<int>((int[])CVSReader.Parse(typeof(int[]), GetValue(key)));
+		}
+
+		public SeqList<int> GetSequenceList(string key, bool cache)
+		{
+			return (SeqList<int>)CVSReader.Parse(typeof(SeqList<int>), GetValue(key));
+		}
+	}
+}

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using System.Reflection;
+using GameServer;
+using UnityEngine;
+using XMainClient;
+using XUtliPoolLib;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace XMainClient.Tests
+{
+	// Starts the game once, as the example does: the root object's behaviour boots it, and each
+	// frame advances the engine's time and calls the behaviour's Update.
+	internal static class GameHost
+	{
+		private static XGameRoot _root;
+
+		private static readonly MethodInfo _update = typeof(XGameRoot).GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		public static XGameServer Server
+		{
+			get
+			{
+				Boot();
+				return _root.Server;
+			}
+		}
+
+		public static void Boot()
+		{
+			if (_root == null)
+			{
+				_root = new GameObject("XGameRoot").AddComponent<XGameRoot>();
+			}
+		}
+
+		public static void Frames(int count = 1, float frameTime = 1f / 30f)
+		{
+			Boot();
+			for (int i = 0; i < count; i++)
+			{
+				Time.Advance(frameTime);
+				_update.Invoke(_root, null);
+			}
+		}
+
+		public static T Widget<T>(Transform root, string path) where T : Component
+		{
+			return root.Find(path).GetComponent<T>();
+		}
+
+		public static List<Transform> ActiveChildren(Transform parent)
+		{
+			List<Transform> children = new List<Transform>();
+			for (int i = 0; i < parent.childCount; i++)
+			{
+				if (parent.GetChild(i).gameObject.activeSelf)
+				{
+					children.Add(parent.GetChild(i));
+				}
+			}
+			return children;
+		}
+
+		public static string LastTip()
+		{
+			List<string> tips = XSingleton<UiUtility>.singleton.SystemTips;
+			return tips.Count > 0 ? tips[tips.Count - 1] : null;
+		}
+	}
+}
