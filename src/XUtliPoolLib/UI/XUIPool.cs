@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UILib;
 using UnityEngine;
 
-namespace XMainClient
+namespace XUtliPoolLib
 {
 	// Copies of a template object, fetched for each item of a list and returned to be used again.
 	public class XUIPool
