@@ -2,13 +2,46 @@ namespace TALNEVEX
 {
 	public sealed class PetSingle : Onemore.Protobuf.IMessage
 	{
+		private ulong __petid;
+		private bool __petidSpecified;
 		private int _size;
+
+		public ulong petid
+		{
+			get
+			{
+				return __petid;
+			}
+			set
+			{
+				__petid = value;
+				__petidSpecified = true;
+			}
+		}
+
+		public bool petidSpecified
+		{
+			get
+			{
+				return __petidSpecified;
+			}
+			set
+			{
+				__petidSpecified = value;
+			}
+		}
 
 		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (_size == 0)
 			{
 				CalculateSize();
+			}
+
+			if (petidSpecified)
+			{
+				_output.WriteTag(8u);
+				_output.WriteUInt64(__petid);
 			}
 		}
 
@@ -38,6 +71,9 @@ namespace TALNEVEX
 			int tagNumber = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (tagNumber)
 			{
+				case 1:
+					petid = _input.ReadUInt64();
+					break;
 				default:
 					_input.SkipField(wireType);
 					break;
@@ -52,6 +88,11 @@ namespace TALNEVEX
 		public int CalculateSize()
 		{
 			_size = 0;
+
+			if (petidSpecified)
+			{
+				_size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt64Size(__petid);
+			}
 
 			return _size;
 		}

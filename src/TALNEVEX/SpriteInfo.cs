@@ -2,13 +2,46 @@ namespace TALNEVEX
 {
 	public sealed class SpriteInfo : Onemore.Protobuf.IMessage
 	{
+		private uint __SpriteID;
+		private bool __SpriteIDSpecified;
 		private int _size;
+
+		public uint SpriteID
+		{
+			get
+			{
+				return __SpriteID;
+			}
+			set
+			{
+				__SpriteID = value;
+				__SpriteIDSpecified = true;
+			}
+		}
+
+		public bool SpriteIDSpecified
+		{
+			get
+			{
+				return __SpriteIDSpecified;
+			}
+			set
+			{
+				__SpriteIDSpecified = value;
+			}
+		}
 
 		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (_size == 0)
 			{
 				CalculateSize();
+			}
+
+			if (SpriteIDSpecified)
+			{
+				_output.WriteTag(8u);
+				_output.WriteUInt32(__SpriteID);
 			}
 		}
 
@@ -38,6 +71,9 @@ namespace TALNEVEX
 			int tagNumber = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
 			switch (tagNumber)
 			{
+				case 1:
+					SpriteID = _input.ReadUInt32();
+					break;
 				default:
 					_input.SkipField(wireType);
 					break;
@@ -52,6 +88,11 @@ namespace TALNEVEX
 		public int CalculateSize()
 		{
 			_size = 0;
+
+			if (SpriteIDSpecified)
+			{
+				_size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(__SpriteID);
+			}
 
 			return _size;
 		}

@@ -8,6 +8,10 @@ namespace TALNEVEX
 		private bool __unitTypeSpecified;
 		private string __unitName = string.Empty;
 		private bool __unitNameSpecified;
+		private OutLook __outlook;
+		private System.Collections.Generic.List<SpriteInfo> __sprites = new System.Collections.Generic.List<SpriteInfo>();
+		private PetSingle __pet;
+		private UnitAppearanceCharm __CharmShow;
 		private int _size;
 
 		public ulong uID
@@ -85,6 +89,82 @@ namespace TALNEVEX
 			}
 		}
 
+		public OutLook outlook
+		{
+			get
+			{
+				return __outlook;
+			}
+			set
+			{
+				__outlook = value;
+			}
+		}
+
+		public bool outlookSpecified
+		{
+			get
+			{
+				return __outlook != null;
+			}
+		}
+
+		public System.Collections.Generic.List<SpriteInfo> sprites
+		{
+			get
+			{
+				return __sprites;
+			}
+		}
+
+		public bool spritesSpecified
+		{
+			get
+			{
+				return __sprites.Count > 0;
+			}
+		}
+
+		public PetSingle pet
+		{
+			get
+			{
+				return __pet;
+			}
+			set
+			{
+				__pet = value;
+			}
+		}
+
+		public bool petSpecified
+		{
+			get
+			{
+				return __pet != null;
+			}
+		}
+
+		public UnitAppearanceCharm CharmShow
+		{
+			get
+			{
+				return __CharmShow;
+			}
+			set
+			{
+				__CharmShow = value;
+			}
+		}
+
+		public bool CharmShowSpecified
+		{
+			get
+			{
+				return __CharmShow != null;
+			}
+		}
+
 		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (_size == 0)
@@ -108,6 +188,37 @@ namespace TALNEVEX
 			{
 				_output.WriteTag(26u);
 				_output.WriteString(__unitName);
+			}
+
+			if (outlookSpecified)
+			{
+				_output.WriteTag(34u);
+				_output.WriteLength(__outlook.GetSize());
+				__outlook.WriteTo(_output);
+			}
+
+			if (spritesSpecified)
+			{
+				for (int i = 0; i < __sprites.Count; i++)
+				{
+					_output.WriteTag(42u);
+					_output.WriteLength(__sprites[i].GetSize());
+					__sprites[i].WriteTo(_output);
+				}
+			}
+
+			if (petSpecified)
+			{
+				_output.WriteTag(50u);
+				_output.WriteLength(__pet.GetSize());
+				__pet.WriteTo(_output);
+			}
+
+			if (CharmShowSpecified)
+			{
+				_output.WriteTag(58u);
+				_output.WriteLength(__CharmShow.GetSize());
+				__CharmShow.WriteTo(_output);
 			}
 		}
 
@@ -146,6 +257,32 @@ namespace TALNEVEX
 				case 3:
 					unitName = _input.ReadString();
 					break;
+				case 4:
+					if (__outlook == null)
+					{
+						__outlook = new OutLook();
+					}
+					__outlook.InternalReadFrom(_input);
+					break;
+				case 5:
+					var newsprites = new SpriteInfo();
+					newsprites.InternalReadFrom(_input);
+					__sprites.Add(newsprites);
+					break;
+				case 6:
+					if (__pet == null)
+					{
+						__pet = new PetSingle();
+					}
+					__pet.InternalReadFrom(_input);
+					break;
+				case 7:
+					if (__CharmShow == null)
+					{
+						__CharmShow = new UnitAppearanceCharm();
+					}
+					__CharmShow.InternalReadFrom(_input);
+					break;
 				default:
 					_input.SkipField(wireType);
 					break;
@@ -174,6 +311,33 @@ namespace TALNEVEX
 			if (unitNameSpecified)
 			{
 				_size += 1 + Onemore.Protobuf.OutputStream.ComputeStringSize(__unitName);
+			}
+
+			if (outlookSpecified)
+			{
+				int size = __outlook.CalculateSize();
+				_size += 1 + Onemore.Protobuf.OutputStream.ComputeLengthSize(size) + size;
+			}
+
+			if (spritesSpecified)
+			{
+				for (int i = 0; i < __sprites.Count; i++)
+				{
+					int size = __sprites[i].CalculateSize();
+					_size += 1 + Onemore.Protobuf.OutputStream.ComputeLengthSize(size) + size;
+				}
+			}
+
+			if (petSpecified)
+			{
+				int size = __pet.CalculateSize();
+				_size += 1 + Onemore.Protobuf.OutputStream.ComputeLengthSize(size) + size;
+			}
+
+			if (CharmShowSpecified)
+			{
+				int size = __CharmShow.CalculateSize();
+				_size += 1 + Onemore.Protobuf.OutputStream.ComputeLengthSize(size) + size;
 			}
 
 			return _size;

@@ -16,6 +16,9 @@ namespace XUtliPoolLib
 			public RowData[] Table = new RowData[0];
 		}
 
+		// What separates the items of a list in a setting or a string: "a|b|c".
+		public static readonly char[] ListSeparator = new char[] { '|' };
+
 		private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
 
 		public void Load()
@@ -53,6 +56,18 @@ namespace XUtliPoolLib
 		public SeqList<int> GetSequenceList(string key, bool cache)
 		{
 			return (SeqList<int>)CVSReader.Parse(typeof(SeqList<int>), GetValue(key));
+		}
+
+		// A list of sequences of three: "a=b=c|d=e=f".
+		public SeqList<int> GetSequence3List(string key, bool cache)
+		{
+			return GetSequenceList(key, cache);
+		}
+
+		// A list of sequences of four: "a=b=c=d|...".
+		public SeqList<int> GetSequence4List(string key, bool cache)
+		{
+			return GetSequenceList(key, cache);
 		}
 	}
 }

@@ -24,9 +24,13 @@ namespace XMainClient
 			Captures++;
 		}
 
-		public void ShareScreen()
+		// The share SDK's flag of the last share, as the caller gave it.
+		public bool LastShareFlag;
+
+		public void ShareScreen(bool flag = true)
 		{
 			Shares++;
+			LastShareFlag = flag;
 		}
 	}
 }

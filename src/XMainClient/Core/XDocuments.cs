@@ -11,6 +11,14 @@ namespace XMainClient
 
 		public static XDocuments Host { get; private set; }
 
+		public XBagDocument XBagDoc
+		{
+			get
+			{
+				return GetXComponent(XBagDocument.uuID) as XBagDocument;
+			}
+		}
+
 		public static T GetSpecificDocument<T>(uint uuID) where T : XDocComponent
 		{
 			XDocComponent doc;
@@ -53,6 +61,14 @@ namespace XMainClient
 			foreach (XDocComponent doc in _documents.Values)
 			{
 				doc.OnEnterSceneFinally();
+			}
+		}
+
+		public static void LeaveScene()
+		{
+			foreach (XDocComponent doc in _documents.Values)
+			{
+				doc.OnLeaveScene();
 			}
 		}
 	}

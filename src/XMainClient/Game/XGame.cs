@@ -13,6 +13,30 @@ namespace XMainClient
 
 		public int ProtocolCount { get; private set; }
 
+		// How many professions a player can choose from.
+		public static int RoleCount
+		{
+			get
+			{
+				return XSingleton<XProfessionSkillMgr>.singleton.BasicProfessionCount;
+			}
+		}
+
+		// The documents' host.
+		public XDocuments Doc
+		{
+			get
+			{
+				return XDocuments.Host;
+			}
+		}
+
+		// Where the client is: before any scene, in the hall or in a level. Set as scenes are entered.
+		public XStage CurrentStage { get; } = new XStage();
+
+		// Whether the scene runs on the server (true) or on the client (false).
+		public bool SyncMode { get; set; }
+
 		public void Init(XGameServer server, string serverName)
 		{
 			XSingleton<XStringTable>.singleton.Load();

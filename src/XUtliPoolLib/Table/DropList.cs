@@ -1,6 +1,7 @@
 namespace XUtliPoolLib
 {
-	// Table/DropList: the items that each drop gives.
+	// Table/DropList: the items that each drop gives. LevelRange "min|max" is the players' levels
+	// that the row is for; empty, every level.
 	public class DropList : CVSReader
 	{
 		public class RowData
@@ -8,6 +9,7 @@ namespace XUtliPoolLib
 			public int DropID;
 			public int ItemID;
 			public int ItemCount;
+			public uint[] LevelRange;
 		}
 
 		public RowData[] Table = new RowData[0];

@@ -17,7 +17,18 @@ namespace XMainClient.UI.UICommon
 			}
 		}
 
-		public TUIBehaviour uiBehaviour { get; private set; }
+		protected TUIBehaviour m_uiBehaviour;
+
+		// The pool of 3D avatars this dialog shows, while it holds one.
+		protected int m_dummPool = -1;
+
+		public TUIBehaviour uiBehaviour
+		{
+			get
+			{
+				return m_uiBehaviour;
+			}
+		}
 
 		public virtual string fileName
 		{
@@ -93,7 +104,7 @@ namespace XMainClient.UI.UICommon
 
 		public bool IsLoaded()
 		{
-			return uiBehaviour != null;
+			return m_uiBehaviour != null;
 		}
 
 		public bool IsVisible()
@@ -110,14 +121,15 @@ namespace XMainClient.UI.UICommon
 			GameObject go = new GameObject(fileName);
 			go.SetActive(false);
 			go.transform.parent = XSingleton<UIManager>.singleton.UIRoot;
-			uiBehaviour = go.AddComponent<TUIBehaviour>();
+			m_uiBehaviour = go.AddComponent<TUIBehaviour>();
 			Init();
 			RegisterEvent();
 			OnLoad();
 			XSingleton<UIManager>.singleton.OnLoaded(this);
 		}
 
-		public void UnLoad()
+		// bTransferRef: whether the view's references pass on to a reload; a new view is made each load.
+		public void UnLoad(bool bTransferRef = false)
 		{
 			if (!IsLoaded())
 			{
@@ -129,8 +141,8 @@ namespace XMainClient.UI.UICommon
 			}
 			OnUnload();
 			XSingleton<UIManager>.singleton.OnUnloaded(this);
-			Object.Destroy(uiBehaviour.gameObject);
-			uiBehaviour = null;
+			Object.Destroy(m_uiBehaviour.gameObject);
+			m_uiBehaviour = null;
 		}
 
 		public void SetVisible(bool isVisible, bool bEnableAuto = true)
@@ -164,6 +176,29 @@ namespace XMainClient.UI.UICommon
 
 		public delegate void OnAnimationOver();
 
+		public void Alloc3DAvatarPool(string user, uint count = 1u)
+		{
+			if (m_dummPool < 0)
+			{
+				m_dummPool = XSingleton<X3DAvatarMgr>.singleton.AllocDummyPool(user, count);
+			}
+		}
+
+		public void Return3DAvatarPool()
+		{
+			if (m_dummPool >= 0)
+			{
+				XSingleton<X3DAvatarMgr>.singleton.ReturnDummyPool(m_dummPool);
+				m_dummPool = -1;
+			}
+		}
+
+		// The ids of the currencies the title bar shows over this dialog; none by default.
+		public virtual int[] GetTitanBarItems()
+		{
+			return null;
+		}
+
 		protected virtual void Init()
 		{
 		}
@@ -172,7 +207,7 @@ namespace XMainClient.UI.UICommon
 		{
 		}
 
-		public virtual void UnRegisterEvent()
+		protected virtual void UnRegisterEvent()
 		{
 		}
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using XUtliPoolLib;
 
 namespace XMainClient.UI.UICommon
 {
@@ -7,6 +8,9 @@ namespace XMainClient.UI.UICommon
 	public class DlgHandlerBase : IDlgHandlerMgr
 	{
 		public GameObject PanelObject { get; private set; }
+
+		// The pool of 3D avatars this handler shows, while it holds one.
+		protected int m_dummPool = -1;
 
 		public Transform transform
 		{
@@ -63,6 +67,23 @@ namespace XMainClient.UI.UICommon
 			PanelObject.SetActive(false);
 			Init();
 			RegisterEvent();
+		}
+
+		public void Alloc3DAvatarPool(string user, uint count = 1u)
+		{
+			if (m_dummPool < 0)
+			{
+				m_dummPool = XSingleton<X3DAvatarMgr>.singleton.AllocDummyPool(user, count);
+			}
+		}
+
+		public void Return3DAvatarPool()
+		{
+			if (m_dummPool >= 0)
+			{
+				XSingleton<X3DAvatarMgr>.singleton.ReturnDummyPool(m_dummPool);
+				m_dummPool = -1;
+			}
 		}
 
 		public bool IsVisible()

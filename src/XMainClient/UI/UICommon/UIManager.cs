@@ -11,6 +11,8 @@ namespace XMainClient.UI.UICommon
 
 		private Transform _root;
 
+		private readonly List<GameObject> _hiddenWithOutCall = new List<GameObject>();
+
 		public Transform UIRoot
 		{
 			get
@@ -31,6 +33,29 @@ namespace XMainClient.UI.UICommon
 		public void OnUnloaded(IXUIDlg dlg)
 		{
 			_dialogs.Remove(dlg);
+		}
+
+		// Hides every shown dialog, as a cut-scene does, without their OnHide: they come back as they were.
+		public void HideAllUIWithOutCall()
+		{
+			for (int i = 0; i < UIRoot.childCount; i++)
+			{
+				GameObject go = UIRoot.GetChild(i).gameObject;
+				if (go.activeSelf)
+				{
+					go.SetActive(false);
+					_hiddenWithOutCall.Add(go);
+				}
+			}
+		}
+
+		public void RestoreAllUIWithOutCall()
+		{
+			foreach (GameObject go in _hiddenWithOutCall)
+			{
+				go.SetActive(true);
+			}
+			_hiddenWithOutCall.Clear();
 		}
 
 		public void Update(float deltaTime)

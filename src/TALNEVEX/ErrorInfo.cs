@@ -1,0 +1,100 @@
+namespace TALNEVEX
+{
+	public sealed class ErrorInfo : Onemore.Protobuf.IMessage
+	{
+		private uint __errorno;
+		private bool __errornoSpecified;
+		private int _size;
+
+		public uint errorno
+		{
+			get
+			{
+				return __errorno;
+			}
+			set
+			{
+				__errorno = value;
+				__errornoSpecified = true;
+			}
+		}
+
+		public bool errornoSpecified
+		{
+			get
+			{
+				return __errornoSpecified;
+			}
+			set
+			{
+				__errornoSpecified = value;
+			}
+		}
+
+		public void WriteTo(Onemore.Protobuf.OutputStream _output)
+		{
+			if (_size == 0)
+			{
+				CalculateSize();
+			}
+
+			if (errornoSpecified)
+			{
+				_output.WriteTag(8u);
+				_output.WriteUInt32(__errorno);
+			}
+		}
+
+		public void ReadFrom(Onemore.Protobuf.InputStream _input)
+		{
+			uint tag;
+			while ((tag = _input.ReadTag()) != 0)
+			{
+				ReadOneField(_input, tag);
+			}
+		}
+
+		internal void InternalReadFrom(Onemore.Protobuf.InputStream _input)
+		{
+			var length = _input.ReadLength();
+			var oldLimit = _input.Position + length;
+			while (_input.Position < oldLimit)
+			{
+				var tag = _input.ReadTag();
+				ReadOneField(_input, tag);
+			}
+		}
+
+		private void ReadOneField(Onemore.Protobuf.InputStream _input, uint _tag)
+		{
+			var wireType = Onemore.Protobuf.WireFormat.GetTagWireType(_tag);
+			int tagNumber = Onemore.Protobuf.WireFormat.GetTagFieldNumber(_tag);
+			switch (tagNumber)
+			{
+				case 1:
+					errorno = _input.ReadUInt32();
+					break;
+				default:
+					_input.SkipField(wireType);
+					break;
+			}
+		}
+
+		public int GetSize()
+		{
+			return _size;
+		}
+
+		public int CalculateSize()
+		{
+			_size = 0;
+
+			if (errornoSpecified)
+			{
+				_size += 1 + Onemore.Protobuf.OutputStream.ComputeUInt32Size(__errorno);
+			}
+
+			return _size;
+		}
+	}
+}

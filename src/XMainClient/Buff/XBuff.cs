@@ -1,0 +1,39 @@
+using XUtliPoolLib;
+
+namespace XMainClient
+{
+	// A buff on an entity: its row of the buff table, and who cast it.
+	public class XBuff
+	{
+		public BuffTable.RowData BuffInfo { get; private set; }
+
+		public ulong CasterID { get; private set; }
+
+		public UIBuffInfo UIBuff { get; private set; }
+
+		public XBuff(BuffTable.RowData info, ulong casterID)
+		{
+			BuffInfo = info;
+			CasterID = casterID;
+			UIBuff = new UIBuffInfo();
+			UIBuff.buffID = (uint)info.BuffID;
+			UIBuff.buffLevel = (uint)info.BuffLevel;
+		}
+
+		public bool IsStateOn(XBuffType state)
+		{
+			if (BuffInfo.BuffState == null)
+			{
+				return false;
+			}
+			for (int i = 0; i < BuffInfo.BuffState.Length; i++)
+			{
+				if (BuffInfo.BuffState[i] == (int)state)
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+	}
+}

@@ -1,0 +1,32 @@
+using XUtliPoolLib;
+
+namespace XMainClient
+{
+	// The chat bubble over the entity's head: whether it is attached, and what it says.
+	public class XCharacterShowChatComponent : XComponent
+	{
+		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("Character_ShowChat");
+
+		public override uint ID
+		{
+			get
+			{
+				return uuID;
+			}
+		}
+
+		public bool BubbleAttached { get; private set; }
+
+		public string Chat { get; private set; }
+
+		public void AttachChatBubble()
+		{
+			BubbleAttached = true;
+		}
+
+		public void DealWithChat(string text)
+		{
+			Chat = text;
+		}
+	}
+}

@@ -1,0 +1,16 @@
+using TALNEVEX;
+
+namespace XMainClient
+{
+	// A role's pet (a mount), from the server's pet data.
+	public class XPet : XEntity
+	{
+		public PetSingle Data { get; private set; }
+
+		public void Init(PetSingle data)
+		{
+			Data = data;
+			_eEntity_Type |= EnitityType.Entity_Pet;
+		}
+	}
+}

@@ -1,0 +1,11 @@
+namespace XMainClient
+{
+	// The states an entity's state machine can be in.
+	public enum XStateDefine
+	{
+		XState_Idle,
+		XState_Move,
+		XState_Skill,
+		XState_Death
+	}
+}

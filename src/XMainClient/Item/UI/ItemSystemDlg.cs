@@ -1,0 +1,152 @@
+using System.Collections.Generic;
+using UILib;
+using UnityEngine;
+using XUtliPoolLib;
+
+namespace XMainClient.UI
+{
+	// The character's items: the equips worn on the left, and on the right the view (a pop view such
+	// as reforge or stunt) that works on the equip picked there.
+	public class ItemSystemDlg : DlgBase<ItemSystemDlg, TabDlgBehaviour>
+	{
+		public CharacterEquipHandler _equipHandler;
+
+		// The right pop views. The build's core can't name their classes; each system sets its own.
+		public DlgHandlerBase _equipReforgeHandler;
+
+		public DlgHandlerBase _equipStuneHandler;
+
+		private DlgHandlerBase _popView;
+
+		public override string fileName
+		{
+			get
+			{
+				return "ItemNew/ItemSystemDlg";
+			}
+		}
+
+		protected override void Init()
+		{
+			DlgHandlerBase.EnsureCreate(ref _equipHandler, uiBehaviour.transform.Find("EquipFrame"), false, this);
+		}
+
+		protected override void OnShow()
+		{
+			_equipHandler.SetVisible(true);
+		}
+
+		protected override void OnHide()
+		{
+			if (_popView != null)
+			{
+				_popView.SetVisible(false);
+			}
+			_equipHandler.SetVisible(false);
+		}
+
+		// Shows the handler as the right view, in place of the one shown.
+		public void ShowRightPopView(DlgHandlerBase handler)
+		{
+			if (_popView != null && _popView != handler)
+			{
+				_popView.SetVisible(false);
+			}
+			OnPopHandlerSetVisible(handler != null, handler);
+			if (handler != null)
+			{
+				handler.SetVisible(true);
+			}
+		}
+
+		// A pop view tells the dialog that it shows, or that none does.
+		public void OnPopHandlerSetVisible(bool visible, DlgHandlerBase handler)
+		{
+			_popView = visible ? handler : null;
+		}
+
+		public override void StackRefresh()
+		{
+			if (_equipHandler != null && _equipHandler.IsVisible())
+			{
+				_equipHandler.RefreshData();
+			}
+		}
+	}
+
+	// The behaviour of a dialog with tabs.
+	public class TabDlgBehaviour : DlgBehaviourBase
+	{
+	}
+
+	// The equips the player wears, a slot each ("Equip0", ...): one can be marked as selected, and
+	// a view that works on equips can take the clicks on them.
+	public class CharacterEquipHandler : DlgHandlerBase
+	{
+		private readonly List<GameObject> _slots = new List<GameObject>();
+
+		private SpriteClickEventHandler _itemClick;
+
+		private ulong _selectedUID;
+
+		protected override void Init()
+		{
+			XBodyBag bag = XBagDocument.BagDoc.EquipBag;
+			for (int i = 0; i < bag.Length; i++)
+			{
+				GameObject slot = PanelObject.transform.Find("Equip" + i).gameObject;
+				slot.transform.Find("Icon").GetComponent<IXUISprite>().RegisterSpriteClickEventHandler(OnItemClicked);
+				_slots.Add(slot);
+			}
+		}
+
+		protected override void OnShow()
+		{
+			RefreshData();
+		}
+
+		public override void RefreshData()
+		{
+			XBodyBag bag = XBagDocument.BagDoc.EquipBag;
+			for (int i = 0; i < _slots.Count; i++)
+			{
+				XSingleton<XItemDrawerMgr>.singleton.DrawItem(_slots[i], bag[i]);
+				_slots[i].transform.Find("Icon").GetComponent<IXUISprite>().ID = bag[i] != null ? bag[i].uid : 0UL;
+			}
+			RefreshSelection();
+		}
+
+		// Marks the equip of the uid as selected; 0 for none.
+		public void SelectEquip(ulong uid)
+		{
+			_selectedUID = uid;
+			if (IsVisible())
+			{
+				RefreshSelection();
+			}
+		}
+
+		// Who takes the clicks on the equips; null for no one.
+		public void RegisterItemClickEvents(SpriteClickEventHandler handler)
+		{
+			_itemClick = handler;
+		}
+
+		private void RefreshSelection()
+		{
+			XBodyBag bag = XBagDocument.BagDoc.EquipBag;
+			for (int i = 0; i < _slots.Count; i++)
+			{
+				_slots[i].transform.Find("Select").gameObject.SetActive(_selectedUID != 0UL && bag[i] != null && bag[i].uid == _selectedUID);
+			}
+		}
+
+		private void OnItemClicked(IXUISprite sprite)
+		{
+			if (_itemClick != null && sprite.ID != 0UL)
+			{
+				_itemClick(sprite);
+			}
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using TALNEVEX;
+using XUtliPoolLib;
+
+namespace XMainClient
+{
+	// The scene the client is in: its ID and kind from the scene table, and the camera.
+	public partial class XScene : XSingleton<XScene>
+	{
+		private XCamera _camera;
+
+		public uint SceneID { get; private set; }
+
+		public SceneType SceneType { get; private set; }
+
+		public SceneMonsterPetType SceneMonsterPetType { get; private set; }
+
+		// Watching the scene rather than playing in it.
+		public bool bSpectator { get; private set; }
+
+		public bool IsPVPScene
+		{
+			get
+			{
+				return SceneType == SceneType.SCENE_PK;
+			}
+		}
+
+		public XCamera GameCamera
+		{
+			get
+			{
+				if (_camera == null)
+				{
+					_camera = new XCamera();
+					_camera.Initilize(0);
+				}
+				return _camera;
+			}
+		}
+
+		// The server sent the client into the scene: the documents leave the one before and
+		// take the new one.
+		public void SceneEnterTo(uint sceneID, bool spectator = false)
+		{
+			if (SceneID != 0u)
+			{
+				XDocuments.LeaveScene();
+			}
+			SceneTable.RowData data = XSingleton<XSceneMgr>.singleton.GetSceneData(sceneID);
+			SceneID = sceneID;
+			SceneType = data != null ? (SceneType)data.type : (SceneType)0;
+			SceneMonsterPetType = data != null ? (SceneMonsterPetType)data.MonsterPetType : SceneMonsterPetType.None;
+			bSpectator = spectator;
+			XSingleton<XGame>.singleton.SyncMode = data != null && data.SyncMode;
+			XSingleton<XGame>.singleton.CurrentStage.Stage = (SceneType == SceneType.SCENE_HALL || SceneType == SceneType.SCENE_GUILD_HALL) ? EXStage.Hall : EXStage.World;
+			XDocuments.EnterSceneFinally();
+		}
+	}
+}

@@ -1,0 +1,18 @@
+namespace XUtliPoolLib
+{
+	// Table/SceneList: every scene: its kind (SceneType), how it runs and its first-clear drops.
+	public class SceneTable : CVSReader
+	{
+		public class RowData
+		{
+			public uint id;
+			public int type;
+			public bool SyncMode;
+			public bool CanNavi;
+			public int MonsterPetType;
+			public int[] FirstDownDrop;
+		}
+
+		public RowData[] Table = new RowData[0];
+	}
+}
