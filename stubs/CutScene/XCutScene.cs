@@ -1,11 +1,14 @@
-// Stand-in for the cut-scene player (XCutScene): it keeps the cut-scene last started; no
-// cut-scene file exists, so nothing plays and each lasts no time.
+// Stand-in for the cut-scene player (XCutScene): it keeps the cut-scene last started. No cut-scene
+// file exists, so nothing plays; each is taken to last DefaultLength seconds of game time, as the
+// callers time what follows it by its Length.
 using XUtliPoolLib;
 
 namespace XMainClient
 {
 	public class XCutScene : XSingleton<XCutScene>
 	{
+		public const float DefaultLength = 2f;
+
 		public string CurrentPath { get; private set; }
 
 		public bool FadeAtBegin { get; private set; }
@@ -17,7 +20,7 @@ namespace XMainClient
 		{
 			get
 			{
-				return 0f;
+				return DefaultLength;
 			}
 		}
 
