@@ -45,6 +45,15 @@ namespace XUtliPoolLib
 			}
 		}
 
+		// The same, as table code names it.
+		public int count
+		{
+			get
+			{
+				return Count;
+			}
+		}
+
 		public T this[int index, int dim]
 		{
 			get

@@ -1,7 +1,7 @@
 namespace XUtliPoolLib
 {
-	// Table/BuffList: every buff at each level: how long it lasts and the states (XBuffType) it
-	// puts its bearer in.
+	// Table/BuffList: every buff at each level: how long it lasts, the states (XBuffType) it
+	// puts its bearer in, and its name.
 	public class BuffTable : CVSReader
 	{
 		public class RowData
@@ -10,6 +10,7 @@ namespace XUtliPoolLib
 			public int BuffLevel;
 			public float BuffDuration;
 			public int[] BuffState;
+			public string BuffName;
 		}
 
 		public RowData[] Table = new RowData[0];

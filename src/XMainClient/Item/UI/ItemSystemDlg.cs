@@ -14,7 +14,7 @@ namespace XMainClient.UI
 		// The right pop views. The build's core can't name their classes; each system sets its own.
 		public DlgHandlerBase _equipReforgeHandler;
 
-		public DlgHandlerBase _equipStuneHandler;
+		public XEquipStuntHandler _equipStuneHandler;
 
 		private DlgHandlerBase _popView;
 
@@ -29,6 +29,7 @@ namespace XMainClient.UI
 		protected override void Init()
 		{
 			DlgHandlerBase.EnsureCreate(ref _equipHandler, uiBehaviour.transform.Find("EquipFrame"), false, this);
+			DlgHandlerBase.EnsureCreate(ref _equipStuneHandler, uiBehaviour.transform, false, this);
 		}
 
 		protected override void OnShow()

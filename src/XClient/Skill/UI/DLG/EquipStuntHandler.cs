@@ -43,10 +43,10 @@ namespace XMainClient
 			Transform transform2 = transform.Find("Enchant/StuntList");
 			this.m_poolParent = transform2.gameObject;
 			this.m_attrTplPool.SetupPool(transform2.gameObject, transform2.Find("Tpl").gameObject, 3U, false);
-			base.EnsureCreate<XEquipStuntBagHandler>(ref this.m_bagHandler, this.m_parent, false, this);
-			base.EnsureCreate<XEquipStuntPreviewHandler>(ref this.m_previewHandler, transform.Find("AttrPanel").gameObject, this, false);
-			base.EnsureCreate<XEquipStuntActiveHandler>(ref this.m_activeHandler, this.m_parent, false, this);
-			base.EnsureCreate<XEquipStuntResultHandler>(ref this.m_resultHandler, this.m_parent, false, this);
+			EnsureCreate<XEquipStuntBagHandler>(ref this.m_bagHandler, this.m_parent, false, this);
+			EnsureCreate<XEquipStuntPreviewHandler>(ref this.m_previewHandler, transform.Find("AttrPanel").gameObject, this, false);
+			EnsureCreate<XEquipStuntActiveHandler>(ref this.m_activeHandler, this.m_parent, false, this);
+			EnsureCreate<XEquipStuntResultHandler>(ref this.m_resultHandler, this.m_parent, false, this);
 			this.m_tips1Lab.SetText(XSingleton<UiUtility>.singleton.ReplaceReturn(XSingleton<XStringTable>.singleton.GetString("EquipStuntTips1")));
 			this.m_tips2Lab.SetText(XSingleton<XStringTable>.singleton.GetString("EquipStuntTips2"));
 		}
@@ -84,10 +84,10 @@ namespace XMainClient
 		public override void OnUnload()
 		{
 			base.OnUnload();
-			base.EnsureUnload<XEquipStuntBagHandler>(ref this.m_bagHandler);
-			base.EnsureUnload<XEquipStuntPreviewHandler>(ref this.m_previewHandler);
-			base.EnsureUnload<XEquipStuntResultHandler>(ref this.m_resultHandler);
-			base.EnsureUnload<XEquipStuntActiveHandler>(ref this.m_activeHandler);
+			EnsureUnload<XEquipStuntBagHandler>(ref this.m_bagHandler);
+			EnsureUnload<XEquipStuntPreviewHandler>(ref this.m_previewHandler);
+			EnsureUnload<XEquipStuntResultHandler>(ref this.m_resultHandler);
+			EnsureUnload<XEquipStuntActiveHandler>(ref this.m_activeHandler);
 		}
 
 		public override void RefreshData()
