@@ -3,6 +3,12 @@ using System.Collections.Generic;
 
 namespace XUtliPoolLib
 {
+	// The colour a log line is shown in on the device's console; the log here has none.
+	public enum XDebugColor
+	{
+		XDebug_None
+	}
+
 	public class XDebug : XSingleton<XDebug>
 	{
 		public readonly List<string> Errors = new List<string>();
@@ -10,6 +16,11 @@ namespace XUtliPoolLib
 		public void AddLog(params object[] parts)
 		{
 			Write("LOG", parts);
+		}
+
+		public void AddLog(object a, object b, object c, object d, object e, object f, XDebugColor color)
+		{
+			Write("LOG", new object[] { a, b, c, d, e, f });
 		}
 
 		public void AddGreenLog(params object[] parts)

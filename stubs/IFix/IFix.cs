@@ -19,6 +19,21 @@ namespace IFix
 	}
 }
 
+namespace IFix
+{
+	// Tells apart the overloads of a method for the patches.
+	[AttributeUsage(AttributeTargets.Method | AttributeTargets.Constructor, AllowMultiple = false)]
+	public class IDTagAttribute : Attribute
+	{
+		public IDTagAttribute(int id)
+		{
+			this.ID = id;
+		}
+
+		public int ID { get; private set; }
+	}
+}
+
 namespace IFix.Core
 {
 	// Marks a method with its patch ID.

@@ -5,6 +5,7 @@ using UnityEngine;
 using XUtliPoolLib;
 using XMainClient.UI;
 using XMainClient.UI.UICommon;
+using IFix;
 
 namespace XMainClient
 {
