@@ -12,7 +12,7 @@ namespace XMainClient.UI
 		public CharacterEquipHandler _equipHandler;
 
 		// The right pop views. The build's core can't name their classes; each system sets its own.
-		public DlgHandlerBase _equipReforgeHandler;
+		public XEquipReforgeHandler _equipReforgeHandler;
 
 		public DlgHandlerBase _equipStuneHandler;
 
@@ -29,6 +29,7 @@ namespace XMainClient.UI
 		protected override void Init()
 		{
 			DlgHandlerBase.EnsureCreate(ref _equipHandler, uiBehaviour.transform.Find("EquipFrame"), false, this);
+			DlgHandlerBase.EnsureCreate(ref _equipReforgeHandler, uiBehaviour.transform, false, this);
 		}
 
 		protected override void OnShow()
