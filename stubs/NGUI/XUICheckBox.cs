@@ -1,7 +1,8 @@
 // Stand-in for the NGUI widget library: the check box behind UILib.IXUICheckBox. Setting
-// bChecked tells the handler when the state changes, as NGUI does, except while a handler is
-// already being told (NGUI's guard against one box's handler re-checking the others); ForceSetFlag
-// does not.
+// bChecked or ForceSetFlag tells the handler when the state changes, as NGUI does, except while a
+// handler is already being told (NGUI's guard against one box's handler re-checking the others).
+// ForceSetFlag is NGUI's forced set, past a toggle group's rule that one box stays checked; no
+// group is modelled here, so it acts as bChecked.
 // SetChecked acts as the player (a disabled box takes no taps).
 using UILib;
 using UnityEngine;
@@ -44,7 +45,7 @@ public class XUICheckBox : XUIObject, IXUICheckBox
 
 	public void ForceSetFlag(bool check)
 	{
-		this.m_checked = check;
+		this.bChecked = check;
 	}
 
 	public void SetEnable(bool enable)

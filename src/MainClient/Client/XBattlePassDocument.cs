@@ -364,10 +364,10 @@ namespace XMainClient
                 {
                     this.currDailyProgress = "(" + progress + "/" + (this.TargetTaskList.Count-1) + ")";
                 }
-                if(UICommon.DlgBase<XMainClient.UI.XMainInterface, XMainClient.UI.XMainInterfaceBehaviour>.singleton._TaskNaviHandler!=null&&
-                    UICommon.DlgBase<XMainClient.UI.XMainInterface, XMainClient.UI.XMainInterfaceBehaviour>.singleton._TaskNaviHandler.TaskHandler != null)
+                if(XMainClient.UI.UICommon.DlgBase<XMainClient.UI.XMainInterface, XMainClient.UI.XMainInterfaceBehaviour>.singleton._TaskNaviHandler!=null&&
+                    XMainClient.UI.UICommon.DlgBase<XMainClient.UI.XMainInterface, XMainClient.UI.XMainInterfaceBehaviour>.singleton._TaskNaviHandler.TaskHandler != null)
                 {
-                    UICommon.DlgBase<XMainClient.UI.XMainInterface, XMainClient.UI.XMainInterfaceBehaviour>.singleton._TaskNaviHandler.TaskHandler.RefreshData();
+                    XMainClient.UI.UICommon.DlgBase<XMainClient.UI.XMainInterface, XMainClient.UI.XMainInterfaceBehaviour>.singleton._TaskNaviHandler.TaskHandler.RefreshData();
                 }
             }
         }
