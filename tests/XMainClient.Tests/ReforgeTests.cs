@@ -72,6 +72,8 @@ namespace XMainClient.Tests
 		// The player's equip in the bag (put there anew), its random attributes and their power point.
 		private static XEquipItem PutInBag(ulong uid, int itemID, ulong ppt, params XAuthenticTuple[] attrs)
 		{
+			// the power rules of the default profession
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = RoleType.ROLE_WUTONG;
 			GameHost.Boot();
 			XBagDocument.BagDoc.RemoveItems(new List<ulong> { uid });
 			XEquipItem equip = (XEquipItem)XBagDocument.MakeXItem(itemID);
