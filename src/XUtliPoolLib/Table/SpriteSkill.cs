@@ -1,7 +1,7 @@
 namespace XUtliPoolLib
 {
 	// Table/SpriteSkill: the sprites' skills; a main skill has a row per evolution level, the others
-	// one row at level 0.
+	// one row at level 0. SkillName and Detail are what its tip says.
 	public class SpriteSkill : CVSReader
 	{
 		public class RowData
@@ -11,6 +11,8 @@ namespace XUtliPoolLib
 			public uint EvolutionLevel;
 			public string Icon;
 			public string Atlas;
+			public string SkillName;
+			public string Detail;
 		}
 
 		public RowData[] Table = new RowData[0];
