@@ -1,0 +1,7 @@
+namespace TALNEVEX
+{
+	public enum OpAYiXiaRequest
+	{
+		OP_AYIXIA_HUAXUEN_GETINFO = 1
+	}
+}
