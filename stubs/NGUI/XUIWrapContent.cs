@@ -1,7 +1,8 @@
 // Stand-in for the NGUI widget library: the recycled list behind UILib.IXUIWrapContent.
-// Nothing scrolls out of sight here: every item of the count is a child GameObject "Item<i>"
-// (made on first need, when the init handler hears of it), and SetContentCount and
-// RefreshAllVisibleContents call the update handler for each of them in order.
+// Nothing scrolls out of sight here: every item of the count is a child GameObject, first named
+// "Item<i>" (made on first need, when the init handler hears of it; the code may rename it), and
+// SetContentCount and RefreshAllVisibleContents call the update handler for each of them in order.
+using System.Collections.Generic;
 using UILib;
 using UnityEngine;
 
@@ -11,19 +12,16 @@ public class XUIWrapContent : XUIObject, IXUIWrapContent
 
 	private WrapItemInitEventHandler m_initHandler;
 
+	private readonly List<Transform> m_items = new List<Transform>();
+
 	public int contentCount { get; private set; }
 
 	public void SetContentCount(int count, bool resetPosition = false)
 	{
 		this.contentCount = count;
-		for (int i = 0; i < this.transform.childCount; i++)
+		for (int i = count; i < this.m_items.Count; i++)
 		{
-			Transform child = this.transform.GetChild(i);
-			int index;
-			if (child.name.StartsWith("Item") && int.TryParse(child.name.Substring(4), out index) && index >= count)
-			{
-				child.gameObject.SetActive(false);
-			}
+			this.m_items[i].gameObject.SetActive(false);
 		}
 		this.RefreshAllVisibleContents();
 	}
@@ -36,6 +34,7 @@ public class XUIWrapContent : XUIObject, IXUIWrapContent
 			if (item == null)
 			{
 				item = this.transform.Find("Item" + i);
+				this.m_items.Add(item);
 				if (this.m_initHandler != null)
 				{
 					this.m_initHandler(item, i);
@@ -62,15 +61,6 @@ public class XUIWrapContent : XUIObject, IXUIWrapContent
 	// The item that shows the given index, or null before it was first shown.
 	public Transform GetItem(int index)
 	{
-		string name = "Item" + index;
-		for (int i = 0; i < this.transform.childCount; i++)
-		{
-			Transform child = this.transform.GetChild(i);
-			if (child.name == name)
-			{
-				return child;
-			}
-		}
-		return null;
+		return index < this.m_items.Count ? this.m_items[index] : null;
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using XUtliPoolLib;
 
 namespace XMainClient
 {
@@ -40,7 +41,14 @@ namespace XMainClient
 				MethodInfo execute = type.GetMethod("Execute", BindingFlags.Public | BindingFlags.Static);
 				if (execute != null)
 				{
-					execute.Invoke(null, new object[execute.GetParameters().Length]);
+					// A document that indexes its tables once they are read does it in its OnTableLoaded.
+					object[] args = new object[execute.GetParameters().Length];
+					MethodInfo loaded = type.GetMethod("OnTableLoaded", BindingFlags.Public | BindingFlags.Static, null, Type.EmptyTypes, null);
+					if (args.Length > 0 && loaded != null)
+					{
+						args[0] = Delegate.CreateDelegate(typeof(OnLoadedCallback), loaded);
+					}
+					execute.Invoke(null, args);
 				}
 				XDocComponent doc = (XDocComponent)Activator.CreateInstance(type);
 				_documents[doc.ID] = doc;

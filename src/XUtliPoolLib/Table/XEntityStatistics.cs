@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace XUtliPoolLib
 {
-	// Table/XEntityStatistics: every monster, boss and summon: its attack and its look (PresentID).
+	// Table/XEntityStatistics: every monster, boss and summon: its attack, its look (PresentID), its name.
 	public class XEntityStatistics : CVSReader
 	{
 		public class RowData
@@ -10,6 +10,7 @@ namespace XUtliPoolLib
 			public uint ID;
 			public uint PresentID;
 			public double AttackBase;
+			public string Name;
 		}
 
 		public RowData[] Table = new RowData[0];

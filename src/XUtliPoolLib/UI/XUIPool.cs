@@ -36,7 +36,7 @@ namespace XUtliPoolLib
 			}
 		}
 
-		public void SetupPool(GameObject parent, GameObject tpl, uint count, bool bEffect)
+		public void SetupPool(GameObject parent, GameObject tpl, uint count, bool bEffect = false)
 		{
 			_parent = parent != null ? parent : tpl.transform.parent.gameObject;
 			_tpl = tpl;
