@@ -51,6 +51,7 @@ namespace XMainClient.Tests
 		private static void SetPlayer(uint level, uint inFight, MechaOne[] owned, params int[] items)
 		{
 			GameHost.Boot();
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = RoleType.ROLE_WUTONG;
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = level;
 			XSingleton<XScene>.singleton.SceneEnterTo(1);
 			MechaInfoRecord record = new MechaInfoRecord();
