@@ -362,9 +362,10 @@ namespace XMainClient.Tests
 			XUILabelSymbol tip = W<XUILabelSymbol>("Button/Tip2");
 			Assert.Equal("Free in 00:02", tip.InputText);
 
-			GameHost.Frames(1, 1f);
+			// (steps off whole seconds: the game's float clock is not exact)
+			GameHost.Frames(1, 0.9f);
 			Assert.Equal("Free in 00:01", tip.InputText);
-			GameHost.Frames(1, 1f);
+			GameHost.Frames(1, 1.2f);
 			Assert.False(tip.gameObject.activeSelf);
 			Assert.Equal("Free", W<XUILabelSymbol>("Button/once/price/num").InputText);
 
