@@ -45,6 +45,15 @@ namespace XUtliPoolLib
 			}
 		}
 
+		// The same, by the name some callers use.
+		public int count
+		{
+			get
+			{
+				return Count;
+			}
+		}
+
 		public T this[int index, int dim]
 		{
 			get
@@ -62,6 +71,15 @@ namespace XUtliPoolLib
 		public SeqRef(T[,] values)
 		{
 			_values = values;
+		}
+
+		// The values; null when the cell is empty.
+		public T[,] bufferRef
+		{
+			get
+			{
+				return _values == null || _values.Length == 0 ? null : _values;
+			}
 		}
 
 		public T this[int dim]

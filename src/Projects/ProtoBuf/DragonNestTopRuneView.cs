@@ -281,7 +281,7 @@ namespace XMainClient
 				{
 					num = (int)topDNListRowData.OpenLimit[0];
 					index = (int)topDNListRowData.OpenLimit[1];
-					if (num == 1)
+					if (num == 2)
 					{
 						TopDragonNestList.RowData topDNListRowData2 = this._doc.GetTopDNListRowData(index);
 						if (topDNListRowData2 != null)

@@ -119,9 +119,10 @@ namespace XMainClient.UI.UICommon
 				return;
 			}
 			GameObject go = new GameObject(fileName);
-			go.SetActive(false);
 			go.transform.parent = XSingleton<UIManager>.singleton.UIRoot;
+			// the view wakes shown, as a prefab does when it is made, and is hidden till shown
 			m_uiBehaviour = go.AddComponent<TUIBehaviour>();
+			go.SetActive(false);
 			Init();
 			RegisterEvent();
 			OnLoad();
