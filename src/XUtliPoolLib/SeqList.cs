@@ -73,6 +73,15 @@ namespace XUtliPoolLib
 			_values = values;
 		}
 
+		// The values; null when the cell is empty.
+		public T[,] bufferRef
+		{
+			get
+			{
+				return _values == null || _values.Length == 0 ? null : _values;
+			}
+		}
+
 		public T this[int dim]
 		{
 			get
