@@ -31,6 +31,8 @@ namespace TALNEVEX
 		private uint __titleID;
 		private bool __titleIDSpecified;
 		private BattlePassRankData __battle_pass;
+		private float __damage;
+		private bool __damageSpecified;
 		private int _size;
 
 		public ulong RoleId
@@ -414,6 +416,31 @@ namespace TALNEVEX
 			}
 		}
 
+		public float damage
+		{
+			get
+			{
+				return __damage;
+			}
+			set
+			{
+				__damage = value;
+				__damageSpecified = true;
+			}
+		}
+
+		public bool damageSpecified
+		{
+			get
+			{
+				return __damageSpecified;
+			}
+			set
+			{
+				__damageSpecified = value;
+			}
+		}
+
 		public void WriteTo(Onemore.Protobuf.OutputStream _output)
 		{
 			if (_size == 0)
@@ -521,6 +548,12 @@ namespace TALNEVEX
 				_output.WriteLength(__battle_pass.GetSize());
 				__battle_pass.WriteTo(_output);
 			}
+
+			if (damageSpecified)
+			{
+				_output.WriteTag(141u);
+				_output.WriteFloat(__damage);
+			}
 		}
 
 		public void ReadFrom(Onemore.Protobuf.InputStream _input)
@@ -604,6 +637,9 @@ namespace TALNEVEX
 						__battle_pass = new BattlePassRankData();
 					}
 					__battle_pass.InternalReadFrom(_input);
+					break;
+				case 17:
+					damage = _input.ReadFloat();
 					break;
 				default:
 					_input.SkipField(wireType);
@@ -703,6 +739,11 @@ namespace TALNEVEX
 			{
 				int size = __battle_pass.CalculateSize();
 				_size += 2 + Onemore.Protobuf.OutputStream.ComputeLengthSize(size) + size;
+			}
+
+			if (damageSpecified)
+			{
+				_size += 2 + Onemore.Protobuf.OutputStream.ComputeFloatSize(__damage);
 			}
 
 			return _size;

@@ -5,6 +5,11 @@ namespace XUtliPoolLib
 	{
 		private readonly T[,] _values;
 
+		// An empty list.
+		public SeqList() : this(new T[0, 0])
+		{
+		}
+
 		public SeqList(T[,] values)
 		{
 			_values = values;

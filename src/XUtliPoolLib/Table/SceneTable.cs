@@ -1,6 +1,7 @@
 namespace XUtliPoolLib
 {
-	// Table/SceneList: every scene: its kind (SceneType), how it runs and its first-clear drops.
+	// Table/SceneList: every scene: its kind (SceneType), how it runs, its first-clear drops and its name
+	// (Comment).
 	public class SceneTable : CVSReader
 	{
 		public class RowData
@@ -11,6 +12,7 @@ namespace XUtliPoolLib
 			public bool CanNavi;
 			public int MonsterPetType;
 			public int[] FirstDownDrop;
+			public string Comment;
 		}
 
 		public RowData[] Table = new RowData[0];

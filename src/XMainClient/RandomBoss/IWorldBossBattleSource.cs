@@ -1,0 +1,11 @@
+namespace XMainClient
+{
+	// A document behind the boss battle's HUD part: it asks for the battle's state and hands the
+	// time left to the HUD part it holds.
+	public interface IWorldBossBattleSource
+	{
+		BattleWorldBossHandler BattleHandler { get; set; }
+
+		void ReqBattleInfo();
+	}
+}

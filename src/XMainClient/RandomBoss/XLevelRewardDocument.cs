@@ -1,0 +1,24 @@
+using TALNEVEX;
+using XUtliPoolLib;
+
+namespace XMainClient
+{
+	// The result of the level the player last finished, as the server gave it: in a random boss's
+	// scene, the guild boss's or the rare boss's result, which the level reward views show.
+	public class XLevelRewardDocument : XDocComponent
+	{
+		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("XLevelRewardDocument");
+
+		public RandomBossSceneResult GuildRandBossResult = new RandomBossSceneResult();
+
+		public RandomBossSceneResult RareRandBossResult = new RandomBossSceneResult();
+
+		public override uint ID
+		{
+			get
+			{
+				return uuID;
+			}
+		}
+	}
+}
