@@ -246,6 +246,64 @@ namespace XMainClient.Tests
 			Enter(Hall);
 		}
 
+		// The battle's HUD parts that the tests host (no first-commit file does).
+		private static GameObject Battle(string part)
+		{
+			if (_teamPanel == null)
+			{
+				_teamPanel = new GameObject("RandomBossBattle");
+				_teamPanel.transform.parent = XSingleton<UIManager>.singleton.UIRoot;
+			}
+			return _teamPanel.transform.Find(part).gameObject;
+		}
+
+		// The player's team panel in the boss's battle, as it shows.
+		private static Transform OpenTeam()
+		{
+			if (_team != null)
+			{
+				_team.SetVisible(false);
+			}
+			DlgHandlerBase.EnsureCreate(ref _team, Battle("Team"), null, true);
+			GameHost.Frames();
+			return _team.transform;
+		}
+
+		// The row of the team panel that shows that member.
+		private static Transform Mate(Transform team, string name)
+		{
+			foreach (Transform row in GameHost.ActiveChildren(team.Find("TeamPanel")))
+			{
+				if (row.name == "TeammateTpl(Clone)" && Text(row, "PlayerName") == name)
+				{
+					return row;
+				}
+			}
+			return null;
+		}
+
+		private static TeamInvRoleInfo Role(ulong id, string name, uint vip)
+		{
+			return new TeamInvRoleInfo { userID = id, name = name, level = 42u, profession = 2u, ppt = 12345u, vip = vip, isOnline = true };
+		}
+
+		// The team invite service: the recommended roles and the friends.
+		private static void ServeInviteList(TeamInvRoleInfo[] recommend, TeamInvRoleInfo[] friends)
+		{
+			GameHost.Server.Handle<TeamInviteListReqArg, TeamInviteListReqRes>(InviteListRpc, arg =>
+			{
+				TeamInviteListReqRes res = new TeamInviteListReqRes { errorcode = ErrorCode.ERR_SUCCESS };
+				res.recommend.AddRange(recommend);
+				res.friends.AddRange(friends);
+				return res;
+			});
+		}
+
+		private static RandombossInviteInfo Invite(uint scene, ulong inviter, string name, uint count, bool leader)
+		{
+			return new RandombossInviteInfo { sceneid = scene, inviteid = inviter, invitename = name, time = 1700000000u, cnt = count, isleader = leader };
+		}
+
 		// A tab of the world boss's monsters (0 to 2), under the world boss's tab.
 		private static XUISprite WorldBossTab(Transform view, int index)
 		{
@@ -345,6 +403,270 @@ namespace XMainClient.Tests
 			Assert.Equal("1/3", Text(guild, "GuildBossInfo/Info/Value"));
 			Assert.Equal("12/30", Text(guild, "GuildBossInfo/Info/Value1"));
 			Assert.False(Active(guild, "GuildBossInfo1"));
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheWorldBossRanksAndRewardsShowWhatTheServerAndTheTablesHold()
+		{
+			Player();
+			ServeState(0u, 800u);
+			Dictionary<RankeType, RankData[]> lists = new Dictionary<RankeType, RankData[]>();
+			lists[RankeType.WorldBossGuildRank] = new[] { Entry(51UL, string.Empty, "Iron Wolves", 0u, 2500000000f), Entry(52UL, string.Empty, "Night Owls", 1u, 1200000f) };
+			lists[RankeType.WorldBossDamageRank2] = new[] { Entry(61UL, "Aria", "Iron Wolves", 0u, 90000f), Entry(Me, "Hero", "Night Owls", 1u, 45000f) };
+			ServeRanks(WorldRankRpc, lists, Entry(Me, "Hero", "Night Owls", 1u, 45000f));
+			Transform view = OpenView();
+			WorldBossTab(view, 1).Click();
+			GameHost.Frames();
+			Transform world = view.Find("Main/RandomWorldBossFrame");
+
+			// the drops of the player's level, then the guild's auction reward
+			Assert.Equal(new List<ulong> { 13107UL, 13106UL }, Icons(world.Find("DropFrame/Grid")));
+			Assert.Equal("Drop", Text(GameHost.ActiveChildren(world.Find("DropFrame/Grid"))[0], "Flag"));
+			Assert.Equal("Guild", Text(GameHost.ActiveChildren(world.Find("DropFrame/Grid"))[1], "Flag"));
+
+			Press(world, "RankDetail");
+			Assert.True(Active(world, "RankPanel"));
+			Assert.Equal((uint)RankeType.WorldBossGuildRank, GameHost.Server.LastSent<ClientQueryRankListArg>(WorldRankRpc).RankType);
+			Transform rows = world.Find("RankPanel/ScrollView/WrapContent");
+			Assert.Equal("Iron Wolves", Text(rows, "Item0/Name"));
+			Assert.Equal("2.5B", Text(rows, "Item0/shanghai"));
+			Assert.Equal("N1", rows.Find("Item0/Rank").GetComponent<XUISprite>().spriteName);
+			Assert.Equal("1.2M", Text(rows, "Item1/shanghai"));
+
+			world.Find("RankPanel/TabTpl/ToggleFriend").GetComponent<XUICheckBox>().SetChecked(true);
+			GameHost.Frames();
+			Assert.Equal((uint)RankeType.WorldBossDamageRank2, GameHost.Server.LastSent<ClientQueryRankListArg>(WorldRankRpc).RankType);
+			Assert.Equal("Aria", Text(rows, "Item0/Name"));
+			Assert.Equal("Hero", Text(rows, "Item1/Name"));
+			// the player's own entry, second
+			Assert.True(Active(world, "RankPanel/Rank"));
+			Assert.False(Active(world, "RankPanel/OutOfRange"));
+			Assert.Equal("45000", Text(world, "RankPanel/Rank/shanghai"));
+			Assert.Equal("N2", world.Find("RankPanel/Rank/Rank").GetComponent<XUISprite>().spriteName);
+
+			Press(world, "AwardDetail");
+			Assert.True(Active(world, "RewardDlg"));
+			Transform awards = world.Find("RewardDlg/Bg/Bg/ScrollView/AwardList");
+			Assert.Equal(2, GameHost.ActiveChildren(awards).Count);
+			Assert.Equal("1", Text(awards, "Item0/Bg/Rank/RankNum"));
+			Assert.Equal("10", Text(awards, "Item1/Bg/Rank/RankNum"));
+			Assert.Equal(13108UL, awards.Find("Item1/Bg/Grid/ItemTpl0/Icon").GetComponent<XUISprite>().ID);
+			Assert.False(Active(awards, "Item1/Bg/Grid/ItemTpl1"));
+			Press(world, "RewardDlg/Bg/Close");
+			Assert.False(Active(world, "RewardDlg"));
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheRareAndGuildBossesShowTheDropsOfTheirRewardTablesOnce()
+		{
+			Player();
+			Serve();
+			Transform view = OpenView();
+
+			Click(view, "Main/TabList/Panel/Table/Leveltwo");
+			Assert.Equal(new List<ulong> { 13104UL, 13105UL, 13101UL }, Icons(view.Find("Main/RandomRareBossFrame/DropFrame/Grid")));
+			Click(view, "Main/TabList/Panel/Table/Levelthree");
+			Assert.Equal(new List<ulong> { 13102UL, 13103UL }, Icons(view.Find("Main/RandomGuildBossFrame/DropFrame/Grid")));
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheGuildBossBattleRankShowsTheListTheServerSends()
+		{
+			Player();
+			Dictionary<RankeType, RankData[]> lists = new Dictionary<RankeType, RankData[]>();
+			lists[RankeType.RandomGuildBossRoleRank1] = new[] { Entry(61UL, "Aria", "Iron Wolves", 0u, 90000f), Entry(62UL, "Bran", "Iron Wolves", 1u, 30000f) };
+			ServeRanks(RankRpc, lists, null);
+			Enter(GuildScene1);
+			DlgHandlerBase.EnsureCreate(ref _rank, Battle("Rank"), null, false);
+			_rank.RankSource = Doc;
+			_rank.RankType = RankeType.RandomGuildBossRoleRank1;
+			Doc.RankHandler = _rank;
+
+			_rank.SetVisible(true);
+			GameHost.Frames();
+
+			ClientQueryRankListArg sent = GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc);
+			Assert.Equal((uint)RankeType.RandomGuildBossRoleRank1, sent.RankType);
+			Assert.Equal(1u, sent.sendPunishData);
+			List<Transform> rows = GameHost.ActiveChildren(_rank.transform.Find("RankList"));
+			Assert.Equal(2, rows.Count);
+			Assert.Equal("Aria", Text(rows[0], "Name"));
+			Assert.Equal("90000", Text(rows[0], "Damage"));
+			Assert.Equal("2", Text(rows[1], "Rank"));
+			Assert.Equal("Not ranked", Text(_rank.transform, "MyRank"));
+			Assert.Same(Doc.GetRankList(RankeType.RandomGuildBossRoleRank2), Doc.GetRankList(RankeType.RandomGuildBossRoleRank1));
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheTeamPanelShowsThePlayersTeamWhoseLeaderKicksAndNamesANewCaptain()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u), Member(61UL, "Aria", 38u, 1u));
+			Enter(RareScene1);
+
+			Transform team = OpenTeam();
+
+			Assert.Equal(RareScene1, server.Last(RandomBossReqType.RandomBoss_TeamFetchSelfTeam).sceneid);
+			Assert.True(Doc.IsLeader);
+			Assert.Equal(2, Doc.TeamCount);
+			Transform hero = Mate(team, "Hero");
+			Transform aria = Mate(team, "Aria");
+			Assert.Equal("Lv40", Text(hero, "Level"));
+			Assert.True(Active(hero, "TeamLeader"));
+			Assert.True(Active(hero, "BtnLeave"));
+			Assert.False(Active(hero, "BtnKick"));
+			Assert.False(Active(aria, "TeamLeader"));
+			Assert.Equal("deadicon", aria.Find("Dead").GetComponent<XUISprite>().spriteName);
+			Assert.True(Active(aria, "BtnKick"));
+			Assert.True(Active(aria, "BtnCaptain"));
+			// a leader with mates invites; he joins no other team
+			Assert.True(Active(team, "TeamPanel/Add"));
+			Assert.False(Active(team, "TeamPanel/Add (1)"));
+
+			Click(aria, "BtnKick");
+			Assert.Equal(61UL, server.Last(RandomBossReqType.RandomBoss_TeamKickTeam).kick_roleid);
+			Assert.Equal(RareScene1, server.Last(RandomBossReqType.RandomBoss_TeamKickTeam).sceneid);
+			Click(aria, "BtnCaptain");
+			Assert.Equal(61UL, server.Last(RandomBossReqType.RandomBoss_TeamChangeLeader).newleaderid);
+			Click(hero, "BtnLeave");
+			Assert.Equal(900UL, server.Last(RandomBossReqType.RandomBoss_TeamLeaveTeamReq).apply_teamid);
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheInviteViewInvitesTheRoleChosen()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u));
+			ServeInviteList(new[] { Role(61UL, "Aria", 3u), Role(62UL, "Bran", 0u) }, new[] { Role(63UL, "Cole", 0u) });
+			Enter(RareScene1);
+			Transform team = OpenTeam();
+
+			Click(team, "TeamPanel/Add");
+
+			Assert.True(InviteView.IsVisible());
+			Transform invite = InviteView.uiBehaviour.transform;
+			Assert.True(Active(invite, "Main/TeamRalation"));
+			Assert.False(Active(invite, "Main/Tab/ToggleBoss"));
+			Assert.Equal((int)RareScene1, GameHost.Server.LastSent<TeamInviteListReqArg>(InviteListRpc).expid);
+			Transform rows = invite.Find("Main/TeamRalation/Inviteinfo");
+			Assert.Equal(2, GameHost.ActiveChildren(rows).Count);
+			Assert.Equal("Aria VIP3", rows.Find("Item0/Info/Name").GetComponent<XUILabelSymbol>().InputText);
+			Assert.Equal("Lv.42", Text(rows, "Item0/Info/Level"));
+			Assert.Equal("12345", Text(rows, "Item0/Info/AvatarBG/BattlePointBG/Power"));
+			Assert.Equal("Archer", Text(rows, "Item0/Info/GuildName"));
+			Assert.False(Active(invite, "Main/Empty"));
+
+			Press(rows, "Item1/BtnInvite");
+			RandomBossRequestArg sent = server.Last(RandomBossReqType.RandomBoss_TeamInvite);
+			Assert.Equal(62UL, sent.invited_roleid);
+			Assert.Equal(RareScene1, sent.sceneid);
+			Assert.Equal("Invitation sent.", GameHost.LastTip());
+
+			invite.Find("Main/Tab/ToggleFriend").GetComponent<XUICheckBox>().SetChecked(true);
+			GameHost.Frames();
+			Assert.Single(GameHost.ActiveChildren(rows));
+			Assert.Equal("Cole", rows.Find("Item0/Info/Name").GetComponent<XUILabelSymbol>().InputText);
+			Click(invite, "Main/Close");
+			Assert.False(InviteView.IsVisible());
+			CloseAll();
+		}
+
+		[Fact]
+		public void JoiningFromTheInviteViewAppliesToTheTeamChosen()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u));
+			server.Teams.Add(Team(901UL, 62UL, Member(61UL, "Aria", 38u), Member(62UL, "Bran", 45u)));
+			Enter(RareScene1);
+			Transform team = OpenTeam();
+
+			Click(team, "TeamPanel/Add (1)");
+
+			Assert.True(InviteView.IsVisible());
+			Transform invite = InviteView.uiBehaviour.transform;
+			Assert.True(Active(invite, "Main/TeamBoss"));
+			Assert.False(Active(invite, "Main/Tab/ToggleRecommand"));
+			Assert.Equal(RareScene1, server.Last(RandomBossReqType.RandomBoss_TeamFetchTeamList).sceneid);
+			Transform rows = invite.Find("Main/TeamBoss/Inviteinfo");
+			Assert.Equal("Bran's team", Text(rows, "Item0/Info/TeamName"));
+			Assert.True(Active(rows, "Item0/Info/Members/Leader"));
+			Assert.True(Active(rows, "Item0/Info/Members/Member1/Prof"));
+			Assert.False(Active(rows, "Item0/Info/Members/Member2/Prof"));
+
+			Press(rows, "Item0/BtnInvite");
+
+			Assert.Equal(901UL, server.Last(RandomBossReqType.RandomBoss_TeamApply).apply_teamid);
+			Assert.False(InviteView.IsVisible());
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheInvitedListJoinsTheLeadersTeamOrEntersTheMatesScene()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Invites.Add(Invite(RareScene2, 61UL, "Aria", 2u, true));
+			server.Invites.Add(Invite(RareScene3, 62UL, "Bran", 3u, false));
+
+			InvitedView.SetVisible(true, true);
+			GameHost.Frames();
+
+			Assert.Equal(2, Doc.InvitedCount);
+			Transform list = InvitedView.uiBehaviour.transform;
+			Transform rows = list.Find("Bg/Panel/WrapContent");
+			Assert.Equal("Ember Forge", Text(rows, "Item0/DungeonName"));
+			Assert.Equal("Aria", Text(rows, "Item0/Name"));
+			Assert.Equal("2/4", Text(rows, "Item0/MemberCount"));
+			Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(1700000000).ToLocalTime().ToString("HH:mm"), Text(rows, "Item0/Time"));
+			Assert.Equal("Bone Crypt", Text(rows, "Item1/DungeonName"));
+			Assert.True(Active(list, "Bg/BtnDeny"));
+			Assert.False(Active(list, "Bg/NoInvitation"));
+
+			WaitEnterCooldown();
+			Press(rows, "Item0/BtnJoin");
+			RandomBossRequestArg agree = server.Last(RandomBossReqType.RandomBoss_TeamArgeeInvite);
+			Assert.Equal(RareScene2, agree.sceneid);
+			Assert.Equal(61UL, agree.invite_roleid);
+			Assert.Equal(Me, agree.invited_roleid);
+			Assert.Equal(RareScene2, LastEnter().sceneID);
+
+			WaitEnterCooldown();
+			Press(rows, "Item1/BtnJoin");
+			Assert.Equal(RareScene3, LastEnter().sceneID);
+			CloseAll();
+		}
+
+		[Fact]
+		public void DenyingOrIgnoringTheInvitationsClearsTheirCountAndClosesTheList()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Invites.Add(Invite(RareScene2, 61UL, "Aria", 2u, true));
+			InvitedView.SetVisible(true, true);
+			GameHost.Frames();
+			Assert.Equal(1, Doc.InvitedCount);
+
+			Press(InvitedView.uiBehaviour.transform, "Bg/BtnDeny");
+
+			Assert.NotNull(server.Last(RandomBossReqType.RandomBoss_TeamCannotbeInvited));
+			Assert.Equal(0, Doc.InvitedCount);
+			Assert.False(InvitedView.IsVisible());
+
+			InvitedView.SetVisible(true, true);
+			GameHost.Frames();
+			Assert.Equal(1, Doc.InvitedCount);
+			Press(InvitedView.uiBehaviour.transform, "Bg/BtnIgnore");
+			Assert.NotNull(server.Last(RandomBossReqType.RandomBoss_TeamIgnoreAll));
+			Assert.Equal(0, Doc.InvitedCount);
+			Assert.False(InvitedView.IsVisible());
 			CloseAll();
 		}
 	}
