@@ -669,5 +669,166 @@ namespace XMainClient.Tests
 			Assert.False(InvitedView.IsVisible());
 			CloseAll();
 		}
+
+		[Fact]
+		public void GoingToBattleAsksTheServerToEnterTheBosssScene()
+		{
+			Player();
+			ServeState(0u, 800u);
+			BossServer server = Serve();
+			server.Rare.Add(Boss(RareScene2, 13012u, true));
+			server.Guild.Add(Boss(GuildScene1, 13021u, true));
+			Transform view = OpenView();
+			WorldBossTab(view, 1).Click();
+			GameHost.Frames();
+
+			Press(view, "Main/RandomWorldBossFrame/GoBattle");
+			Assert.Equal(WorldScene2, LastEnter().sceneID);
+
+			WaitEnterCooldown();
+			Click(view, "Main/TabList/Panel/Table/Leveltwo");
+			Click(view, "Main/RandomRareBossFrame/BossInfo/Btn/Bg");
+			Assert.Equal(RareScene2, LastEnter().sceneID);
+
+			WaitEnterCooldown();
+			Click(view, "Main/TabList/Panel/Table/Levelthree");
+			Click(view, "Main/RandomGuildBossFrame/GuildBossInfo/Btn/Bg");
+			Assert.Equal(GuildScene1, LastEnter().sceneID);
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheTeamNotificationsReachTheDocumentAndTheHud()
+		{
+			Player();
+			Serve();
+			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandomBossInvited);
+			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.Load();
+			Transform hud = DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.uiBehaviour.transform;
+			hud.Find("H5Grid/XSys_RandomBossInvited").gameObject.SetActive(false);
+			Enter(RareScene1);
+			int invited = Doc.InvitedCount;
+			int errors = XSingleton<XDebug>.singleton.Errors.Count;
+
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamInvite().GetProtoType(), new RandomBossInviteData { inviteid = 61UL, membernum = 2u, sceneid = RareScene1 });
+			GameHost.Frames();
+			Assert.Equal(invited + 1, Doc.InvitedCount);
+			Assert.True(Active(hud, "H5Grid/XSys_RandomBossInvited"));
+
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 1u, sceneid = RareScene1, roleid = 61UL, name = "Aria" });
+			GameHost.Frames();
+			Assert.Equal("Aria joined your team.", GameHost.LastTip());
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 2u, sceneid = RareScene1, roleid = 61UL, name = "Aria" });
+			GameHost.Frames();
+			Assert.Equal("Aria left your team.", GameHost.LastTip());
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 3u, sceneid = RareScene1, roleid = 62UL, name = "Bran" });
+			GameHost.Frames();
+			Assert.Equal("Bran was removed from your team.", GameHost.LastTip());
+
+			// the leader's change has no handling of its own
+			GameHost.Server.Push(new PtcM2C_RandomBossChangeLeaderNtf().GetProtoType(), new RandomBossChangeLeaderData { old_roleID = Me, new_roleID = 61UL, new_rolename = "Aria" });
+			GameHost.Frames();
+			Assert.Equal("Bran was removed from your team.", GameHost.LastTip());
+			Assert.Equal(errors, XSingleton<XDebug>.singleton.Errors.Count);
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheSceneAndGuildBossNotificationsReachTheDocument()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Invites.Add(Invite(RareScene2, 61UL, "Aria", 2u, true));
+			InvitedView.SetVisible(true, true);
+			GameHost.Frames();
+			server.Invites.Add(Invite(RareScene3, 62UL, "Bran", 3u, false));
+			int fetched = server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamInviteListInfo).Count;
+			int errors = XSingleton<XDebug>.singleton.Errors.Count;
+
+			// a scene's end asks for the invitations anew
+			GameHost.Server.Push(new PtcM2C_RandomBossSceneEndNtf().GetProtoType(), new RandomBossSceneEndData { sceneid = RareScene1, time = 60u });
+			GameHost.Frames(2);
+			Assert.Equal(fetched + 1, server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamInviteListInfo).Count);
+			Assert.Equal(2, Doc.InvitedCount);
+			Assert.Equal(2, GameHost.ActiveChildren(InvitedView.uiBehaviour.transform.Find("Bg/Panel/WrapContent")).Count);
+
+			// the guild boss's life
+			GameHost.Server.Push(new PtcM2C_RandomGuildBossNtf().GetProtoType(), new RandomGuildBossData { isdead = false });
+			GameHost.Frames();
+			Assert.False(Doc.IsDeadGuildBoss);
+			GameHost.Server.Push(new PtcM2C_RandomGuildBossNtf().GetProtoType(), new RandomGuildBossData { isdead = true });
+			GameHost.Frames();
+			Assert.True(Doc.IsDeadGuildBoss);
+
+			// a role entering or leaving a boss's scene has no handling of its own
+			GameHost.Server.Push(new PtcM2C_RandomBossSceneChangeNtf().GetProtoType(), new RandomBossSceneChangeData { roleID = 61UL, sceneID = RareScene2, isEnter = true });
+			GameHost.Frames();
+			Assert.Equal(2, Doc.InvitedCount);
+			Assert.Equal(errors, XSingleton<XDebug>.singleton.Errors.Count);
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheReforgeAttackAttributeNotificationReachesItsEmptyHandler()
+		{
+			Player();
+			XEquipReforgeDoc reforge = XEquipReforgeDoc.Doc;
+			ulong selected = reforge.SelectUid;
+			int attrs = reforge.ReforgeDataList.Count;
+			int errors = XSingleton<XDebug>.singleton.Errors.Count;
+
+			GameHost.Server.Push(new PtcG2C_EquipReforgeMoreAttackAttr().GetProtoType(), new EquipReforgeMoreAttackAttr { AttrID = 11u });
+			GameHost.Frames();
+
+			Assert.Equal(errors, XSingleton<XDebug>.singleton.Errors.Count);
+			Assert.Equal(selected, reforge.SelectUid);
+			Assert.Equal(attrs, reforge.ReforgeDataList.Count);
+		}
+
+		[Fact]
+		public void TheLevelRewardViewsShowTheGuildAndRareBosssResult()
+		{
+			Player();
+			Enter(GuildScene1);
+			XLevelRewardDocument result = XDocuments.GetSpecificDocument<XLevelRewardDocument>(XLevelRewardDocument.uuID);
+			result.GuildRandBossResult = new RandomBossSceneResult { killguild_name = "Iron Wolves", guild_rank = 2u, guild_role_rank = 5u };
+			result.GuildRandBossResult.guild_reward.Add(new ItemBrief { itemID = 13102u, itemCount = 3u });
+			result.GuildRandBossResult.guild_reward.Add(new ItemBrief { itemID = 13103u, itemCount = 1u, isbind = true });
+
+			DlgHandlerBase.EnsureCreate(ref _guildReward, Battle("Reward"), null, true);
+
+			Transform guild = _guildReward.transform;
+			Assert.Equal("Iron Wolves", Text(guild, "Bg/Detail/Bg/Frist/KillerInfo"));
+			Assert.True(Active(guild, "Bg/Result/Win"));
+			Assert.False(Active(guild, "Bg/Result/Fail"));
+			Assert.Equal("N2", guild.Find("Bg/Detail/RankInfo/GuildInfo/RankImg").GetComponent<XUISprite>().spriteName);
+			Assert.False(Active(guild, "Bg/Detail/RankInfo/GuildInfo/RankT"));
+			Assert.Equal("No 5", Text(guild, "Bg/Detail/RankInfo/playerInfo/RankT"));
+			Assert.False(Active(guild, "Bg/Detail/RankInfo/playerInfo/RankImg"));
+			List<Transform> items = GameHost.ActiveChildren(guild.Find("Bg/Detail/Drop/Grid"));
+			Assert.Equal(new List<ulong> { 13102UL, 13103UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
+			Assert.Equal("3", Text(items[0], "Num"));
+
+			result.RareRandBossResult = new RandomBossSceneResult { killer_name = "Aria" };
+			result.RareRandBossResult.participant_reward.Add(new ItemBrief { itemID = 13105u, itemCount = 1u });
+			result.RareRandBossResult.killteam_reward.Add(new ItemBrief { itemID = 13104u, itemCount = 1u });
+			result.RareRandBossResult.killer_reward.Add(new ItemBrief { itemID = 13101u, itemCount = 1u });
+			DlgHandlerBase.EnsureCreate(ref _rareReward, Battle("Reward"), null, true);
+
+			Transform rare = _rareReward.transform;
+			Assert.Equal("Aria", Text(rare, "Bg/Detail/BgRank/Name"));
+			items = GameHost.ActiveChildren(rare.Find("Bg/Drop/Grid"));
+			Assert.Equal(new List<ulong> { 13105UL, 13104UL, 13101UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
+			// the participants', the killer team's and the killer's rewards are tagged as such
+			Assert.True(Active(items[0], "Tag3"));
+			Assert.True(Active(items[1], "Tag2"));
+			Assert.True(Active(items[2], "Tag1"));
+			Assert.False(Active(items[2], "Tag3"));
+
+			// back to the hall
+			Press(rare, "Bg/Button/Back");
+			Assert.Equal(Hall, LastEnter().sceneID);
+			CloseAll();
+		}
 	}
 }
