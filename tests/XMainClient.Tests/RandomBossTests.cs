@@ -830,5 +830,318 @@ namespace XMainClient.Tests
 			Assert.Equal(Hall, LastEnter().sceneID);
 			CloseAll();
 		}
+
+		[Fact]
+		public void TheRareBossesComeEnterableFirstThenByTimeAndTheArrowsPageThroughThem()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Rare.Add(Boss(RareScene3, 13013u, false, 100f, 0u, 2000u));
+			server.Rare.Add(Boss(RareScene2, 13012u, true));
+			server.Rare.Add(Boss(RareScene1, 13011u, false, 100f, 0u, 1000u));
+			Transform view = OpenView();
+			Click(view, "Main/TabList/Panel/Table/Leveltwo");
+			Transform rare = view.Find("Main/RandomRareBossFrame");
+			Assert.Equal("Ember Golem", Text(rare, "BossInfo/BossInfo/Name"));
+			Assert.Equal("Shadow Stalker", Text(rare, "BossInfo1/BossInfo/Name"));
+
+			rare.Find("Arrow").GetComponent<XUIButton>().Click();
+			Assert.Equal("This is the first boss.", GameHost.LastTip());
+			rare.Find("Arrow1").GetComponent<XUIButton>().Click();
+			Assert.Equal("Shadow Stalker", Text(rare, "BossInfo/BossInfo/Name"));
+			Assert.Equal("Bone Reaver", Text(rare, "BossInfo1/BossInfo/Name"));
+			rare.Find("Arrow1").GetComponent<XUIButton>().Click();
+			Assert.Equal("This is the last boss.", GameHost.LastTip());
+			Assert.Equal("Shadow Stalker", Text(rare, "BossInfo/BossInfo/Name"));
+
+			// the view asks again each second and keeps its page (the arrows are clicked between frames: a
+			// reply in flight shows the page it was asked for)
+			int fetched = server.Requests.Count;
+			GameHost.Frames(40);
+			Assert.True(server.Requests.Count > fetched);
+			Assert.Equal("Shadow Stalker", Text(rare, "BossInfo/BossInfo/Name"));
+			rare.Find("Arrow").GetComponent<XUIButton>().Click();
+			Assert.Equal("Ember Golem", Text(rare, "BossInfo/BossInfo/Name"));
+			CloseAll();
+		}
+
+		[Fact]
+		public void ABossNotYetBackShowsWhenItComesAndCantBeEntered()
+		{
+			Player();
+			uint next = 1700003600u;
+			DateTime at = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(next).ToLocalTime();
+			BossServer server = Serve();
+			server.Rare.Add(Boss(RareScene1, 13011u, false, 100f, 0u, next));
+			server.Rare.Add(Boss(RareScene3, 13013u, false, 0f, 0u, next, true));
+			server.Guild.Add(Boss(GuildScene1, 13021u, false, 100f, 0u, next));
+			Transform view = OpenView();
+			int entered = GameHost.Server.CountSent(EnterScene);
+
+			Click(view, "Main/TabList/Panel/Table/Leveltwo");
+			Transform rare = view.Find("Main/RandomRareBossFrame");
+			// thirty minutes from when it comes back (RandomBoss_AppearMinuteLimit)
+			Assert.Equal(at.ToString("HH:mm") + " ~ " + at.AddMinutes(30).ToString("HH:mm"), Text(rare, "BossInfo/BossInfo/sk"));
+			Assert.False(Active(rare, "BossInfo/BossInfo/BloodStrip"));
+			Assert.Equal("Challenge", Text(rare, "BossInfo/Btn/T"));
+			Click(rare, "BossInfo/Btn/Bg");
+			Assert.Equal("The boss has not appeared yet.", GameHost.LastTip());
+			Assert.Equal("Defeated", Text(rare, "BossInfo1/Btn/T"));
+			Click(rare, "BossInfo1/Btn/Bg");
+
+			Click(view, "Main/TabList/Panel/Table/Levelthree");
+			// a refresh cycle of two hours, not past the last opening hour (22)
+			Assert.Equal(string.Format("{0}:00 ~ {1}:00", at.Hour, Math.Min(22, at.Hour + 2)), Text(view, "Main/RandomGuildBossFrame/GuildBossInfo/BossInfo/sk"));
+			Click(view, "Main/RandomGuildBossFrame/GuildBossInfo/Btn/Bg");
+			Assert.Equal("The boss has not appeared yet.", GameHost.LastTip());
+			Assert.Equal(entered, GameHost.Server.CountSent(EnterScene));
+			CloseAll();
+		}
+
+		[Fact]
+		public void AnEnterRequestWaitsASecondAfterTheLast()
+		{
+			Player();
+			WaitEnterCooldown();
+			int entered = GameHost.Server.CountSent(EnterScene);
+
+			Doc.ReqEnterBossScene(RareScene1);
+			GameHost.Frames(20);
+			Doc.ReqEnterBossScene(RareScene2);
+			Assert.Equal(entered + 1, GameHost.Server.CountSent(EnterScene));
+			Assert.Equal(RareScene1, LastEnter().sceneID);
+			GameHost.Frames(20);
+			Doc.ReqEnterBossScene(RareScene2);
+			Assert.Equal(RareScene2, LastEnter().sceneID);
+		}
+
+		[Fact]
+		public void TheGuildsTabTellsAPlayerOutOfAGuildToJoinOne()
+		{
+			Player(false);
+			Serve();
+			Transform view = OpenView();
+
+			Click(view, "Main/TabList/Panel/Table/Levelthree");
+
+			Assert.Equal("Join a guild to fight the guild's boss.", GameHost.LastTip());
+			Assert.False(Active(view, "Main/RandomGuildBossFrame"));
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheWorldBossCantBeEnteredBeforeItOpensOnceItFallsOrFromATeam()
+		{
+			Player();
+			ServeState(600u, 800u);
+			Transform view = OpenView();
+			WorldBossTab(view, 0).Click();
+			GameHost.Frames();
+			Transform world = view.Find("Main/RandomWorldBossFrame");
+			int entered = GameHost.Server.CountSent(EnterScene);
+
+			Assert.True(world.Find("LeftTime/Value").GetComponent<XUILabel>().IsVisible());
+			Assert.False(Active(world, "LeftTime/Over"));
+			GameHost.Frames(45);
+			Assert.Equal("Opens in 09:58", Text(world, "LeftTime/Value"));
+			Press(world, "GoBattle");
+			Assert.Equal("The world boss is not open yet.", GameHost.LastTip());
+
+			// not open, and already fallen
+			ServeState(600u, 0u);
+			WorldBossTab(view, 0).Click();
+			GameHost.Frames();
+			Assert.False(world.Find("LeftTime/Value").GetComponent<XUILabel>().IsVisible());
+			Assert.Equal("The boss has been defeated.", Text(world, "LeftTime/Over"));
+
+			ServeState(0u, 0u);
+			WorldBossTab(view, 0).Click();
+			GameHost.Frames();
+			Press(world, "GoBattle");
+			Assert.Equal("The world boss has fallen.", GameHost.LastTip());
+
+			ServeState(0u, 800u);
+			WorldBossTab(view, 0).Click();
+			GameHost.Frames();
+			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = true;
+			Press(world, "GoBattle");
+			Assert.Equal(XStringDefineProxy.GetString("TEAM_LEAVE_BEFORE_SINGLE_BATTLE"), GameHost.LastTip());
+			Assert.Equal(entered, GameHost.Server.CountSent(EnterScene));
+			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = false;
+			CloseAll();
+		}
+
+		[Fact]
+		public void AnEmptyWorldRankShowsSoAndAPlayerOutOfAGuildHasNoGuildEntry()
+		{
+			Player(false);
+			ServeState(0u, 800u);
+			Dictionary<RankeType, RankData[]> lists = new Dictionary<RankeType, RankData[]>();
+			lists[RankeType.WorldBossGuildRank] = new[] { Entry(51UL, string.Empty, "Iron Wolves", 0u, 1000f) };
+			ServeRanks(WorldRankRpc, lists, null);
+			Transform view = OpenView();
+			WorldBossTab(view, 0).Click();
+			GameHost.Frames();
+			Transform world = view.Find("Main/RandomWorldBossFrame");
+
+			Press(world, "RankDetail");
+			Assert.Equal("Iron Wolves", Text(world, "RankPanel/ScrollView/WrapContent/Item0/Name"));
+			Assert.False(Active(world, "RankPanel/Rank"));
+			Assert.False(Active(world, "RankPanel/OutOfRange"));
+
+			world.Find("RankPanel/TabTpl/ToggleFriend").GetComponent<XUICheckBox>().SetChecked(true);
+			GameHost.Frames();
+			Assert.Equal((uint)RankeType.WorldBossDamageRank1, GameHost.Server.LastSent<ClientQueryRankListArg>(WorldRankRpc).RankType);
+			Assert.True(Active(world, "RankPanel/EmptyRank"));
+			Assert.Equal("No one is ranked yet.", Text(world, "RankPanel/EmptyRank"));
+			Assert.False(Active(world, "RankPanel/ScrollView/WrapContent"));
+			Press(world, "RankPanel/Close");
+			Assert.False(Active(world, "RankPanel"));
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheServersRefusalsShowAsTipsAndChangeNothing()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Rare.Add(Boss(RareScene2, 13012u, true));
+			Transform view = OpenView();
+			Click(view, "Main/TabList/Panel/Table/Leveltwo");
+			server.Error = ErrorCode.ERR_FAILED;
+			server.Rare.Clear();
+			GameHost.Frames(40);
+			Assert.Equal("The request failed.", GameHost.LastTip());
+			Assert.Single(Doc.RareBossInfoList);
+
+			GameHost.Server.Handle<GetWorldBossStateArg, GetWorldBossStateRes>(StateRpc, arg => new GetWorldBossStateRes { errorcode = ErrorCode.ERR_SYS_NOTOPEN });
+			WorldBossTab(view, 0).Click();
+			GameHost.Frames();
+			Assert.Equal(XStringDefineProxy.GetString("ERR_SYS_NOTOPEN"), GameHost.LastTip());
+
+			GameHost.Server.Handle<ClientQueryRankListArg, ClientQueryRankListRes>(RankRpc, arg => new ClientQueryRankListRes { ErrorCode = ErrorCode.ERR_FAILED, RankType = arg.RankType, RankList = new RankList() });
+			int ranked = Doc.GetRankList(RankeType.RandomGuildBossGuildRank1).rankList.Count;
+			Doc.ReqRankData(RankeType.RandomGuildBossGuildRank1, false);
+			GameHost.Frames();
+			Assert.Equal(0u, GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc).sendPunishData);
+			Assert.Equal(ranked, Doc.GetRankList(RankeType.RandomGuildBossGuildRank1).rankList.Count);
+			Assert.Null(Doc.GetRankList(RankeType.WorldBossGuildRank));
+			CloseAll();
+		}
+
+		[Fact]
+		public void EnteringASceneAsksForWhatItNeeds()
+		{
+			Player();
+			BossServer server = Serve();
+			List<RandomGuildBossArg> asked = new List<RandomGuildBossArg>();
+			GameHost.Server.Handle<RandomGuildBossArg, RandomGuildBossRes>(GuildBossRpc, arg =>
+			{
+				asked.Add(arg);
+				return new RandomGuildBossRes { errorcode = ErrorCode.ERR_SUCCESS, lefttime = 125u };
+			});
+			DlgBase<BattleMain, BattleMainBehaviour>.singleton.Load();
+			List<KeyValuePair<XSysDefine, EXStage>> cached = XSingleton<XUICacheMgr>.singleton.CachedUI;
+
+			// the hall: the invitations
+			int invites = server.Requests.Count;
+			Enter(Hall);
+			Assert.Equal(RandomBossReqType.RandomBoss_TeamInviteListInfo, server.Requests[invites].request);
+
+			// a world boss's scene out of a team: the view opens again back in the hall
+			int cachedCount = cached.Count;
+			Enter(13501u);
+			Assert.Equal(cachedCount + 1, cached.Count);
+			Assert.Equal(new KeyValuePair<XSysDefine, EXStage>(XSysDefine.Xsys_RandomBoss, EXStage.Hall), cached[cached.Count - 1]);
+			Assert.Empty(asked);
+
+			// the guild boss's scene: its time left
+			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = true;
+			cachedCount = cached.Count;
+			Enter(GuildScene1);
+			Assert.Equal(cachedCount, cached.Count);
+			Assert.Equal(2u, asked[0].request);
+			Assert.Equal(GuildScene1, asked[0].sceneID);
+			Assert.Equal("2:05", DlgBase<BattleMain, BattleMainBehaviour>.singleton.uiBehaviour.m_LeftTime.GetText());
+			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = false;
+			GameHost.Server.RemoveHandler(GuildBossRpc);
+			CloseAll();
+		}
+
+		[Fact]
+		public void InABossBattleTheBosssInfoGoesToTheBattleRankView()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Guild.Add(Boss(GuildScene1 + 1u, 13022u, true, 50f, 1u, 0u, false, 4u));
+			server.Guild.Add(Boss(GuildScene1, 13021u, true, 50f, 2u, 0u, false, 9u));
+			server.Rare.Add(Boss(RareScene2, 13012u, true, 50f, 3u));
+			ServeRanks(RankRpc, new Dictionary<RankeType, RankData[]>(), null);
+			Enter(GuildScene1);
+			DlgHandlerBase.EnsureCreate(ref _rank, Battle("Rank"), null, false);
+			_rank.RankSource = Doc;
+			_rank.RankType = RankeType.RandomGuildBossGuildRank1;
+			Doc.RankHandler = _rank;
+			_rank.SetVisible(true);
+
+			Doc.ReqRandomBoss(true, 0, true);
+			GameHost.Frames();
+			Assert.Equal("9", Text(_rank.transform, "GuildCount"));
+			Assert.Equal("2", Text(_rank.transform, "BattleNum"));
+
+			Enter(RareScene2);
+			Doc.ReqRandomBoss(false, 0, true);
+			GameHost.Frames();
+			Assert.Equal("3", Text(_rank.transform, "BattleNum"));
+			CloseAll();
+		}
+
+		[Fact]
+		public void AMatesTeamPanelOffersToJoinAndAPlayerAloneMayDoBoth()
+		{
+			Player();
+			BossServer server = Serve();
+			server.Self = Team(900UL, 61UL, Member(61UL, "Aria", 38u), Member(Me, "Hero", 40u, 2u));
+			Enter(RareScene1);
+			Transform team = OpenTeam();
+
+			Assert.False(Doc.IsLeader);
+			Transform hero = Mate(team, "Hero");
+			Assert.Equal("Leaveicon", hero.Find("Dead").GetComponent<XUISprite>().spriteName);
+			Assert.True(Active(hero, "BtnLeave"));
+			Assert.False(Active(Mate(team, "Aria"), "BtnKick"));
+			Assert.False(Active(team, "TeamPanel/Add"));
+			Assert.True(Active(team, "TeamPanel/Add (1)"));
+
+			server.Self = Team(902UL, Me, Member(Me, "Hero", 40u));
+			team = OpenTeam();
+			Assert.False(Active(Mate(team, "Hero"), "BtnLeave"));
+			Assert.False(Active(Mate(team, "Hero"), "Dead"));
+			Assert.True(Active(team, "TeamPanel/Add"));
+			Assert.True(Active(team, "TeamPanel/Add (1)"));
+
+			// out of a rare boss's scene the panel asks for no team
+			Enter(GuildScene1);
+			int fetched = server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamFetchSelfTeam).Count;
+			OpenTeam();
+			Assert.Equal(fetched, server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamFetchSelfTeam).Count);
+			CloseAll();
+		}
+
+		[Fact]
+		public void ATeamChangeOfAnotherSceneOrOfThePlayerIsNotTold()
+		{
+			Player();
+			Enter(RareScene1);
+			int tips = XSingleton<UiUtility>.singleton.SystemTips.Count;
+
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 1u, sceneid = RareScene2, roleid = 61UL, name = "Aria" });
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 2u, sceneid = RareScene1, roleid = Me, name = "Hero" });
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 4u, sceneid = RareScene1, roleid = 61UL, name = "Aria" });
+			GameHost.Frames();
+
+			Assert.Equal(tips, XSingleton<UiUtility>.singleton.SystemTips.Count);
+			CloseAll();
+		}
 	}
 }

@@ -27,11 +27,13 @@ namespace XMainClient
 			return doc as T;
 		}
 
-		// Creates and attaches every document class in the build, after its tables are loaded.
+		// Creates every document class in the build, after its tables are loaded, then attaches them:
+		// a document finds the others as it attaches.
 		public static void Initialize()
 		{
 			Host = new XDocuments();
 			_documents.Clear();
+			List<XDocComponent> created = new List<XDocComponent>();
 			foreach (Type type in typeof(XDocuments).Assembly.GetTypes())
 			{
 				if (type.IsAbstract || !typeof(XDocComponent).IsAssignableFrom(type) || type.GetConstructor(Type.EmptyTypes) == null)
@@ -52,6 +54,10 @@ namespace XMainClient
 				}
 				XDocComponent doc = (XDocComponent)Activator.CreateInstance(type);
 				_documents[doc.ID] = doc;
+				created.Add(doc);
+			}
+			foreach (XDocComponent doc in created)
+			{
 				Host.AttachComponent(doc);
 			}
 		}
