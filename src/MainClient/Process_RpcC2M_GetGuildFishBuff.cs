@@ -22,7 +22,7 @@ namespace XMainClient
 			}
 			else
 			{
-				bool flag3 = oRes.buff.bufftype != FishBuffType.FishBuff_None;
+				bool flag3 = oRes.buff.bufftype != GuildFishBuffType.GuildBuffNone;
 				if (flag3)
 				{
 					XGuildFishingDocument specificDocument = XDocuments.GetSpecificDocument<XGuildFishingDocument>(XGuildFishingDocument.uuID);
