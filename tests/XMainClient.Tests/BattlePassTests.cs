@@ -606,6 +606,7 @@ namespace XMainClient.Tests
 		{
 			PassServer pass = Serve();
 			pass.Tasks[1002][0] = 0;
+			XSingleton<XGameSysMgr>.singleton.CloseSystem((int)XSysDefine.XSys_CrossGVG);
 			EnterHallAndOpen();
 			Tab(BattlePassEnum.Task).SetChecked(true);
 			GameHost.Frames();

@@ -26,6 +26,12 @@ namespace XMainClient
 			_opened.Add(sys);
 		}
 
+		// The server closes it again.
+		public void CloseSystem(int sys)
+		{
+			_opened.Remove(sys);
+		}
+
 		public bool IsSystemOpen(int sys)
 		{
 			return _opened.Contains(sys);
