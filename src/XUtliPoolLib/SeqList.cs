@@ -10,6 +10,11 @@ namespace XUtliPoolLib
 			_values = values;
 		}
 
+		// An empty list, until a setting is read into it.
+		public SeqList() : this(new T[0, 0])
+		{
+		}
+
 		public int Count
 		{
 			get
