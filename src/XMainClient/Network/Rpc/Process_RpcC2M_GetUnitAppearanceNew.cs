@@ -15,18 +15,6 @@ namespace XMainClient
 			}
 			switch (oArg.type)
 			{
-				case 10U:
-					if (oRes.UnitAppearance != null)
-					{
-						XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).OnGetUnitAppearance(oArg, oRes);
-					}
-					break;
-				case 11U:
-					if (oRes.UnitAppearance != null)
-					{
-						XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).OnGetUnitAppearanceWeekFashion(oArg, oRes);
-					}
-					break;
 				default:
 					XDocuments.GetSpecificDocument<XWeekFashionShowDocument>(XWeekFashionShowDocument.uuID).OnGetUnitAppearance(oArg, oRes);
 					break;

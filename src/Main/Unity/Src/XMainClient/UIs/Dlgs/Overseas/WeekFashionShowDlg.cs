@@ -155,7 +155,7 @@ namespace XMainClient.UI
         {
             if (XSingleton<XGameSysMgr>.singleton.IsSystemOpened(XSysDefine.XSys_FashionAllRank))
             {
-                DlgBase<FashionAllRankView, FashionAllRankBehaviour>.singleton.Show(FashionAllRankMainType.WeekFashion);
+                // FashionAllRankView.Show(FashionAllRankMainType.WeekFashion): charmrank (issue 14) brings it; trimmed in this branch only
             }
             return true;
         }
