@@ -10,6 +10,7 @@ namespace XMainClient
 		public void Init(PetSingle data)
 		{
 			Data = data;
+			_id = data.petid;
 			_eEntity_Type |= EnitityType.Entity_Pet;
 		}
 	}

@@ -27,6 +27,9 @@ namespace XMainClient
 
 		public string Server = string.Empty;
 
+		// The id of the server the player is on (a rank list's roles of other servers name theirs).
+		public int ServerID = 1;
+
 		public void Connect(XGameServer server, string serverName)
 		{
 			_server = server;
