@@ -17,7 +17,6 @@ namespace XMainClient.UI
 
         private XFashionAllRankDocument _Doc;
         private XSpriteSystemDocument _SpriteDoc;
-        private XAnniversaryTreasureDocument _AnnDoc;
         private XDummy _PlayerDummy;
         private XDummy _PetDummy;
         private XDummy _SpriteDummy;
@@ -58,7 +57,6 @@ namespace XMainClient.UI
             base.Init();
             _Doc = XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID);
             _SpriteDoc = XDocuments.GetSpecificDocument<XSpriteSystemDocument>(XSpriteSystemDocument.uuID);
-            _AnnDoc = XDocuments.GetSpecificDocument<XAnniversaryTreasureDocument>(XAnniversaryTreasureDocument.uuID); 
 
             _Doc._SecondIndex = FashionAllRankSecondType.All;
             _Doc.View = this;
@@ -384,11 +382,6 @@ namespace XMainClient.UI
             // 确定奖励              
             if(_Doc._MainIndex == FashionAllRankMainType.WeekFashion)
             {
-                TreasureRankReward.RowData curReward = _AnnDoc.GetTreasueRankReward((int)XRankType.RANK_TYPE_SHOW_FASHION_SCORE, (int)data.rank);
-                if(curReward != null)
-                {
-                    reward = curReward.reward;
-                }
             }
             else
             {

@@ -19,16 +19,6 @@ namespace XMainClient
 				case RankeType.CharmWeekRank:
 					XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).OnGetRankData(oArg, oRes);
 					break;
-				case RankeType.RandomGuildBossGuildRank1:
-				case RankeType.RandomGuildBossGuildRank2:
-				case RankeType.RandomGuildBossRoleRank1:
-				case RankeType.RandomGuildBossRoleRank2:
-					XDocuments.GetSpecificDocument<XRandomBossDocument>(XRandomBossDocument.uuID).OnGetRankInfo(oArg, oRes);
-					break;
-				case RankeType.TreasureTodayRank:
-				case RankeType.TreasureTotalRank:
-					XDocuments.GetSpecificDocument<XAnniversaryTreasureDocument>(XAnniversaryTreasureDocument.uuID).RefreshRank(oRes);
-					break;
 			}
 		}
 

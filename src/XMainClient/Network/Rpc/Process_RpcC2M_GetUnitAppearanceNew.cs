@@ -27,9 +27,6 @@ namespace XMainClient
 						XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).OnGetUnitAppearanceWeekFashion(oArg, oRes);
 					}
 					break;
-				default:
-					XDocuments.GetSpecificDocument<XWeekFashionShowDocument>(XWeekFashionShowDocument.uuID).OnGetUnitAppearance(oArg, oRes);
-					break;
 			}
 		}
 
