@@ -26,7 +26,7 @@ namespace XMainClient.Tests
 
 		private const ulong PlayerID = 900001UL;
 
-		private const int LikeItem = 63001;
+		private const int LikeItem = 63021;
 
 		private static XWeekFashionShowDocument Doc
 		{
@@ -86,7 +86,7 @@ namespace XMainClient.Tests
 			}
 		}
 
-		private const ulong TicketUID = 630010001UL;
+		private const ulong TicketUID = 630210001UL;
 
 		// The player's charm tickets, the item a vote takes.
 		private static void SetTickets(int count)

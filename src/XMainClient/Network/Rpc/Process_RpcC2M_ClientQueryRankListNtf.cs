@@ -14,6 +14,11 @@ namespace XMainClient
 			}
 			switch ((RankeType)oArg.RankType)
 			{
+				case RankeType.CharmTotalRank:
+				case RankeType.CharmCrossTotalRank:
+				case RankeType.CharmWeekRank:
+					XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).OnGetRankData(oArg, oRes);
+					break;
 				case RankeType.TreasureTodayRank:
 				case RankeType.TreasureTotalRank:
 					XDocuments.GetSpecificDocument<XAnniversaryTreasureDocument>(XAnniversaryTreasureDocument.uuID).RefreshRank(oRes);

@@ -155,7 +155,7 @@ namespace XMainClient.UI
         {
             if (XSingleton<XGameSysMgr>.singleton.IsSystemOpened(XSysDefine.XSys_FashionAllRank))
             {
-                // FashionAllRankView.Show(FashionAllRankMainType.WeekFashion): charmrank (issue 14) brings it; trimmed in this branch only
+                DlgBase<FashionAllRankView, FashionAllRankBehaviour>.singleton.Show(FashionAllRankMainType.WeekFashion);
             }
             return true;
         }
