@@ -30,6 +30,12 @@ namespace XMainClient
 			return null;
 		}
 
+		// The skill of that script at that level.
+		public SkillList.RowData GetSkillConfig(string skillName, uint skillLevel)
+		{
+			return GetSkillConfig(GetSkillID(skillName), skillLevel);
+		}
+
 		// The highest level the table has for the skill, 0 for an unknown skill.
 		public uint GetSkillCanLearnMaxLevel(uint skillID)
 		{

@@ -5,7 +5,7 @@ using IFix.Core;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 using UnityEngine;
-using XUtliPoolLib.FollowerCombo;
+using static XUtliPoolLib.FollowerCombo;
 using UILib;
 using XMainClient.UI;
 

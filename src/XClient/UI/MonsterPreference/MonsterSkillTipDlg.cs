@@ -3,7 +3,7 @@ using IFix.Core;
 using XMainClient.UI.UICommon;
 using UILib;
 using XUtliPoolLib;
-using XUtliPoolLib.FollowerCombo;
+using static XUtliPoolLib.FollowerCombo;
 using UnityEngine;
 using XMainClient.UI;
 
