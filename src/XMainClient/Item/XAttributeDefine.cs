@@ -11,7 +11,9 @@ namespace XMainClient
 		XAttr_MaxMP_Total = 2003,
 		XAttr_MaxMP_Basic = 3,
 		XAttr_CurrentMP_Basic = 4,
-		XAttr_POWER_POINT_Basic = 5
+		XAttr_POWER_POINT_Basic = 5,
+		XAttr_PhysicalAtk_Basic = 11,
+		XAttr_MagicAtk_Basic = 21
 	}
 
 	public static class XAttributeCommon

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using XUtliPoolLib;
 
@@ -21,6 +22,9 @@ namespace XMainClient.UI.UICommon
 
 		// The pool of 3D avatars this dialog shows, while it holds one.
 		protected int m_dummPool = -1;
+
+		// The handlers made under this dialog, ticked with it.
+		private readonly List<DlgHandlerBase> m_handlers = new List<DlgHandlerBase>();
 
 		public TUIBehaviour uiBehaviour
 		{
@@ -144,6 +148,7 @@ namespace XMainClient.UI.UICommon
 			XSingleton<UIManager>.singleton.OnUnloaded(this);
 			Object.Destroy(m_uiBehaviour.gameObject);
 			m_uiBehaviour = null;
+			m_handlers.Clear();
 		}
 
 		public void SetVisible(bool isVisible, bool bEnableAuto = true)
@@ -232,8 +237,18 @@ namespace XMainClient.UI.UICommon
 		{
 		}
 
+		public void RegisterHandler(DlgHandlerBase handler)
+		{
+			if (!m_handlers.Contains(handler))
+			{
+				m_handlers.Add(handler);
+			}
+		}
+
+		// Ticks the visible handlers made under this dialog.
 		public virtual void OnUpdate()
 		{
+			DlgHandlerBase.UpdateHandlers(m_handlers);
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using XUtliPoolLib;
 
@@ -11,6 +12,9 @@ namespace XMainClient.UI.UICommon
 
 		// The pool of 3D avatars this handler shows, while it holds one.
 		protected int m_dummPool = -1;
+
+		// The handlers made under this one, ticked with it.
+		private readonly List<DlgHandlerBase> m_handlers = new List<DlgHandlerBase>();
 
 		public Transform transform
 		{
@@ -34,6 +38,10 @@ namespace XMainClient.UI.UICommon
 			{
 				handler = new T();
 				handler.Load(parent);
+				if (parentMgr != null)
+				{
+					parentMgr.RegisterHandler(handler);
+				}
 			}
 			handler.SetVisible(visible);
 			return handler;
@@ -145,8 +153,29 @@ namespace XMainClient.UI.UICommon
 		{
 		}
 
+		public void RegisterHandler(DlgHandlerBase handler)
+		{
+			if (!m_handlers.Contains(handler))
+			{
+				m_handlers.Add(handler);
+			}
+		}
+
+		// Ticks the visible handlers made under this one.
 		public virtual void OnUpdate()
 		{
+			UpdateHandlers(m_handlers);
+		}
+
+		internal static void UpdateHandlers(List<DlgHandlerBase> handlers)
+		{
+			foreach (DlgHandlerBase handler in handlers.ToArray())
+			{
+				if (handler.IsVisible())
+				{
+					handler.OnUpdate();
+				}
+			}
 		}
 	}
 }
