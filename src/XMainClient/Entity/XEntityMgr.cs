@@ -119,5 +119,21 @@ namespace XMainClient
 		}
 
 		partial void OnDestroyEntity(XEntity entity);
+
+		// Each frame: the entities in the scene, the player's first, take their step.
+		public void Update(float deltaTime)
+		{
+			if (_player != null)
+			{
+				_player.PostUpdate(deltaTime);
+			}
+			foreach (XEntity entity in new List<XEntity>(_entities.Values))
+			{
+				if (!entity.Deprecated)
+				{
+					entity.PostUpdate(deltaTime);
+				}
+			}
+		}
 	}
 }

@@ -6,7 +6,8 @@ using XUtliPoolLib;
 namespace XMainClient
 {
 	// The client: boots the strings, settings, documents and their tables, the protocols, the
-	// connection; then ticks timers, network, documents and the visible dialogs each frame.
+	// connection; then ticks timers, network, documents, the scene's entities and the visible
+	// dialogs each frame.
 	public class XGame : XSingleton<XGame>
 	{
 		public bool Booted { get; private set; }
@@ -59,6 +60,7 @@ namespace XMainClient
 			XSingleton<XTimerMgr>.singleton.Update(deltaTime);
 			XSingleton<XClientNetwork>.singleton.Update(deltaTime);
 			XDocuments.Update(deltaTime);
+			XSingleton<XEntityMgr>.singleton.Update(deltaTime);
 			XSingleton<UIManager>.singleton.Update(deltaTime);
 		}
 	}

@@ -37,7 +37,7 @@ namespace XMainClient
         protected override void Init()
         {
             m_doc = XMonsterPetDocument.Doc;
-            DlgHandlerBase.EnsureCreate(ref m_monsterGroupContentPage, uiBehaviour.m_ItemListPanel.gameObject);
+            DlgHandlerBase.EnsureCreate(ref m_monsterGroupContentPage, uiBehaviour.m_ItemListPanel.gameObject, null, true);
             DlgHandlerBase.EnsureCreate(ref m_monsterPetAttrView, uiBehaviour.m_AttrFrame.gameObject, null, false);
             uiBehaviour.m_StarNum.gameObject.transform.parent.gameObject.SetActive(false);
 
