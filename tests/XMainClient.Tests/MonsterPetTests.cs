@@ -86,7 +86,8 @@ namespace XMainClient.Tests
 						res.baseinfo = BaseInfo();
 						res.master_level = 2u;
 						res.comboclient = new FollowerComboClient { id = arg.comboid };
-						foreach (uint id in Doc.GetGroup(arg.comboid).monster)
+						FollowerCombo.RowData group = Doc.GetGroup(arg.comboid);
+						foreach (uint id in group != null ? group.monster : new uint[0])
 						{
 							if (Stars.ContainsKey(id))
 							{
@@ -288,6 +289,18 @@ namespace XMainClient.Tests
 			return Detail(ui);
 		}
 
+		// The player, a fifth of a second or more after the last gift, holds the detail view's give
+		// button a moment and lets go.
+		private static void Give(Transform detail)
+		{
+			GameHost.Frames(1, 0.25f);
+			XUISprite give = detail.Find("Right/Bottom/Give").GetComponent<XUISprite>();
+			give.Press(true);
+			GameHost.Frames();
+			give.Press(false);
+			GameHost.Frames();
+		}
+
 		// The skill tip's panel: the page's child named after its file, once made.
 		private static Transform SkillTip(MonsterPetBehaviour ui)
 		{
@@ -444,12 +457,7 @@ namespace XMainClient.Tests
 			Assert.Equal("2", Text(cost, "Num"));
 			Assert.True(detail.Find("Right/Bottom/Give/RedPoint").gameObject.activeSelf);
 
-			// the player holds the give button a moment
-			XUISprite give = detail.Find("Right/Bottom/Give").GetComponent<XUISprite>();
-			give.Press(true);
-			GameHost.Frames();
-			give.Press(false);
-			GameHost.Frames(10);
+			Give(detail);
 
 			Assert.Equal(302u, server.Sent(FollowerReqType.FOLLOWER_RT_COST_ITEM).Single().carry_monster_id);
 			Assert.Equal(2, GameHost.ActiveChildren(detail.Find("Left")).Count(s => s.name.StartsWith("StarTpl(") && s.Find("On").gameObject.activeSelf));
@@ -581,6 +589,285 @@ namespace XMainClient.Tests
 			Assert.Equal("This system is not open yet.", GameHost.LastTip());
 			Assert.True(Doc.MesIsBack);
 			Close();
+		}
+		[Fact]
+		public void AQualityPageOpensAtItsLevelAndWithoutGroupsShowsAnEmptyPage()
+		{
+			PetServer server = new PetServer(301u, 2u);
+			SetPlayer(server, 40u, 0);
+			MonsterPetBehaviour ui = Open();
+			Assert.Equal(new ulong[] { 6, 4, 3, 2 }, Tabs(ui).Select(t => t.ID));
+
+			Tabs(ui).First(t => t.ID == 4).bChecked = true;
+			GameHost.Frames();
+
+			Assert.Empty(Groups(ui));
+			Assert.Equal(0u, Doc.CurrentSelectGroupID);
+			Assert.False(Shown(Page(ui), "Bg1/Icons"));
+			Assert.False(Shown(Page(ui), "Bg1/SkillTpl"));
+			Assert.False(Shown(Page(ui), "Bg1/ActiveBtn"));
+			Close();
+		}
+
+		[Fact]
+		public void EquippingAGroupsSkillCarriesItAndEquippingItAgainTakesItOff()
+		{
+			PetServer server = new PetServer(301u, 2u, 302u, 1u);
+			SetPlayer(server, 20u, 0);
+			MonsterPetBehaviour ui = Open();
+			Assert.Equal("Equip Skill", Text(Page(ui), "Bg1/ActiveBtn/T"));
+
+			Click(Page(ui), "Bg1/ActiveBtn");
+
+			Assert.Equal(1u, server.Sent(FollowerReqType.FOLLOWER_RT_CARRY_SKILL).Last().carry_skill_combo_id);
+			Assert.Equal("Unequip Skill", Text(Page(ui), "Bg1/ActiveBtn/T"));
+			Assert.True(Page(ui).Find("Bg1/SkillTpl/Tip").gameObject.activeSelf);
+			Assert.True(Group(ui, "Goblin Band").Find("State").GetComponent<XUISprite>().IsVisible());
+			PlayerMonsterPet pets = XSingleton<XAttributeMgr>.singleton.PlayerMonsterPet;
+			Assert.Equal(1u, pets.carry_combo_skill);
+			Assert.Equal(2u, pets.carry_combo_star);
+
+			Click(Page(ui), "Bg1/ActiveBtn");
+
+			Assert.Equal(0u, server.Sent(FollowerReqType.FOLLOWER_RT_CARRY_SKILL).Last().carry_skill_combo_id);
+			Assert.Equal("Equip Skill", Text(Page(ui), "Bg1/ActiveBtn/T"));
+			Assert.False(Group(ui, "Goblin Band").Find("State").GetComponent<XUISprite>().IsVisible());
+			Assert.Equal(0u, pets.carry_combo_skill);
+			Close();
+		}
+
+		[Fact]
+		public void TheRedPointsShowARewardWaitingOrAPetTheBagCanRaise()
+		{
+			// rewards reached and not taken
+			PetServer server = new PetServer(301u, 2u, 302u, 1u, 303u, 3u, 304u, 3u);
+			SetPlayer(server, 20u, 0);
+			MonsterPetBehaviour ui = Open();
+			Assert.True(ui.m_rewardRedp.activeSelf);
+			Assert.True(XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(XSysDefine.XSys_MonsterPet));
+			Close();
+
+			// taken, and no snacks: none
+			server.Taken.Add(1u);
+			server.Taken.Add(2u);
+			ui = Open();
+			Assert.False(ui.m_rewardRedp.activeSelf);
+			Assert.False(XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(XSysDefine.XSys_MonsterPet));
+			Assert.False(Pet(ui, "Goblin Shaman").Find("RedPoint").gameObject.activeSelf);
+			Close();
+
+			// two snacks: the shaman's second star
+			SetPlayer(server, 20u, 2);
+			ui = Open();
+			Assert.True(XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(XSysDefine.XSys_MonsterPet));
+			Assert.True(Group(ui, "Goblin Band").Find("RedPoint").GetComponent<XUISprite>().IsVisible());
+			Assert.True(Pet(ui, "Goblin Shaman").Find("RedPoint").gameObject.activeSelf);
+			Assert.False(Pet(ui, "Goblin Scout").Find("RedPoint").gameObject.activeSelf);
+			Assert.False(Group(ui, "Flame Court").Find("RedPoint").GetComponent<XUISprite>().IsVisible());
+			Close();
+		}
+
+		[Fact]
+		public void HoldingGiveSendsTheNextGiftAfterTheReplyAndAFifthOfASecond()
+		{
+			PetServer server = new PetServer(301u, 1u);
+			SetPlayer(server, 20u, 20);
+			MonsterPetBehaviour ui = Open();
+			Transform detail = OpenDetail(ui, "Goblin Scout");
+			XUISprite give = detail.Find("Right/Bottom/Give").GetComponent<XUISprite>();
+			int sent = GameHost.Server.CountSent(FollowerRpc);
+			GameHost.Frames(1, 0.25f);
+
+			give.Press(true);
+			GameHost.Frames();
+			Assert.Equal(sent + 1, GameHost.Server.CountSent(FollowerRpc));
+			GameHost.Frames(4);
+			Assert.Equal(sent + 1, GameHost.Server.CountSent(FollowerRpc));
+			GameHost.Frames(4);
+			Assert.Equal(sent + 2, GameHost.Server.CountSent(FollowerRpc));
+			Assert.Equal(2, server.Sent(FollowerReqType.FOLLOWER_RT_COST_ITEM).Count);
+
+			// a gift the server does not answer holds the next till it times out
+			GameHost.Server.RemoveHandler(FollowerRpc);
+			GameHost.Frames(8);
+			Assert.Equal(sent + 3, GameHost.Server.CountSent(FollowerRpc));
+			GameHost.Frames(30);
+			Assert.Equal(sent + 3, GameHost.Server.CountSent(FollowerRpc));
+			Assert.False(Doc.MesIsBack);
+			GameHost.Frames(5, 1f);
+			Assert.Equal(sent + 4, GameHost.Server.CountSent(FollowerRpc));
+			give.Press(false);
+			GameHost.Frames(150);
+			Assert.Equal(sent + 4, GameHost.Server.CountSent(FollowerRpc));
+			// the two answered gifts raised the scout to its third star
+			Assert.Equal("3", Text(Pet(ui, "Goblin Scout"), "Stars/StarTpl/On/Num"));
+			Close();
+		}
+		[Fact]
+		public void GivingToAPetAtItsHighestStarShowsATipAndAsksNothing()
+		{
+			PetServer server = new PetServer(301u, 6u);
+			SetPlayer(server, 20u, 20, 5);
+			MonsterPetBehaviour ui = Open();
+			Transform detail = OpenDetail(ui, "Goblin Scout");
+			Assert.False(detail.Find("Right/Bottom/Give/RedPoint").gameObject.activeSelf);
+
+			Give(detail);
+
+			Assert.Equal("This pet has reached its highest star.", GameHost.LastTip());
+			Assert.Empty(server.Sent(FollowerReqType.FOLLOWER_RT_COST_ITEM));
+			Close();
+		}
+
+		[Fact]
+		public void AGiftRefusedShowsTheTipAndWhereToGetTheItemLacking()
+		{
+			PetServer server = new PetServer(302u, 1u);
+			SetPlayer(server, 20u, 0);
+			MonsterPetBehaviour ui = Open();
+			Transform detail = OpenDetail(ui, "Goblin Shaman");
+			XSingleton<UiUtility>.singleton.ItemAccessID = 0;
+			server.Error = ErrorCode.ERR_ITEM_NOT_ENOUGH;
+
+			Give(detail);
+
+			Assert.Equal("Not enough items.", GameHost.LastTip());
+			Assert.Equal(Snack, XSingleton<UiUtility>.singleton.ItemAccessID);
+			Assert.Equal("1", Text(Pet(ui, "Goblin Shaman"), "Stars/StarTpl/On/Num"));
+			Assert.True(Doc.MesIsBack);
+			Close();
+		}
+
+		[Fact]
+		public void TheFollowingPetIsMadeAnewWhenAGiftRaisesItsStarOnly()
+		{
+			PetServer server = new PetServer(301u, 2u, 302u, 1u);
+			server.Carried = 301u;
+			SetPlayer(server, 20u, 10);
+			XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			XMonsterPet before = PlayerPet;
+			MonsterPetBehaviour ui = Open();
+
+			// a gift to another pet leaves the follower as it is
+			Transform detail = OpenDetail(ui, "Goblin Shaman");
+			Give(detail);
+			Assert.Same(before, PlayerPet);
+
+			detail = OpenDetail(ui, "Goblin Scout");
+			Give(detail);
+
+			Assert.True(before.Deprecated);
+			Assert.Equal(3u, PlayerPet.StarNum);
+			Assert.Equal(2001u, PlayerPet.Attributes.TypeID);
+			Assert.Equal(3u, XSingleton<XAttributeMgr>.singleton.PlayerMonsterPet.carry_monster_star);
+			XSingleton<XEntityMgr>.singleton.DestroyEntity(PlayerPet);
+			Close();
+		}
+
+		[Fact]
+		public void AMagicAttackerSeesThePetsAttackAsMagicOfThePhysicalTotal()
+		{
+			PetServer server = new PetServer(303u, 1u);
+			server.Attack = 21u;
+			SetPlayer(server, 20u, 0, 0, 3);
+			MonsterPetBehaviour ui = Open();
+			Click(Group(ui, "Flame Court"));
+
+			Transform detail = OpenDetail(ui, "Fire Imp");
+
+			List<Transform> attrs = GameHost.ActiveChildren(detail.Find("Right")).Where(t => t.name.StartsWith("AttrTpl(")).ToList();
+			Assert.Equal(new[] { "Max HP", "Magic Attack" }, attrs.Select(a => Text(a, "Name")));
+			// the table gives 5 then 10 attack over the first two stars
+			Assert.Equal(new[] { "10/30", "5/15" }, attrs.Select(a => Text(a, "Name/Value")));
+			Close();
+		}
+
+		[Fact]
+		public void SeveralTalksShowInTurnAndOneOfTheLevelWaitsTwoSecondsInTheHall()
+		{
+			PetServer server = new PetServer(301u, 2u);
+			server.Carried = 301u;
+			SetPlayer(server, 20u, 0);
+			XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			XMonsterPet pet = PlayerPet;
+			uint talkNtf = new PtcG2C_FollowerMonsterTalkNtf().GetProtoType();
+
+			FollowerMonsterTalkParam talks = new FollowerMonsterTalkParam();
+			talks.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Hall_Type, talk_index = 0u });
+			talks.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Enter_Scene_Type, talk_index = 1u });
+			GameHost.Server.Push(talkNtf, talks);
+			GameHost.Frames(2);
+			Assert.Equal("Home sweet home!", Chat(pet));
+			GameHost.Frames(1, 10f);
+			Assert.Equal("Home sweet home!", Chat(pet));
+			GameHost.Frames(1, 6f);
+			Assert.Equal("Stay close to me.", Chat(pet));
+
+			// out of the hall the level's talk is not said
+			FollowerMonsterTalkParam level = new FollowerMonsterTalkParam();
+			level.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Uplevel_Type, talk_index = 0u });
+			XSingleton<XScene>.singleton.SceneEnterTo(101);
+			GameHost.Server.Push(talkNtf, level);
+			GameHost.Frames(1, 3f);
+			Assert.Equal("Stay close to me.", Chat(pet));
+
+			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.Server.Push(talkNtf, level);
+			GameHost.Frames();
+			Assert.Equal("Stay close to me.", Chat(pet));
+			GameHost.Frames(1, 2f);
+			Assert.Equal("You grew stronger!", Chat(pet));
+			XSingleton<XEntityMgr>.singleton.DestroyEntity(pet);
+			XSingleton<XScene>.singleton.SceneEnterTo(1);
+		}
+
+		[Fact]
+		public void ATalkAboutAGiftWaitsTillTheMallCloses()
+		{
+			PetServer server = new PetServer(301u, 2u);
+			server.Carried = 301u;
+			SetPlayer(server, 20u, 0);
+			XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			XMonsterPet pet = PlayerPet;
+			GameMallDlg.singleton.SetVisible(true, true);
+
+			FollowerMonsterTalkParam talk = new FollowerMonsterTalkParam();
+			talk.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Consume_Type, talk_index = 1u });
+			GameHost.Server.Push(new PtcG2C_FollowerMonsterTalkNtf().GetProtoType(), talk);
+			GameHost.Frames(3);
+			Assert.Null(Chat(pet));
+
+			GameMallDlg.singleton.SetVisible(false, true);
+			GameHost.Frames();
+
+			Assert.Equal("That was tasty.", Chat(pet));
+			XSingleton<XEntityMgr>.singleton.DestroyEntity(pet);
+		}
+
+		[Fact]
+		public void TheChangeAndSkillNotificationsOfAnotherKindOfSceneAreLeft()
+		{
+			SetPlayer(new PetServer(301u, 2u), 20u, 0);
+			XEntityMgr mgr = XSingleton<XEntityMgr>.singleton;
+			XRole role = mgr.CreateEntity<XRole>(7002UL, new XAttributes { RoleID = 7002UL, Profession = (RoleType)2 });
+			Doc.LeftCD = 0f;
+			Doc.CanCastSkill = false;
+
+			// the hall's pets run on the client: the server's change is not theirs
+			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7002UL, carrymonster_enemyid = 2003u, carrymonster_star = 1u });
+			// nor is its skill's cool-down
+			GameHost.Server.Push(new PtcG2C_FollowerSkillSyn().GetProtoType(), new FollowerSkillPara { leftcd = 0f, wiatpercent = 100u });
+			GameHost.Frames();
+			Assert.Null(role.MonsterPet);
+			Assert.False(Doc.CanCastSkill);
+
+			// in a scene whose pets cast on the server, the change is not taken either
+			XSingleton<XScene>.singleton.SceneEnterTo(101);
+			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7002UL, carrymonster_enemyid = 2003u, carrymonster_star = 1u });
+			GameHost.Frames();
+			Assert.Null(role.MonsterPet);
+			mgr.DestroyEntity(role);
+			XSingleton<XScene>.singleton.SceneEnterTo(1);
 		}
 	}
 }
