@@ -202,7 +202,6 @@ namespace XMainClient.Tests
 					Click(ui.transform, "Close");
 				}
 			}
-			DlgBase<XCommonHelpTipView, XCommonHelpTipBehaviour>.singleton.SetVisible(false, true);
 		}
 
 		private static void CloseIfShown(Transform view, string close)
@@ -341,6 +340,7 @@ namespace XMainClient.Tests
 			Assert.Equal(new[] { "Goblin Band", "Flame Court" }, Groups(ui));
 			// the first group is asked for and shown: its pets, their stars, its skill
 			Assert.Equal(1u, server.Sent(FollowerReqType.FOLLOWER_RT_BASEINFO).Last().comboid);
+			Assert.True(Shown(Page(ui), "Bg1/Icons"));
 			Assert.Equal("4/24", ui.m_StarNum.GetText());
 			Assert.Equal(new[] { "Goblin Scout", "Goblin Shaman" }, Pets(ui).Select(p => Text(p, "Name")));
 			Assert.Equal("2", Text(Pet(ui, "Goblin Scout"), "Stars/StarTpl/On/Num"));
