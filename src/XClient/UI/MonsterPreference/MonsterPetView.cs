@@ -5,7 +5,7 @@ using IFix.Core;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 using UnityEngine;
-using XUtliPoolLib.FollowerCombo;
+using static XUtliPoolLib.FollowerCombo;
 using UILib;
 using XMainClient.UI;
 
@@ -37,7 +37,7 @@ namespace XMainClient
         protected override void Init()
         {
             m_doc = XMonsterPetDocument.Doc;
-            DlgHandlerBase.EnsureCreate(ref m_monsterGroupContentPage, uiBehaviour.m_ItemListPanel.gameObject);
+            DlgHandlerBase.EnsureCreate(ref m_monsterGroupContentPage, uiBehaviour.m_ItemListPanel.gameObject, null, true);
             DlgHandlerBase.EnsureCreate(ref m_monsterPetAttrView, uiBehaviour.m_AttrFrame.gameObject, null, false);
             uiBehaviour.m_StarNum.gameObject.transform.parent.gameObject.SetActive(false);
 
