@@ -5,14 +5,14 @@ namespace XUtliPoolLib
 	{
 		private readonly T[,] _values;
 
-		// An empty list.
-		public SeqList() : this(new T[0, 0])
-		{
-		}
-
 		public SeqList(T[,] values)
 		{
 			_values = values;
+		}
+
+		// An empty list, until a setting is read into it.
+		public SeqList() : this(new T[0, 0])
+		{
 		}
 
 		public int Count
