@@ -17,7 +17,6 @@ namespace XMainClient.Tests
 
 		private static readonly uint StateRpc = new RpcC2M_GetWorldBossStateNew().GetRpcType();
 
-		private static readonly uint WorldRankRpc = new RpcC2M_QueryWorldBossRank().GetRpcType();
 
 		private static readonly uint RankRpc = new RpcC2M_ClientQueryRankListNtf().GetRpcType();
 
@@ -414,7 +413,7 @@ namespace XMainClient.Tests
 			Dictionary<RankeType, RankData[]> lists = new Dictionary<RankeType, RankData[]>();
 			lists[RankeType.WorldBossGuildRank] = new[] { Entry(51UL, string.Empty, "Iron Wolves", 0u, 2500000000f), Entry(52UL, string.Empty, "Night Owls", 1u, 1200000f) };
 			lists[RankeType.WorldBossDamageRank2] = new[] { Entry(61UL, "Aria", "Iron Wolves", 0u, 90000f), Entry(Me, "Hero", "Night Owls", 1u, 45000f) };
-			ServeRanks(WorldRankRpc, lists, Entry(Me, "Hero", "Night Owls", 1u, 45000f));
+			ServeRanks(RankRpc, lists, Entry(Me, "Hero", "Night Owls", 1u, 45000f));
 			Transform view = OpenView();
 			WorldBossTab(view, 1).Click();
 			GameHost.Frames();
@@ -427,7 +426,7 @@ namespace XMainClient.Tests
 
 			Press(world, "RankDetail");
 			Assert.True(Active(world, "RankPanel"));
-			Assert.Equal((uint)RankeType.WorldBossGuildRank, GameHost.Server.LastSent<ClientQueryRankListArg>(WorldRankRpc).RankType);
+			Assert.Equal((uint)RankeType.WorldBossGuildRank, GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc).RankType);
 			Transform rows = world.Find("RankPanel/ScrollView/WrapContent");
 			Assert.Equal("Iron Wolves", Text(rows, "Item0/Name"));
 			Assert.Equal("2.5B", Text(rows, "Item0/shanghai"));
@@ -436,7 +435,7 @@ namespace XMainClient.Tests
 
 			world.Find("RankPanel/TabTpl/ToggleFriend").GetComponent<XUICheckBox>().SetChecked(true);
 			GameHost.Frames();
-			Assert.Equal((uint)RankeType.WorldBossDamageRank2, GameHost.Server.LastSent<ClientQueryRankListArg>(WorldRankRpc).RankType);
+			Assert.Equal((uint)RankeType.WorldBossDamageRank2, GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc).RankType);
 			Assert.Equal("Aria", Text(rows, "Item0/Name"));
 			Assert.Equal("Hero", Text(rows, "Item1/Name"));
 			// the player's own entry, second
@@ -978,7 +977,7 @@ namespace XMainClient.Tests
 			ServeState(0u, 800u);
 			Dictionary<RankeType, RankData[]> lists = new Dictionary<RankeType, RankData[]>();
 			lists[RankeType.WorldBossGuildRank] = new[] { Entry(51UL, string.Empty, "Iron Wolves", 0u, 1000f) };
-			ServeRanks(WorldRankRpc, lists, null);
+			ServeRanks(RankRpc, lists, null);
 			Transform view = OpenView();
 			WorldBossTab(view, 0).Click();
 			GameHost.Frames();
@@ -991,7 +990,7 @@ namespace XMainClient.Tests
 
 			world.Find("RankPanel/TabTpl/ToggleFriend").GetComponent<XUICheckBox>().SetChecked(true);
 			GameHost.Frames();
-			Assert.Equal((uint)RankeType.WorldBossDamageRank1, GameHost.Server.LastSent<ClientQueryRankListArg>(WorldRankRpc).RankType);
+			Assert.Equal((uint)RankeType.WorldBossDamageRank1, GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc).RankType);
 			Assert.True(Active(world, "RankPanel/EmptyRank"));
 			Assert.Equal("No one is ranked yet.", Text(world, "RankPanel/EmptyRank"));
 			Assert.False(Active(world, "RankPanel/ScrollView/WrapContent"));

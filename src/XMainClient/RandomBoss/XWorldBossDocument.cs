@@ -161,7 +161,7 @@ namespace XMainClient
 
 		public void ReqRankData(RankeType type)
 		{
-			RpcC2M_QueryWorldBossRank rpc = new RpcC2M_QueryWorldBossRank();
+			RpcC2M_ClientQueryRankListNtf rpc = new RpcC2M_ClientQueryRankListNtf();
 			rpc.oArg.RankType = (uint)type;
 			rpc.oArg.TimeStamp = 1u;
 			XSingleton<XClientNetwork>.singleton.Send(rpc);

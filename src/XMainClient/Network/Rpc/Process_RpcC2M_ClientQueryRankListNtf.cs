@@ -19,6 +19,18 @@ namespace XMainClient
 				case RankeType.CharmWeekRank:
 					XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).OnGetRankData(oArg, oRes);
 					break;
+				case RankeType.WorldBossDamageRank1:
+				case RankeType.WorldBossDamageRank2:
+				case RankeType.WorldBossDamageRank3:
+				case RankeType.WorldBossGuildRank:
+				case RankeType.WorldBossGuildRoleRank:
+					if (oRes.ErrorCode != ErrorCode.ERR_SUCCESS)
+					{
+						XSingleton<UiUtility>.singleton.ShowSystemTip(oRes.ErrorCode, "fece00");
+						break;
+					}
+					XDocuments.GetSpecificDocument<XWorldBossDocument>(XWorldBossDocument.uuID).OnGetRankData(oArg, oRes);
+					break;
 				case RankeType.RandomGuildBossGuildRank1:
 				case RankeType.RandomGuildBossGuildRank2:
 				case RankeType.RandomGuildBossRoleRank1:
