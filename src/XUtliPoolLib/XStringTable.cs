@@ -29,11 +29,6 @@ namespace XUtliPoolLib
 			}
 		}
 
-		public bool ContainsKey(string key)
-		{
-			return _strings.ContainsKey(key);
-		}
-
 		public string GetString(string key)
 		{
 			string value;

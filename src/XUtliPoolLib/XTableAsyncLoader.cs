@@ -9,8 +9,6 @@ namespace XUtliPoolLib
 	{
 		private readonly List<KeyValuePair<string, CVSReader>> _tasks = new List<KeyValuePair<string, CVSReader>>();
 
-		public bool IsDone { get; private set; }
-
 		public void AddTask(string location, CVSReader reader, bool highPriority = false)
 		{
 			_tasks.Add(new KeyValuePair<string, CVSReader>(location, reader));
@@ -24,7 +22,6 @@ namespace XUtliPoolLib
 				ok &= _tasks[i].Value.ReadFile(_tasks[i].Key);
 			}
 			_tasks.Clear();
-			IsDone = true;
 			if (callback != null)
 			{
 				callback();

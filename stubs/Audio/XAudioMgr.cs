@@ -1,5 +1,5 @@
-// Stand-in for the sound device. Nothing is heard: the sound playing on each UI channel and on each
-// entity's channel, and whether the background music is paused, are kept for a caller to read.
+// Stand-in for the sound device. Nothing is heard: the sound playing on each entity's channel, and
+// whether the background music is paused, are kept for a caller to read.
 using System.Collections.Generic;
 using XUtliPoolLib;
 
@@ -8,30 +8,22 @@ namespace XMainClient
 	public enum AudioChannel
 	{
 		Action,
-		Motion,
-		Skill,
-		Behit,
-		SkillCombine,
 		DIALOG,
 		BK_MUSIC
 	}
 
 	public class XAudioMgr : XSingleton<XAudioMgr>
 	{
-		public readonly Dictionary<AudioChannel, string> UISounds = new Dictionary<AudioChannel, string>();
-
 		public readonly Dictionary<KeyValuePair<XEntity, AudioChannel>, string> EntitySounds = new Dictionary<KeyValuePair<XEntity, AudioChannel>, string>();
 
 		public bool BGMPaused { get; private set; }
 
 		public void PlayUISound(string path, bool stopOthers, AudioChannel channel)
 		{
-			UISounds[channel] = path;
 		}
 
 		public void StopUISound()
 		{
-			UISounds.Clear();
 		}
 
 		public void PlaySound(XEntity entity, AudioChannel channel, string path)

@@ -11,10 +11,6 @@ namespace XMainClient
 
 		public string CurrentPath { get; private set; }
 
-		public bool FadeAtBegin { get; private set; }
-
-		public bool FadeAtEnd { get; private set; }
-
 		// The started cut-scene's length in seconds.
 		public float Length
 		{
@@ -27,8 +23,6 @@ namespace XMainClient
 		public void Start(string path, bool bFadeAtBegin, bool bFadeAtEnd)
 		{
 			CurrentPath = path;
-			FadeAtBegin = bFadeAtBegin;
-			FadeAtEnd = bFadeAtEnd;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the renderer's particle effect. No effect asset exists and nothing is drawn: an
-// effect keeps its path, where it plays (parent, offset, scale, speed), whether it plays and shows.
+// effect keeps its path, the parent it plays under and whether it plays.
 using System.Reflection;
 using UnityEngine;
 
@@ -10,18 +10,6 @@ namespace XMainClient
 		public string FxName { get; private set; }
 
 		public bool IsPlaying { get; private set; }
-
-		public bool Active { get; private set; } = true;
-
-		public bool Destroyed { get; internal set; }
-
-		public int Plays { get; private set; }
-
-		public Vector3 Offset { get; private set; }
-
-		public Vector3 FxScale { get; private set; } = Vector3.one;
-
-		public float Speed { get; private set; } = 1f;
 
 		// The effect's place in the tree, under the parent it plays at.
 		private readonly Transform m_TransformCache;
@@ -59,9 +47,6 @@ namespace XMainClient
 		public void Play(Transform parent, Vector3 offset, Vector3 scale, float speed = 1f, bool follow = false, bool sticky = false)
 		{
 			Parent = parent;
-			Offset = offset;
-			FxScale = scale;
-			Speed = speed;
 			Play();
 		}
 
@@ -74,7 +59,6 @@ namespace XMainClient
 		public void Play()
 		{
 			IsPlaying = true;
-			Plays++;
 		}
 
 		public void Stop()
@@ -84,7 +68,6 @@ namespace XMainClient
 
 		public void SetActive(bool active)
 		{
-			Active = active;
 			m_TransformCache.gameObject.SetActive(active);
 		}
 

@@ -38,7 +38,6 @@ namespace XMainClient
 			}
 			fx.Stop();
 			fx.Parent = null;
-			fx.Destroyed = true;
 			Fxs.Remove(fx);
 		}
 	}

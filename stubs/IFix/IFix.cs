@@ -27,10 +27,7 @@ namespace IFix
 	{
 		public IDTagAttribute(int id)
 		{
-			this.ID = id;
 		}
-
-		public int ID { get; private set; }
 	}
 }
 
@@ -42,9 +39,6 @@ namespace IFix.Core
 	{
 		public XIDAttribute(int id)
 		{
-			this.ID = id;
 		}
-
-		public int ID { get; private set; }
 	}
 }

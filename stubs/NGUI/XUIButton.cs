@@ -8,8 +8,6 @@ public class XUIButton : XUIObject, IXUIButton
 
 	public bool isEnabled { get; private set; } = true;
 
-	public bool isGrey { get; private set; }
-
 	public float alpha { get; private set; } = 1f;
 
 	public void RegisterClickEventHandler(ButtonClickEventHandler handler)
@@ -24,7 +22,6 @@ public class XUIButton : XUIObject, IXUIButton
 
 	public void SetGrey(bool grey)
 	{
-		this.isGrey = grey;
 	}
 
 	public void SetAlpha(float alpha)

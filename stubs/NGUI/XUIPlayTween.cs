@@ -9,25 +9,15 @@ public class XUIPlayTween : XUIObject, IXUITweenTool
 {
 	private OnTweenFinishEventHandler m_finishHandler;
 
-	public int tweenGroup { get; private set; }
-
 	public bool isPlaying { get; private set; }
-
-	public bool forward { get; private set; } = true;
-
-	public Vector3 positionFrom { get; private set; }
-
-	public Vector3 positionTo { get; private set; }
 
 	public void PlayTween(bool forward, float delay = -1f)
 	{
-		this.forward = forward;
 		this.isPlaying = true;
 	}
 
 	public void ResetTween(bool forward)
 	{
-		this.forward = forward;
 		this.isPlaying = false;
 	}
 
@@ -38,7 +28,6 @@ public class XUIPlayTween : XUIObject, IXUITweenTool
 
 	public void SetTweenGroup(int group)
 	{
-		this.tweenGroup = group;
 	}
 
 	public void ResetTweenByGroup(bool forward, int group)
@@ -53,8 +42,6 @@ public class XUIPlayTween : XUIObject, IXUITweenTool
 
 	public void SetPositionTweenPos(int group, Vector3 from, Vector3 to)
 	{
-		this.positionFrom = from;
-		this.positionTo = to;
 	}
 
 	public void RegisterOnFinishEventHandler(OnTweenFinishEventHandler handler)

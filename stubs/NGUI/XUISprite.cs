@@ -13,13 +13,9 @@ public class XUISprite : XUIObject, IXUISprite
 
 	public string spriteName { get; set; }
 
-	public string atlasName { get; private set; }
-
 	public int spriteWidth { get; set; }
 
 	public int spriteHeight { get; set; }
-
-	public bool isGrey { get; private set; }
 
 	public bool isEnabled { get; private set; } = true;
 
@@ -30,16 +26,11 @@ public class XUISprite : XUIObject, IXUISprite
 	public bool SetSprite(string spriteName, string atlas = null, bool option1 = false, bool option2 = false)
 	{
 		this.spriteName = spriteName;
-		if (atlas != null)
-		{
-			this.atlasName = atlas;
-		}
 		return true;
 	}
 
 	public void SetGrey(bool grey)
 	{
-		this.isGrey = grey;
 	}
 
 	public void SetEnabled(bool enabled)

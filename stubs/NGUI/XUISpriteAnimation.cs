@@ -1,12 +1,10 @@
 // Stand-in for the NGUI widget library: the sprite frame animation behind
-// UILib.IXUISpriteAnimation. Nothing plays: it keeps its frame names and rate.
+// UILib.IXUISpriteAnimation. Nothing plays: it keeps its frame names.
 using UILib;
 
 public class XUISpriteAnimation : XUIObject, IXUISpriteAnimation
 {
 	public string namePrefix { get; private set; }
-
-	public int frameRate { get; private set; }
 
 	public void SetNamePrefix(string prefix)
 	{
@@ -15,7 +13,6 @@ public class XUISpriteAnimation : XUIObject, IXUISpriteAnimation
 
 	public void SetFrameRate(int frameRate)
 	{
-		this.frameRate = frameRate;
 	}
 
 	public void StopAndReset()

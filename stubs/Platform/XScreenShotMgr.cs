@@ -28,13 +28,9 @@ namespace XMainClient
 
 		private static readonly byte[] Placeholder = new byte[] { 0x89, 0x50, 0x4E, 0x47 };
 
-		// The share SDK's flag of the last share, as the caller gave it.
-		public bool LastShareFlag;
-
 		public void ShareScreen(bool flag = true)
 		{
 			Shares++;
-			LastShareFlag = flag;
 		}
 	}
 }

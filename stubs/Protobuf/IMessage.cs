@@ -8,8 +8,6 @@ namespace Onemore.Protobuf
 
 		void ReadFrom(InputStream _input);
 
-		int GetSize();
-
 		int CalculateSize();
 	}
 }

@@ -44,10 +44,7 @@ namespace ProtoBuf
 	{
 		public ProtoMemberAttribute(int tag)
 		{
-			Tag = tag;
 		}
-
-		public int Tag { get; }
 
 		public bool IsRequired { get; set; }
 

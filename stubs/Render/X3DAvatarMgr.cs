@@ -14,8 +14,6 @@ namespace XMainClient
 		{
 			public string User;
 
-			public uint Count;
-
 			public readonly List<XDummy> Dummies = new List<XDummy>();
 		}
 
@@ -27,7 +25,6 @@ namespace XMainClient
 		{
 			DummyPool pool = new DummyPool();
 			pool.User = user;
-			pool.Count = count;
 			Pools[_nextPool] = pool;
 			return _nextPool++;
 		}
@@ -76,9 +73,6 @@ namespace XMainClient
 		{
 			DestroyDummy(pool, dummy);
 			XDummy role = NewDummy(pool);
-			role.RoleID = roleID;
-			role.Profession = profession;
-			role.Outlook = outlook;
 			Show(role, snapshot);
 			return role;
 		}

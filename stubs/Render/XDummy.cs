@@ -1,7 +1,7 @@
 // Stand-in for the renderer's 3D avatar (a "dummy": a model shown in a dialog's snapshot frame).
-// Nothing is rendered: it keeps what it shows (a present, or a role's look), the frame it is in,
-// whether it shows, its scale and turn, its textures and its animation. No animation asset
-// exists, so an animation has no length.
+// Nothing is rendered: it keeps what it shows (a present, or a role's appearance), the frame it is
+// in, whether it shows, its scale and turn, and its animation. No animation asset exists, so an
+// animation has no length.
 using TALNEVEX;
 using UILib;
 
@@ -10,12 +10,6 @@ namespace XMainClient
 	public class XDummy
 	{
 		public uint PresentID;
-
-		public ulong RoleID;
-
-		public uint Profession;
-
-		public OutLook Outlook;
 
 		public UnitAppearance Appearance;
 
@@ -29,8 +23,6 @@ namespace XMainClient
 		public float Scale = 1f;
 
 		public bool Deprecated;
-
-		public string[] Textures;
 
 		public string Animation;
 
@@ -54,7 +46,6 @@ namespace XMainClient
 
 		public void TransforAllTexture(string[] textures)
 		{
-			Textures = textures;
 		}
 
 		public float SetAnimationGetLength(string animation)

@@ -2,19 +2,16 @@ using XUtliPoolLib;
 
 namespace XMainClient
 {
-	// A buff on an entity: its row of the buff table, and who cast it.
+	// A buff on an entity: its row of the buff table.
 	public class XBuff
 	{
 		public BuffTable.RowData BuffInfo { get; private set; }
 
-		public ulong CasterID { get; private set; }
-
 		public UIBuffInfo UIBuff { get; private set; }
 
-		public XBuff(BuffTable.RowData info, ulong casterID)
+		public XBuff(BuffTable.RowData info)
 		{
 			BuffInfo = info;
-			CasterID = casterID;
 			UIBuff = new UIBuffInfo();
 			UIBuff.buffID = (uint)info.BuffID;
 			UIBuff.buffLevel = (uint)info.BuffLevel;

@@ -65,7 +65,7 @@ namespace XMainClient
 			{
 				_buffs.Remove(old);
 			}
-			XBuff buff = new XBuff(info, args.xBuffDesc.CasterID);
+			XBuff buff = new XBuff(info);
 			_buffs.Add(buff);
 			FireChange(buff.UIBuff, null);
 			return true;

@@ -11,11 +11,6 @@ namespace XMainClient
 		{
 		}
 
-		public void Reconnect(XReconnectedEventArgs arg)
-		{
-			OnReconnected(arg);
-		}
-
 		protected virtual void OnReconnected(XReconnectedEventArgs arg)
 		{
 		}

@@ -2,7 +2,7 @@ using XUtliPoolLib;
 
 namespace XMainClient
 {
-	// The name plate over the entity's head: the stars shown on it.
+	// The name plate over the entity's head. Nothing is drawn: the stars asked for are not kept.
 	public class XBillboardComponent : XComponent
 	{
 		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("Character_Billboard");
@@ -15,11 +15,8 @@ namespace XMainClient
 			}
 		}
 
-		public uint Stars { get; private set; }
-
 		public void StarCount(uint stars)
 		{
-			Stars = stars;
 		}
 	}
 }

@@ -2,7 +2,7 @@ using XUtliPoolLib;
 
 namespace XMainClient
 {
-	// The chat bubble over the entity's head: whether it is attached, and what it says.
+	// The chat bubble over the entity's head: what it says.
 	public class XCharacterShowChatComponent : XComponent
 	{
 		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("Character_ShowChat");
@@ -15,13 +15,10 @@ namespace XMainClient
 			}
 		}
 
-		public bool BubbleAttached { get; private set; }
-
 		public string Chat { get; private set; }
 
 		public void AttachChatBubble()
 		{
-			BubbleAttached = true;
 		}
 
 		public void DealWithChat(string text)

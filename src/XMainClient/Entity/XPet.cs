@@ -5,11 +5,8 @@ namespace XMainClient
 	// A role's pet (a mount), from the server's pet data.
 	public class XPet : XEntity
 	{
-		public PetSingle Data { get; private set; }
-
 		public void Init(PetSingle data)
 		{
-			Data = data;
 			_id = data.petid;
 			_eEntity_Type |= EnitityType.Entity_Pet;
 		}

@@ -4,8 +4,6 @@ namespace XMainClient
 	public enum XStateDefine
 	{
 		XState_Idle,
-		XState_Move,
-		XState_Skill,
-		XState_Death
+		XState_Move
 	}
 }

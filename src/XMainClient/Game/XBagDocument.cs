@@ -109,7 +109,6 @@ namespace XMainClient
 			XItem item = conf != null && conf.ItemType == (int)ItemType.EQUIP ? new XEquipItem() : new XItem();
 			item.itemID = itemID;
 			item.itemCount = 1;
-			item.bBinding = bBinding;
 			item.itemConf = conf;
 			return item;
 		}

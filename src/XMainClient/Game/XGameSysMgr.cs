@@ -15,10 +15,8 @@ namespace XMainClient
 
 		private OpenSystemTable _table;
 
-		// The system whose UI the player went to last, and what was asked of it (0: nothing yet).
+		// The system whose UI the player went to last (0: none yet).
 		public XSysDefine OpenedSystem;
-
-		public ulong OpenedSystemParam;
 
 		// The server opens a system for the player.
 		public void OpenSystem(int sys)
@@ -47,7 +45,6 @@ namespace XMainClient
 		public void OpenSystem(XSysDefine sys, ulong param = 0UL)
 		{
 			OpenedSystem = sys;
-			OpenedSystemParam = param;
 		}
 
 		// The player goes to one of the guild's systems.

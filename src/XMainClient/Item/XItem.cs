@@ -12,8 +12,6 @@ namespace XMainClient
 
 		public int itemCount;
 
-		public bool bBinding;
-
 		public ItemList.RowData itemConf;
 
 		public ItemType Type

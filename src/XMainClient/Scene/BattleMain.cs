@@ -13,13 +13,9 @@ namespace XMainClient.UI
 			}
 		}
 
-		// Seconds left, as last set.
-		public uint LeftTime { get; private set; }
-
 		// Shows the time left as m:ss (noticeTime: from when it would blink; nothing blinks).
 		public void SetLeftTime(uint leftTime, int noticeTime = -1)
 		{
-			LeftTime = leftTime;
 			if (IsLoaded())
 			{
 				uiBehaviour.m_LeftTime.SetText(string.Format("{0}:{1:00}", leftTime / 60u, leftTime % 60u));

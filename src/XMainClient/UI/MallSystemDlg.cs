@@ -8,8 +8,6 @@ namespace XMainClient.UI
 	{
 		public XSysDefine CurrentShop { get; private set; }
 
-		public ulong CurrentItem { get; private set; }
-
 		public override string fileName
 		{
 			get
@@ -21,7 +19,6 @@ namespace XMainClient.UI
 		public void ShowShopSystem(XSysDefine shop, ulong itemID = 0UL)
 		{
 			CurrentShop = shop;
-			CurrentItem = itemID;
 			SetVisible(true, true);
 		}
 	}

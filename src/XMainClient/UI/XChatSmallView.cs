@@ -2,14 +2,10 @@ using XMainClient.UI.UICommon;
 
 namespace XMainClient.UI
 {
-	// The small chat window of the HUD. It can be forced to show while the HUD is away (fishing), and
-	// be hidden without closing (FakeHide: it stays loaded and shown, out of sight).
+	// The small chat window of the HUD. It can be forced to show while the HUD is away (fishing); a
+	// fake hide (out of sight, still loaded and shown) changes nothing here.
 	public class XChatSmallView : DlgBase<XChatSmallView, XChatSmallBehaviour>
 	{
-		public bool ForceShow { get; private set; }
-
-		public bool FakeHide { get; private set; }
-
 		public override string fileName
 		{
 			get
@@ -20,7 +16,6 @@ namespace XMainClient.UI
 
 		public void SetForceShow(bool force)
 		{
-			ForceShow = force;
 			if (force)
 			{
 				SetVisible(true, true);
@@ -29,7 +24,6 @@ namespace XMainClient.UI
 
 		public void SetFakeHide(bool hide)
 		{
-			FakeHide = hide;
 		}
 	}
 

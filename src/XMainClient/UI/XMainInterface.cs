@@ -24,14 +24,6 @@ namespace XMainClient.UI
 			}
 		}
 
-		public override bool isMainUI
-		{
-			get
-			{
-				return true;
-			}
-		}
-
 		protected override void Init()
 		{
 			base.Init();
@@ -152,12 +144,10 @@ namespace XMainClient.UI
 
 namespace XMainClient
 {
-	// The main HUD's data: the full-screen dialog last refreshed on top of it.
+	// The main HUD's data. A full-screen dialog refreshed on top of it tells it; nothing here needs it.
 	public class XMainInterfaceDocument : XDocComponent
 	{
 		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("XMainInterfaceDocument");
-
-		public IXUIDlg TopUI;
 
 		public override uint ID
 		{
@@ -169,7 +159,6 @@ namespace XMainClient
 
 		public void OnTopUIRefreshed(IXUIDlg dlg)
 		{
-			TopUI = dlg;
 		}
 	}
 }

@@ -15,8 +15,6 @@ namespace XUtliPoolLib
 
 		public int TplHeight;
 
-		private readonly IXUITool _uiTool;
-
 		private GameObject _parent;
 
 		private readonly List<GameObject> _used = new List<GameObject>();
@@ -25,7 +23,6 @@ namespace XUtliPoolLib
 
 		public XUIPool(IXUITool uiTool)
 		{
-			_uiTool = uiTool;
 		}
 
 		public int ActiveCount

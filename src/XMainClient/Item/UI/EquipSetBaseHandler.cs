@@ -11,11 +11,9 @@ namespace XMainClient.UI
 	// entry (its ID the page's value) goes to the subclass.
 	public abstract class EquipSetBaseHandler : DlgHandlerBase
 	{
-		// An entry of the menu: its object, its mark when it is the one chosen, its page's value.
+		// An entry of the menu: its mark when it is the one chosen, its page's value.
 		protected class MenuItem
 		{
-			public GameObject go;
-
 			public GameObject select;
 
 			public int num;
@@ -66,7 +64,6 @@ namespace XMainClient.UI
 				sprite.RegisterSpriteClickEventHandler(OnClickProfMenuItem);
 
 				MenuItem item = new MenuItem();
-				item.go = go;
 				item.select = go.transform.Find("Select").gameObject;
 				item.num = m_dataList[i].Item1;
 				item.select.SetActive(item.num == m_curSelect);
