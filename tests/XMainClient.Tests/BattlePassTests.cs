@@ -4,6 +4,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -180,15 +181,6 @@ namespace XMainClient.Tests
 			return Book.transform.Find("Right/middle/ScrollView/Grid").GetComponent<XUIWrapContent>().contentCount;
 		}
 
-		private static string Text(Transform root, string path)
-		{
-			return root.Find(path).GetComponent<XUILabel>().GetText();
-		}
-
-		private static bool Shown(Transform root, string path)
-		{
-			return root.Find(path).gameObject.activeSelf;
-		}
 
 		[Fact]
 		public void OpeningThePassAsksTheServerAndShowsTheBookWithTheTakeableRewardsMarked()

@@ -5,6 +5,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -142,11 +143,6 @@ namespace XMainClient.Tests
 			List<Transform> rows = GameHost.ActiveChildren(View.uiBehaviour.transform.Find("Bg/Right/Rank/Panel/NormalList"));
 			rows.Sort((a, b) => a.GetComponent<XUISprite>().ID.CompareTo(b.GetComponent<XUISprite>().ID));
 			return rows;
-		}
-
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
 		}
 
 		private static XUICheckBox Tab(string grid, ulong id)

@@ -4,6 +4,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -150,11 +151,6 @@ namespace XMainClient.Tests
 		private static List<Transform> Tabs(Transform root)
 		{
 			return GameHost.ActiveChildren(root.Find("Tab/Panel"));
-		}
-
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
 		}
 
 		// The model shown in a snapshot frame.

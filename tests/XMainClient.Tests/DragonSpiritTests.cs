@@ -4,6 +4,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -110,11 +111,6 @@ namespace XMainClient.Tests
 		private static List<Transform> Rows(string path)
 		{
 			return GameHost.ActiveChildren(Ui.transform.Find(path));
-		}
-
-		private static string Text(Transform row, string path)
-		{
-			return row.Find(path).GetComponent<XUILabel>().GetText();
 		}
 
 		private static void SelectSoul(uint id)

@@ -50,6 +50,16 @@ namespace XMainClient.Tests
 			return root.Find(path).GetComponent<T>();
 		}
 
+		public static string Text(Transform root, string path)
+		{
+			return root.Find(path).GetComponent<XUILabel>().GetText();
+		}
+
+		public static bool Shown(Transform root, string path)
+		{
+			return root.Find(path).gameObject.activeSelf;
+		}
+
 		public static List<Transform> ActiveChildren(Transform parent)
 		{
 			List<Transform> children = new List<Transform>();

@@ -4,6 +4,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -127,15 +128,6 @@ namespace XMainClient.Tests
 			return Panel(ui, "GameSystem/MachineArmor/MachineChiplevel");
 		}
 
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
-		}
-
-		private static bool Shown(Transform t, string path)
-		{
-			return t.Find(path).gameObject.activeSelf;
-		}
 
 		private static void Click(Transform t, string path)
 		{

@@ -6,6 +6,7 @@ using XMainClient.UI;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -216,11 +217,6 @@ namespace XMainClient.Tests
 		{
 			(path == null ? t : t.Find(path)).GetComponent<XUISprite>().Click();
 			GameHost.Frames();
-		}
-
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
 		}
 
 		private static bool Shown(Transform t, string path)

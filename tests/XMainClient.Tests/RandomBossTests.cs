@@ -6,6 +6,7 @@ using XMainClient.UI;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -16,7 +17,6 @@ namespace XMainClient.Tests
 		private static readonly uint GuildBossRpc = new RpcC2M_RandomGuildBossReq().GetRpcType();
 
 		private static readonly uint StateRpc = new RpcC2M_GetWorldBossStateNew().GetRpcType();
-
 
 		private static readonly uint RankRpc = new RpcC2M_ClientQueryRankListNtf().GetRpcType();
 
@@ -321,15 +321,6 @@ namespace XMainClient.Tests
 			GameHost.Frames();
 		}
 
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
-		}
-
-		private static bool Active(Transform t, string path)
-		{
-			return t.Find(path).gameObject.activeSelf;
-		}
 
 		// The item ids of the icons a drop grid shows, in order.
 		private static List<ulong> Icons(Transform grid)
@@ -376,7 +367,7 @@ namespace XMainClient.Tests
 			Assert.Equal("RandomBoss/wb_abysslord", world.Find("BossTexture").GetComponent<XUITexture>().texturePath);
 			Assert.Equal("Open daily 19:30 - 20:00", Text(world, "LeftTime/sk"));
 			Assert.Equal(WorldScene2, states[states.Count - 1].sceneid);
-			Assert.True(Active(world, "LeftTime/Over"));
+			Assert.True(Shown(world, "LeftTime/Over"));
 			Assert.Equal("The boss awaits its challengers.", Text(world, "LeftTime/Over"));
 
 			Click(view, "Main/TabList/Panel/Table/Leveltwo");
@@ -401,7 +392,7 @@ namespace XMainClient.Tests
 			Assert.Equal("60%", Text(guild, "GuildBossInfo/BossInfo/BloodStrip/Value"));
 			Assert.Equal("1/3", Text(guild, "GuildBossInfo/Info/Value"));
 			Assert.Equal("12/30", Text(guild, "GuildBossInfo/Info/Value1"));
-			Assert.False(Active(guild, "GuildBossInfo1"));
+			Assert.False(Shown(guild, "GuildBossInfo1"));
 			CloseAll();
 		}
 
@@ -425,7 +416,7 @@ namespace XMainClient.Tests
 			Assert.Equal("Guild", Text(GameHost.ActiveChildren(world.Find("DropFrame/Grid"))[1], "Flag"));
 
 			Press(world, "RankDetail");
-			Assert.True(Active(world, "RankPanel"));
+			Assert.True(Shown(world, "RankPanel"));
 			Assert.Equal((uint)RankeType.WorldBossGuildRank, GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc).RankType);
 			Transform rows = world.Find("RankPanel/ScrollView/WrapContent");
 			Assert.Equal("Iron Wolves", Text(rows, "Item0/Name"));
@@ -439,21 +430,21 @@ namespace XMainClient.Tests
 			Assert.Equal("Aria", Text(rows, "Item0/Name"));
 			Assert.Equal("Hero", Text(rows, "Item1/Name"));
 			// the player's own entry, second
-			Assert.True(Active(world, "RankPanel/Rank"));
-			Assert.False(Active(world, "RankPanel/OutOfRange"));
+			Assert.True(Shown(world, "RankPanel/Rank"));
+			Assert.False(Shown(world, "RankPanel/OutOfRange"));
 			Assert.Equal("45000", Text(world, "RankPanel/Rank/shanghai"));
 			Assert.Equal("N2", world.Find("RankPanel/Rank/Rank").GetComponent<XUISprite>().spriteName);
 
 			Press(world, "AwardDetail");
-			Assert.True(Active(world, "RewardDlg"));
+			Assert.True(Shown(world, "RewardDlg"));
 			Transform awards = world.Find("RewardDlg/Bg/Bg/ScrollView/AwardList");
 			Assert.Equal(2, GameHost.ActiveChildren(awards).Count);
 			Assert.Equal("1", Text(awards, "Item0/Bg/Rank/RankNum"));
 			Assert.Equal("10", Text(awards, "Item1/Bg/Rank/RankNum"));
 			Assert.Equal(13108UL, awards.Find("Item1/Bg/Grid/ItemTpl0/Icon").GetComponent<XUISprite>().ID);
-			Assert.False(Active(awards, "Item1/Bg/Grid/ItemTpl1"));
+			Assert.False(Shown(awards, "Item1/Bg/Grid/ItemTpl1"));
 			Press(world, "RewardDlg/Bg/Close");
-			Assert.False(Active(world, "RewardDlg"));
+			Assert.False(Shown(world, "RewardDlg"));
 			CloseAll();
 		}
 
@@ -516,16 +507,16 @@ namespace XMainClient.Tests
 			Transform hero = Mate(team, "Hero");
 			Transform aria = Mate(team, "Aria");
 			Assert.Equal("Lv40", Text(hero, "Level"));
-			Assert.True(Active(hero, "TeamLeader"));
-			Assert.True(Active(hero, "BtnLeave"));
-			Assert.False(Active(hero, "BtnKick"));
-			Assert.False(Active(aria, "TeamLeader"));
+			Assert.True(Shown(hero, "TeamLeader"));
+			Assert.True(Shown(hero, "BtnLeave"));
+			Assert.False(Shown(hero, "BtnKick"));
+			Assert.False(Shown(aria, "TeamLeader"));
 			Assert.Equal("deadicon", aria.Find("Dead").GetComponent<XUISprite>().spriteName);
-			Assert.True(Active(aria, "BtnKick"));
-			Assert.True(Active(aria, "BtnCaptain"));
+			Assert.True(Shown(aria, "BtnKick"));
+			Assert.True(Shown(aria, "BtnCaptain"));
 			// a leader with mates invites; he joins no other team
-			Assert.True(Active(team, "TeamPanel/Add"));
-			Assert.False(Active(team, "TeamPanel/Add (1)"));
+			Assert.True(Shown(team, "TeamPanel/Add"));
+			Assert.False(Shown(team, "TeamPanel/Add (1)"));
 
 			Click(aria, "BtnKick");
 			Assert.Equal(61UL, server.Last(RandomBossReqType.RandomBoss_TeamKickTeam).kick_roleid);
@@ -551,8 +542,8 @@ namespace XMainClient.Tests
 
 			Assert.True(InviteView.IsVisible());
 			Transform invite = InviteView.uiBehaviour.transform;
-			Assert.True(Active(invite, "Main/TeamRalation"));
-			Assert.False(Active(invite, "Main/Tab/ToggleBoss"));
+			Assert.True(Shown(invite, "Main/TeamRalation"));
+			Assert.False(Shown(invite, "Main/Tab/ToggleBoss"));
 			Assert.Equal((int)RareScene1, GameHost.Server.LastSent<TeamInviteListReqArg>(InviteListRpc).expid);
 			Transform rows = invite.Find("Main/TeamRalation/Inviteinfo");
 			Assert.Equal(2, GameHost.ActiveChildren(rows).Count);
@@ -560,7 +551,7 @@ namespace XMainClient.Tests
 			Assert.Equal("Lv.42", Text(rows, "Item0/Info/Level"));
 			Assert.Equal("12345", Text(rows, "Item0/Info/AvatarBG/BattlePointBG/Power"));
 			Assert.Equal("Archer", Text(rows, "Item0/Info/GuildName"));
-			Assert.False(Active(invite, "Main/Empty"));
+			Assert.False(Shown(invite, "Main/Empty"));
 
 			Press(rows, "Item1/BtnInvite");
 			RandomBossRequestArg sent = server.Last(RandomBossReqType.RandomBoss_TeamInvite);
@@ -591,14 +582,14 @@ namespace XMainClient.Tests
 
 			Assert.True(InviteView.IsVisible());
 			Transform invite = InviteView.uiBehaviour.transform;
-			Assert.True(Active(invite, "Main/TeamBoss"));
-			Assert.False(Active(invite, "Main/Tab/ToggleRecommand"));
+			Assert.True(Shown(invite, "Main/TeamBoss"));
+			Assert.False(Shown(invite, "Main/Tab/ToggleRecommand"));
 			Assert.Equal(RareScene1, server.Last(RandomBossReqType.RandomBoss_TeamFetchTeamList).sceneid);
 			Transform rows = invite.Find("Main/TeamBoss/Inviteinfo");
 			Assert.Equal("Bran's team", Text(rows, "Item0/Info/TeamName"));
-			Assert.True(Active(rows, "Item0/Info/Members/Leader"));
-			Assert.True(Active(rows, "Item0/Info/Members/Member1/Prof"));
-			Assert.False(Active(rows, "Item0/Info/Members/Member2/Prof"));
+			Assert.True(Shown(rows, "Item0/Info/Members/Leader"));
+			Assert.True(Shown(rows, "Item0/Info/Members/Member1/Prof"));
+			Assert.False(Shown(rows, "Item0/Info/Members/Member2/Prof"));
 
 			Press(rows, "Item0/BtnInvite");
 
@@ -626,8 +617,8 @@ namespace XMainClient.Tests
 			Assert.Equal("2/4", Text(rows, "Item0/MemberCount"));
 			Assert.Equal(new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(1700000000).ToLocalTime().ToString("HH:mm"), Text(rows, "Item0/Time"));
 			Assert.Equal("Bone Crypt", Text(rows, "Item1/DungeonName"));
-			Assert.True(Active(list, "Bg/BtnDeny"));
-			Assert.False(Active(list, "Bg/NoInvitation"));
+			Assert.True(Shown(list, "Bg/BtnDeny"));
+			Assert.False(Shown(list, "Bg/NoInvitation"));
 
 			WaitEnterCooldown();
 			Press(rows, "Item0/BtnJoin");
@@ -712,7 +703,7 @@ namespace XMainClient.Tests
 			GameHost.Server.Push(new PtcM2C_RandomBossTeamInvite().GetProtoType(), new RandomBossInviteData { inviteid = 61UL, membernum = 2u, sceneid = RareScene1 });
 			GameHost.Frames();
 			Assert.Equal(invited + 1, Doc.InvitedCount);
-			Assert.True(Active(hud, "H5Grid/XSys_RandomBossInvited"));
+			Assert.True(Shown(hud, "H5Grid/XSys_RandomBossInvited"));
 
 			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 1u, sceneid = RareScene1, roleid = 61UL, name = "Aria" });
 			GameHost.Frames();
@@ -798,12 +789,12 @@ namespace XMainClient.Tests
 
 			Transform guild = _guildReward.transform;
 			Assert.Equal("Iron Wolves", Text(guild, "Bg/Detail/Bg/Frist/KillerInfo"));
-			Assert.True(Active(guild, "Bg/Result/Win"));
-			Assert.False(Active(guild, "Bg/Result/Fail"));
+			Assert.True(Shown(guild, "Bg/Result/Win"));
+			Assert.False(Shown(guild, "Bg/Result/Fail"));
 			Assert.Equal("N2", guild.Find("Bg/Detail/RankInfo/GuildInfo/RankImg").GetComponent<XUISprite>().spriteName);
-			Assert.False(Active(guild, "Bg/Detail/RankInfo/GuildInfo/RankT"));
+			Assert.False(Shown(guild, "Bg/Detail/RankInfo/GuildInfo/RankT"));
 			Assert.Equal("No 5", Text(guild, "Bg/Detail/RankInfo/playerInfo/RankT"));
-			Assert.False(Active(guild, "Bg/Detail/RankInfo/playerInfo/RankImg"));
+			Assert.False(Shown(guild, "Bg/Detail/RankInfo/playerInfo/RankImg"));
 			List<Transform> items = GameHost.ActiveChildren(guild.Find("Bg/Detail/Drop/Grid"));
 			Assert.Equal(new List<ulong> { 13102UL, 13103UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
 			Assert.Equal("3", Text(items[0], "Num"));
@@ -819,10 +810,10 @@ namespace XMainClient.Tests
 			items = GameHost.ActiveChildren(rare.Find("Bg/Drop/Grid"));
 			Assert.Equal(new List<ulong> { 13105UL, 13104UL, 13101UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
 			// the participants', the killer team's and the killer's rewards are tagged as such
-			Assert.True(Active(items[0], "Tag3"));
-			Assert.True(Active(items[1], "Tag2"));
-			Assert.True(Active(items[2], "Tag1"));
-			Assert.False(Active(items[2], "Tag3"));
+			Assert.True(Shown(items[0], "Tag3"));
+			Assert.True(Shown(items[1], "Tag2"));
+			Assert.True(Shown(items[2], "Tag1"));
+			Assert.False(Shown(items[2], "Tag3"));
 
 			// back to the hall
 			Press(rare, "Bg/Button/Back");
@@ -881,7 +872,7 @@ namespace XMainClient.Tests
 			Transform rare = view.Find("Main/RandomRareBossFrame");
 			// thirty minutes from when it comes back (RandomBoss_AppearMinuteLimit)
 			Assert.Equal(at.ToString("HH:mm") + " ~ " + at.AddMinutes(30).ToString("HH:mm"), Text(rare, "BossInfo/BossInfo/sk"));
-			Assert.False(Active(rare, "BossInfo/BossInfo/BloodStrip"));
+			Assert.False(Shown(rare, "BossInfo/BossInfo/BloodStrip"));
 			Assert.Equal("Challenge", Text(rare, "BossInfo/Btn/T"));
 			Click(rare, "BossInfo/Btn/Bg");
 			Assert.Equal("The boss has not appeared yet.", GameHost.LastTip());
@@ -924,7 +915,7 @@ namespace XMainClient.Tests
 			Click(view, "Main/TabList/Panel/Table/Levelthree");
 
 			Assert.Equal("Join a guild to fight the guild's boss.", GameHost.LastTip());
-			Assert.False(Active(view, "Main/RandomGuildBossFrame"));
+			Assert.False(Shown(view, "Main/RandomGuildBossFrame"));
 			CloseAll();
 		}
 
@@ -940,7 +931,7 @@ namespace XMainClient.Tests
 			int entered = GameHost.Server.CountSent(EnterScene);
 
 			Assert.True(world.Find("LeftTime/Value").GetComponent<XUILabel>().IsVisible());
-			Assert.False(Active(world, "LeftTime/Over"));
+			Assert.False(Shown(world, "LeftTime/Over"));
 			GameHost.Frames(45);
 			Assert.Equal("Opens in 09:58", Text(world, "LeftTime/Value"));
 			Press(world, "GoBattle");
@@ -985,17 +976,17 @@ namespace XMainClient.Tests
 
 			Press(world, "RankDetail");
 			Assert.Equal("Iron Wolves", Text(world, "RankPanel/ScrollView/WrapContent/Item0/Name"));
-			Assert.False(Active(world, "RankPanel/Rank"));
-			Assert.False(Active(world, "RankPanel/OutOfRange"));
+			Assert.False(Shown(world, "RankPanel/Rank"));
+			Assert.False(Shown(world, "RankPanel/OutOfRange"));
 
 			world.Find("RankPanel/TabTpl/ToggleFriend").GetComponent<XUICheckBox>().SetChecked(true);
 			GameHost.Frames();
 			Assert.Equal((uint)RankeType.WorldBossDamageRank1, GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc).RankType);
-			Assert.True(Active(world, "RankPanel/EmptyRank"));
+			Assert.True(Shown(world, "RankPanel/EmptyRank"));
 			Assert.Equal("No one is ranked yet.", Text(world, "RankPanel/EmptyRank"));
-			Assert.False(Active(world, "RankPanel/ScrollView/WrapContent"));
+			Assert.False(Shown(world, "RankPanel/ScrollView/WrapContent"));
 			Press(world, "RankPanel/Close");
-			Assert.False(Active(world, "RankPanel"));
+			Assert.False(Shown(world, "RankPanel"));
 			CloseAll();
 		}
 
@@ -1107,17 +1098,17 @@ namespace XMainClient.Tests
 			Assert.False(Doc.IsLeader);
 			Transform hero = Mate(team, "Hero");
 			Assert.Equal("Leaveicon", hero.Find("Dead").GetComponent<XUISprite>().spriteName);
-			Assert.True(Active(hero, "BtnLeave"));
-			Assert.False(Active(Mate(team, "Aria"), "BtnKick"));
-			Assert.False(Active(team, "TeamPanel/Add"));
-			Assert.True(Active(team, "TeamPanel/Add (1)"));
+			Assert.True(Shown(hero, "BtnLeave"));
+			Assert.False(Shown(Mate(team, "Aria"), "BtnKick"));
+			Assert.False(Shown(team, "TeamPanel/Add"));
+			Assert.True(Shown(team, "TeamPanel/Add (1)"));
 
 			server.Self = Team(902UL, Me, Member(Me, "Hero", 40u));
 			team = OpenTeam();
-			Assert.False(Active(Mate(team, "Hero"), "BtnLeave"));
-			Assert.False(Active(Mate(team, "Hero"), "Dead"));
-			Assert.True(Active(team, "TeamPanel/Add"));
-			Assert.True(Active(team, "TeamPanel/Add (1)"));
+			Assert.False(Shown(Mate(team, "Hero"), "BtnLeave"));
+			Assert.False(Shown(Mate(team, "Hero"), "Dead"));
+			Assert.True(Shown(team, "TeamPanel/Add"));
+			Assert.True(Shown(team, "TeamPanel/Add (1)"));
 
 			// out of a rare boss's scene the panel asks for no team
 			Enter(GuildScene1);

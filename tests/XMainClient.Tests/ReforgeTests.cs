@@ -4,6 +4,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -150,15 +151,6 @@ namespace XMainClient.Tests
 			return rows;
 		}
 
-		private static string Text(Transform row, string path)
-		{
-			return GameHost.Widget<XUILabel>(row, path).GetText();
-		}
-
-		private static bool Shown(Transform row, string path)
-		{
-			return row.Find(path).gameObject.activeSelf;
-		}
 
 		[Fact]
 		public void OpeningTheReforgeShowsTheEquipsAttributesTheirColoursAndTheCost()

@@ -5,6 +5,7 @@ using XMainClient.UI;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -123,19 +124,9 @@ namespace XMainClient.Tests
 			t.Find(path).GetComponent<XUISprite>().Click();
 		}
 
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
-		}
-
 		private static string SpriteName(Transform t, string path)
 		{
 			return t.Find(path).GetComponent<XUISprite>().spriteName;
-		}
-
-		private static bool Active(Transform t, string path)
-		{
-			return t.Find(path).gameObject.activeSelf;
 		}
 
 		private static List<Transform> Skills(Transform page)
@@ -167,10 +158,10 @@ namespace XMainClient.Tests
 			Assert.Equal("Power: 1234", Text(page, "SpriteAvatarHandler/Message/Power"));
 			Assert.Equal("sprite_flame", SpriteName(page, "SpiritItem/Icon/Icon"));
 			Assert.Equal("kuang_dj_3", SpriteName(page, "SpiritItem/Quality"));
-			Assert.False(Active(page, "Empty/TopTips"));
+			Assert.False(Shown(page, "Empty/TopTips"));
 			// one Flame Elf and 1000 gold
-			Assert.True(Active(page, "CostRoot/NeedOne"));
-			Assert.False(Active(page, "CostRoot/NeedTwo"));
+			Assert.True(Shown(page, "CostRoot/NeedOne"));
+			Assert.False(Shown(page, "CostRoot/NeedTwo"));
 			Assert.Equal("sprite_flame", SpriteName(page, "CostRoot/NeedOne/slotPos1/SpriteTpl/Icon/Icon"));
 			Assert.Equal("1000", Text(page, "CostRoot/costItem1/ICON/many"));
 			Assert.Equal("icon_gold", SpriteName(page, "CostRoot/costItem1/ICON"));
@@ -267,11 +258,11 @@ namespace XMainClient.Tests
 			Transform slots = page.Find("CostRoot/NeedTwo");
 			Assert.True(slots.gameObject.activeSelf);
 			// the one found shows its stars (a moon is five): one moon and one star
-			Assert.True(Active(slots, "slotPos1/SpriteTpl/Star"));
+			Assert.True(Shown(slots, "slotPos1/SpriteTpl/Star"));
 			Assert.Equal("l_stars_02", SpriteName(slots, "slotPos1/SpriteTpl/Star/star0"));
 			Assert.Equal("l_stars_01", SpriteName(slots, "slotPos1/SpriteTpl/Star/star1"));
-			Assert.False(Active(slots, "slotPos1/SpriteTpl/Star/star2"));
-			Assert.False(Active(slots, "slotPos2/SpriteTpl/Star"));
+			Assert.False(Shown(slots, "slotPos1/SpriteTpl/Star/star2"));
+			Assert.False(Shown(slots, "slotPos2/SpriteTpl/Star"));
 			Assert.Equal("3000", Text(page, "CostRoot/costItem1/ICON/many"));
 			Assert.Equal("10", Text(page, "CostRoot/costItem2/ICON/many"));
 			// a cost sprite's icon shows where to get it
@@ -321,22 +312,22 @@ namespace XMainClient.Tests
 			Transform hp = Aptitude(page, "HP aptitude(max)");
 			Assert.Equal("5.5(+10%)", Text(hp, "Now/NowValue"));
 			Assert.Equal("6(+20%)", Text(hp, "AfterValue"));
-			Assert.True(Active(hp, "ArrowSpr"));
-			Assert.True(Active(page, "SpiritItem/Icon/Shangzhen"));
+			Assert.True(Shown(hp, "ArrowSpr"));
+			Assert.True(Shown(page, "SpiritItem/Icon/Shangzhen"));
 			Assert.Equal("pinjie1_", page.Find("SpiritItem/Icon/Pinjie").GetComponent<XUISpriteAnimation>().namePrefix);
 
 			// the Frost Elf's break 1 is its last: no cost, the skills it has
 			Doc.CurrentSelectSpriteIndex = 1;
 			page = Open();
 
-			Assert.True(Active(page, "Empty/TopTips"));
-			Assert.False(Active(page, "CostRoot"));
-			Assert.False(Active(page, "SpiritItem/Icon/Shangzhen"));
+			Assert.True(Shown(page, "Empty/TopTips"));
+			Assert.False(Shown(page, "CostRoot"));
+			Assert.False(Shown(page, "SpiritItem/Icon/Shangzhen"));
 			Assert.Equal("spriteskill_603", SpriteName(Skills(page)[0], "Icon/Icon"));
 			Transform mp = Aptitude(page, "MP aptitude(max)");
 			Assert.EndsWith("(+10%)", Text(mp, "Now/NowValue"));
-			Assert.False(Active(mp, "AfterValue"));
-			Assert.False(Active(mp, "ArrowSpr"));
+			Assert.False(Shown(mp, "AfterValue"));
+			Assert.False(Shown(mp, "ArrowSpr"));
 			Close();
 		}
 

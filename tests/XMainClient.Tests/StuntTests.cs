@@ -4,6 +4,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
+using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
@@ -132,11 +133,6 @@ namespace XMainClient.Tests
 		private static void Press(Transform t, string path)
 		{
 			t.Find(path).GetComponent<XUIButton>().Click();
-		}
-
-		private static string Text(Transform t, string path)
-		{
-			return t.Find(path).GetComponent<XUILabel>().GetText();
 		}
 
 		// The shown row of a pooled list whose label at path reads text (a pool hands its rows out in
