@@ -21,26 +21,32 @@ namespace XMainClient
 
 		private int _nextPool;
 
-		public int AllocDummyPool(string user, uint count)
+		// Gives a holder with no pool (-1) a pool of its own; one that has a pool keeps it.
+		public void AllocDummyPool(ref int pool, string user, uint count)
 		{
-			DummyPool pool = new DummyPool();
-			pool.User = user;
-			Pools[_nextPool] = pool;
-			return _nextPool++;
-		}
-
-		public void ReturnDummyPool(int pool)
-		{
-			DummyPool p;
-			if (!Pools.TryGetValue(pool, out p))
+			if (pool >= 0)
 			{
 				return;
 			}
-			foreach (XDummy dummy in p.Dummies)
+			DummyPool p = new DummyPool();
+			p.User = user;
+			Pools[_nextPool] = p;
+			pool = _nextPool++;
+		}
+
+		// Takes the holder's pool back (its dummies are let go) and leaves it with none (-1).
+		public void ReturnDummyPool(ref int pool)
+		{
+			DummyPool p;
+			if (Pools.TryGetValue(pool, out p))
 			{
-				dummy.Deprecated = true;
+				foreach (XDummy dummy in p.Dummies)
+				{
+					dummy.Deprecated = true;
+				}
+				Pools.Remove(pool);
 			}
-			Pools.Remove(pool);
+			pool = -1;
 		}
 
 		// The model of a present (a monster, a sprite, a mecha...); the dummy given is kept when it

@@ -79,19 +79,12 @@ namespace XMainClient.UI.UICommon
 
 		public void Alloc3DAvatarPool(string user, uint count = 1u)
 		{
-			if (m_dummPool < 0)
-			{
-				m_dummPool = XSingleton<X3DAvatarMgr>.singleton.AllocDummyPool(user, count);
-			}
+			XSingleton<X3DAvatarMgr>.singleton.AllocDummyPool(ref m_dummPool, user, count);
 		}
 
 		public void Return3DAvatarPool()
 		{
-			if (m_dummPool >= 0)
-			{
-				XSingleton<X3DAvatarMgr>.singleton.ReturnDummyPool(m_dummPool);
-				m_dummPool = -1;
-			}
+			XSingleton<X3DAvatarMgr>.singleton.ReturnDummyPool(ref m_dummPool);
 		}
 
 		public bool IsVisible()
