@@ -25,6 +25,9 @@ namespace XMainClient
 
 		private static readonly DateTime Epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
+		// The seconds of a day, an hour, a minute and a second: the units times are told in.
+		private static readonly int[] UnitSeconds = new int[] { 86400, 3600, 60, 1 };
+
 		public void ShowSystemTip(string text, string rgb = "fece00")
 		{
 			SystemTips.Add(text);
@@ -190,11 +193,10 @@ namespace XMainClient
 		// upCount of them; the first part holds all above it. isCarry rounds the last part up.
 		public string TimeFormatString(int totalSecond, int lowCount = 0, int upCount = 3, int minUnit = 4, bool isCarry = false, bool needPadZero = true)
 		{
-			int[] unitSeconds = new int[] { 86400, 3600, 60, 1 };
 			int total = Math.Max(totalSecond, 0);
 			int last = Math.Min(Math.Max(minUnit, 1), 4) - 1;
 			int first = 0;
-			while (first < last && total < unitSeconds[first])
+			while (first < last && total < UnitSeconds[first])
 			{
 				first++;
 			}
@@ -206,14 +208,14 @@ namespace XMainClient
 			{
 				first = Math.Max(0, last - lowCount + 1);
 			}
-			long units = isCarry ? (total + unitSeconds[last] - 1) / unitSeconds[last] : total / unitSeconds[last];
+			long units = isCarry ? (total + UnitSeconds[last] - 1) / UnitSeconds[last] : total / UnitSeconds[last];
 			string[] parts = new string[last - first + 1];
 			for (int i = last; i >= first; i--)
 			{
 				long value = units;
 				if (i > first)
 				{
-					int per = unitSeconds[i - 1] / unitSeconds[i];
+					int per = UnitSeconds[i - 1] / UnitSeconds[i];
 					value = units % per;
 					units /= per;
 				}
@@ -225,14 +227,13 @@ namespace XMainClient
 		// A duration in words, "1 h 5 min 3 s": its units that are not zero, at most maxParts of them.
 		public string TimeDuarationFormatString(int totalSecond, int maxParts)
 		{
-			int[] unitSeconds = new int[] { 86400, 3600, 60, 1 };
 			string[] unitKeys = new string[] { "TIME_DAY", "TIME_HOUR", "TIME_MINUTE", "TIME_SECOND" };
 			int left = Math.Max(totalSecond, 0);
 			List<string> parts = new List<string>();
 			for (int i = 0; i < 4; i++)
 			{
-				int value = left / unitSeconds[i];
-				left %= unitSeconds[i];
+				int value = left / UnitSeconds[i];
+				left %= UnitSeconds[i];
 				if (value > 0 && parts.Count < maxParts)
 				{
 					parts.Add(string.Format(XStringDefineProxy.GetString(unitKeys[i]), value));
