@@ -575,7 +575,7 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void InALevelOfTheServerTheRideGoesThroughTheServerAndTheHudShowsIt()
+		public void InALevelOfTheServerTheHudsMechaButtonRidesThroughTheServer()
 		{
 			List<MechaOperationArg> requests = Serve();
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
@@ -583,7 +583,7 @@ namespace XMainClient.Tests
 			BattleMain.singleton.SetVisible(true, true);
 			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
 
-			Doc.OnUseMecha();
+			button.GetComponent<XUIButton>().Click();
 			GameHost.Frames();
 
 			Assert.Equal(MechaOpType.MechaOpType_UseMecha, requests[requests.Count - 1].type);
@@ -592,7 +592,7 @@ namespace XMainClient.Tests
 			GameHost.Frames(30, 1f / 3f);
 			Assert.InRange(Doc.MechaBuffRestTime, 39.9f, 40f);
 
-			Doc.OnUseMecha();
+			button.GetComponent<XUIButton>().Click();
 			GameHost.Frames();
 
 			Assert.Equal(MechaOpType.MechaOpType_CancelMecha, requests[requests.Count - 1].type);

@@ -1,11 +1,25 @@
+using UILib;
 using XMainClient.UI.UICommon;
 
 namespace XMainClient.UI
 {
-	// The HUD's mecha button: shown while the chosen mecha can still be ridden or is ridden.
+	// The HUD's mecha button: shown while the chosen mecha can still be ridden or is ridden; a
+	// click rides it, or gets off.
 	public partial class BattleMain
 	{
 		public XMechaFightingState MechaFightState { get; private set; }
+
+		public override void RegisterEvent()
+		{
+			base.RegisterEvent();
+			(uiBehaviour.transform.Find("Mecha").GetComponent("XUIButton") as IXUIButton).RegisterClickEventHandler(OnMechaClicked);
+		}
+
+		private bool OnMechaClicked(IXUIButton btn)
+		{
+			XMachineArmorDocument.Doc.OnUseMecha();
+			return true;
+		}
 
 		public void RefreshMechaFightState(XMechaFightingState state)
 		{
