@@ -603,38 +603,42 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void InALevelOfTheClientTheRideIsTheMachinesBuffOnThePlayer()
+		public void InALevelOfTheClientTheRideIsTheMachinesBuffOnThePlayerAndEndsWithIt()
 		{
 			List<MechaOperationArg> requests = Serve();
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
 			XSingleton<XScene>.singleton.SceneEnterTo(2);
+			BattleMain.singleton.SetVisible(true, true);
+			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
 			XPlayer player = XSingleton<XEntityMgr>.singleton.Player;
 			XAttributes attr = player.Attributes;
-			attr.SetAttr(XAttributeDefine.XAttr_MaxHP_Total, 1000);
-			attr.SetAttr(XAttributeDefine.XAttr_CurrentHP_Basic, 400);
+			attr.SetAttr(XAttributeDefine.XAttr_MaxHP_Basic, 1000);
 			attr.SetAttr(XAttributeDefine.XAttr_MaxHP_Percent, 0);
+			attr.SetAttr(XAttributeDefine.XAttr_CurrentHP_Basic, 400);
 			GiveBuff(player, 3300);
 			int sent = requests.Count;
 
-			Doc.OnUseMecha();
+			button.GetComponent<XUIButton>().Click();
 
 			Assert.Equal(sent, requests.Count);
 			Assert.Equal(XMechaFightingState.Fighting, Doc.MechaFightingState);
 			Assert.Equal(50f, Doc.MechaBuffRestTime);
 			Assert.NotNull(player.Buffs.GetBuffByID(3301));
 			Assert.Null(player.Buffs.GetBuffByID(3300));
-			Assert.Equal(0.6, attr.GetAttr(XAttributeDefine.XAttr_MaxHP_Percent), 3);
-			Assert.Equal(1400.0, attr.GetAttr(XAttributeDefine.XAttr_CurrentHP_Basic), 3);
+			// the max grows by the machine's percent and the player's HP fills it, no more
+			Assert.Equal(1600.0, attr.GetAttr(XAttributeDefine.XAttr_MaxHP_Total), 3);
+			Assert.Equal(1600.0, attr.GetAttr(XAttributeDefine.XAttr_CurrentHP_Basic), 3);
 
-			// the machine's buff ends: the player is as before, with the buff put aside back
-			XBuffRemoveEventArgs end = new XBuffRemoveEventArgs();
-			end.xBuffID = 3301;
-			end.Firer = player;
-			XSingleton<XEventMgr>.singleton.FireEvent(end);
+			// the machine's buff lasts its 50 s: then the player is as before, with the buff put aside back
+			GameHost.Frames(49, 1f);
+			Assert.Equal(XMechaFightingState.Fighting, Doc.MechaFightingState);
+			GameHost.Frames(1, 1f);
 
 			Assert.Equal(XMechaFightingState.Finished, Doc.MechaFightingState);
+			Assert.False(button.gameObject.activeSelf);
+			Assert.Null(player.Buffs.GetBuffByID(3301));
 			Assert.NotNull(player.Buffs.GetBuffByID(3300));
-			Assert.Equal(0.0, attr.GetAttr(XAttributeDefine.XAttr_MaxHP_Percent), 3);
+			Assert.Equal(1000.0, attr.GetAttr(XAttributeDefine.XAttr_MaxHP_Total), 3);
 			Assert.Equal(400.0, attr.GetAttr(XAttributeDefine.XAttr_CurrentHP_Basic), 3);
 
 			// a silenced player can't ride
@@ -642,10 +646,8 @@ namespace XMainClient.Tests
 			GiveBuff(player, 1001);
 			Doc.OnUseMecha();
 			Assert.Equal(XMechaFightingState.NotPlayedYet, Doc.MechaFightingState);
-			XBuffRemoveEventArgs unsilence = new XBuffRemoveEventArgs();
-			unsilence.xBuffID = 1001;
-			unsilence.Firer = player;
-			XSingleton<XEventMgr>.singleton.FireEvent(unsilence);
+			GameHost.Frames(5, 1f);
+			BattleMain.singleton.SetVisible(false, true);
 			XSingleton<XScene>.singleton.SceneEnterTo(1);
 		}
 

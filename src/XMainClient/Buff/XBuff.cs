@@ -2,10 +2,12 @@ using XUtliPoolLib;
 
 namespace XMainClient
 {
-	// A buff on an entity: its row of the buff table.
+	// A buff on an entity: its row of the buff table, and the time it has left.
 	public class XBuff
 	{
 		public BuffTable.RowData BuffInfo { get; private set; }
+
+		public float LeftTime;
 
 		public UIBuffInfo UIBuff { get; private set; }
 
@@ -15,6 +17,7 @@ namespace XMainClient
 			UIBuff = new UIBuffInfo();
 			UIBuff.buffID = (uint)info.BuffID;
 			UIBuff.buffLevel = (uint)info.BuffLevel;
+			LeftTime = info.BuffDuration;
 		}
 
 		public bool IsStateOn(XBuffType state)

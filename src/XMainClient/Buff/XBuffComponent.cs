@@ -4,7 +4,8 @@ using XUtliPoolLib;
 namespace XMainClient
 {
 	// An entity's buffs: it takes the buffs added to and removed from its entity
-	// (XBuffAddEventArgs, XBuffRemoveEventArgs) and tells of each change (XBuffChangeEventArgs).
+	// (XBuffAddEventArgs, XBuffRemoveEventArgs), ends them as their time runs out, and tells of
+	// each change (XBuffChangeEventArgs).
 	public class XBuffComponent : XComponent
 	{
 		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("Character_Buff");
@@ -82,6 +83,19 @@ namespace XMainClient
 			_buffs.Remove(buff);
 			FireChange(null, buff.UIBuff);
 			return true;
+		}
+
+		// A buff ends when its table duration is over; one of no duration lasts until removed.
+		public override void PostUpdate(float fDeltaT)
+		{
+			foreach (XBuff buff in _buffs.ToArray())
+			{
+				buff.LeftTime -= fDeltaT;
+				if (buff.BuffInfo.BuffDuration > 0f && buff.LeftTime <= 0f && _buffs.Remove(buff))
+				{
+					FireChange(null, buff.UIBuff);
+				}
+			}
 		}
 
 		private void FireChange(UIBuffInfo added, UIBuffInfo removed)

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using TALNEVEX;
 using XUtliPoolLib;
@@ -59,9 +60,15 @@ namespace XMainClient
 			return value;
 		}
 
+		// A basic value or a percent set: its total (where the attribute has one) follows, basic * (1 + percent).
 		public void SetAttr(XAttributeDefine attr, double value)
 		{
 			_attrs[attr] = value;
+			int id = (int)attr % 1000;
+			if ((int)attr < 2000 && Enum.IsDefined(typeof(XAttributeDefine), id + 2000))
+			{
+				_attrs[(XAttributeDefine)(id + 2000)] = GetAttr((XAttributeDefine)id) * (1.0 + GetAttr((XAttributeDefine)(id + 1000)));
+			}
 		}
 	}
 
