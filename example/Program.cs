@@ -1,8 +1,7 @@
 // Does Unity's part and no more: creates the first scene's root object with its behaviour (whose
-// Awake boots the game), then runs frames, calling the behaviour's Update as the engine would,
-// until standard input closes.
+// Awake boots the game), then runs frames through the engine's player loop (which calls the
+// behaviour's Update and logs an exception out of it), until standard input closes.
 using System;
-using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using XMainClient;
@@ -30,17 +29,15 @@ public static class Program
 		reader.IsBackground = true;
 		reader.Start();
 
-		MethodInfo update = typeof(XGameRoot).GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic);
 		int frames = 0;
 		do
 		{
-			Time.Advance(FrameTime);
-			update.Invoke(game, null);
+			PlayerLoop.RunFrame(FrameTime, game);
 			frames++;
 			Thread.Sleep((int)(FrameTime * 1000));
 		}
 		while (!Volatile.Read(ref inputClosed));
-		Console.WriteLine("frames run: " + frames + ", errors logged: " + XSingleton<XDebug>.singleton.Errors.Count);
+		Console.WriteLine("frames run: " + frames + ", errors logged: " + XSingleton<XDebug>.singleton.Errors.Count + ", exceptions: " + Debug.Exceptions.Count);
 		return 0;
 	}
 }

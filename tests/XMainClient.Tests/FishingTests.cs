@@ -552,6 +552,26 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
+		public void AFisherGoneOutOfSightThrowsInAFrameWhichIsLoggedAndTheNextFramesRun()
+		{
+			Setup();
+			XAttributes attributes = new XAttributes();
+			attributes.Profession = (RoleType)1;
+			XRole other = XSingleton<XEntityMgr>.singleton.CreateEntity<XRole>(OtherFisher, attributes);
+			StartFishing();
+			Notify(UpdateGuildFishType.Add, null, 0, OtherFisher);
+			XSingleton<XEntityMgr>.singleton.DestroyEntity(other);
+			int logged = Debug.Exceptions.Count;
+
+			GameHost.Frames(31);
+
+			Assert.Equal(logged + 1, Debug.Exceptions.Count);
+			Assert.Contains("OtherPlayerAnimation", Debug.Exceptions[logged].StackTrace);
+			Assert.Equal(Player.Present.PresentLib.FishingCast, Player.Ator.CurrentClip);
+			Close();
+		}
+
+		[Fact]
 		public void ThePondsDialogShowsNearItOnlyInTheGuildHall()
 		{
 			Setup();

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using GameServer;
 using UnityEngine;
 using XMainClient;
@@ -11,12 +10,10 @@ using Xunit;
 namespace XMainClient.Tests
 {
 	// Starts the game once, as the example does: the root object's behaviour boots it, and each
-	// frame advances the engine's time and calls the behaviour's Update.
+	// frame goes through the engine's player loop, which calls the behaviour's Update.
 	internal static class GameHost
 	{
 		private static XGameRoot _root;
-
-		private static readonly MethodInfo _update = typeof(XGameRoot).GetMethod("Update", BindingFlags.Instance | BindingFlags.NonPublic);
 
 		public static XGameServer Server
 		{
@@ -40,8 +37,7 @@ namespace XMainClient.Tests
 			Boot();
 			for (int i = 0; i < count; i++)
 			{
-				Time.Advance(frameTime);
-				_update.Invoke(_root, null);
+				PlayerLoop.RunFrame(frameTime, _root);
 			}
 		}
 
