@@ -3,6 +3,7 @@ using System.Reflection;
 using GameServer;
 using UnityEngine;
 using XMainClient;
+using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
 
@@ -71,6 +72,12 @@ namespace XMainClient.Tests
 				}
 			}
 			return children;
+		}
+
+		// The button of the tooltip shown last that reads text; null when none does.
+		public static TooltipButton TooltipButton(string text)
+		{
+			return XSingleton<UiUtility>.singleton.TooltipButtons.Find(button => button.Text == text);
 		}
 
 		public static string LastTip()

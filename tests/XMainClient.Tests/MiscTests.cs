@@ -4,6 +4,7 @@ using System.IO;
 using Onemore.Protobuf;
 using ProtoBuf;
 using TALNEVEX;
+using XMainClient.UI;
 using XUtliPoolLib;
 using Xunit;
 

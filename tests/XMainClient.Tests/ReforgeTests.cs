@@ -118,7 +118,8 @@ namespace XMainClient.Tests
 		{
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Reforge);
 			ItemSystemDlg.singleton.SetVisible(true, true);
-			new TooltipButtonEquipReforge().OnButtonClick(uid, 0UL);
+			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XBagDocument.BagDoc.GetItemByUID(uid), null, null, true);
+			TooltipButton("Reforge").Click();
 			return Handler;
 		}
 
@@ -274,12 +275,12 @@ namespace XMainClient.Tests
 			XEquipItem helm = PutInBag(90106, Helm, 0UL, Attr(1, 80, 1, "5ce35c"));
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Reforge);
 			ItemSystemDlg.singleton.SetVisible(true, true);
-			TooltipButtonEquipReforge button = new TooltipButtonEquipReforge();
+			XSingleton<UiUtility>.singleton.ShowTooltipDialog(helm, null, null, true);
+			Assert.Null(TooltipButton("Reforge"));
+			XSingleton<UiUtility>.singleton.ShowTooltipDialog(sword, null, null, true);
 
-			Assert.Equal("Reforge", button.GetButtonText());
-			Assert.False(button.IsButtonVisible(helm));
-			Assert.True(button.IsButtonVisible(sword));
-			button.OnButtonClick(sword.uid, 0UL);
+			Assert.False(TooltipButton("Reforge").RedPoint);
+			TooltipButton("Reforge").Click();
 
 			Assert.True(Handler.IsVisible());
 			Assert.Equal(90105ul, Doc.SelectUid);

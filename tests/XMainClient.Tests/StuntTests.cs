@@ -102,7 +102,7 @@ namespace XMainClient.Tests
 		{
 			ItemSystemDlg.singleton.SetVisible(true, true);
 			XSingleton<UiUtility>.singleton.ShowTooltipDialog(equip, null, null, true);
-			new TooltipButtonEquipStunt().OnButtonClick(XSingleton<UiUtility>.singleton.TooltipItem.uid, 0UL);
+			TooltipButton("Stunt").Click();
 			return Handler.transform.Find("Bg");
 		}
 
@@ -260,13 +260,14 @@ namespace XMainClient.Tests
 		{
 			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } });
 			ItemSystemDlg.singleton.SetVisible(true, true);
+			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XBagDocument.BagDoc.GetItemByUID(HelmUID), null, null, true);
+			Assert.Null(TooltipButton("Stunt"));
+			XSingleton<UiUtility>.singleton.ShowTooltipDialog(sword, null, null);
+			Assert.Null(TooltipButton("Stunt"));
 			XSingleton<UiUtility>.singleton.ShowTooltipDialog(sword, null, null, true);
-			TooltipButtonEquipStunt button = new TooltipButtonEquipStunt();
 
-			Assert.Equal("Stunt", button.GetButtonText());
-			Assert.True(button.IsButtonVisible(XSingleton<UiUtility>.singleton.TooltipItem));
-			Assert.False(button.IsButtonVisible(XBagDocument.BagDoc.GetItemByUID(HelmUID)));
-			button.OnButtonClick(XSingleton<UiUtility>.singleton.TooltipItem.uid, 0UL);
+			Assert.False(TooltipButton("Stunt").RedPoint);
+			TooltipButton("Stunt").Click();
 
 			Assert.True(Handler.IsVisible());
 			Transform bg = Handler.transform.Find("Bg");

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using TALNEVEX;
+using XMainClient.UI;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 

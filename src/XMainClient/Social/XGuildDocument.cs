@@ -1,3 +1,4 @@
+using XMainClient.UI;
 using XUtliPoolLib;
 
 namespace XMainClient

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using TALNEVEX;
+using XMainClient.UI;
 using XUtliPoolLib;
 
 namespace XMainClient

@@ -1,4 +1,5 @@
 using UILib;
+using XMainClient.UI;
 using XUtliPoolLib;
 
 namespace XMainClient

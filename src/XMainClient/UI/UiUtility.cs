@@ -6,7 +6,7 @@ using UnityEngine;
 using XMainClient.UI;
 using XUtliPoolLib;
 
-namespace XMainClient
+namespace XMainClient.UI
 {
 	// The UI's common services. Nothing is drawn: a system tip, the item whose tooltip shows and the
 	// item whose ways of getting (access) show are kept where a caller can read them; a modal
@@ -19,6 +19,16 @@ namespace XMainClient
 
 		// The item of the tooltip shown last, when it was shown for an item the player has or was made.
 		public XItem TooltipItem;
+
+		// The buttons of the tooltip shown last: none unless it was shown with its buttons.
+		public readonly List<TooltipButton> TooltipButtons = new List<TooltipButton>();
+
+		// The build's tooltip buttons; a tooltip with buttons shows those that apply to its item.
+		private readonly TooltipButtonOperateBase[] _tooltipOperates = new TooltipButtonOperateBase[]
+		{
+			new TooltipButtonEquipReforge(),
+			new TooltipButtonEquipStunt()
+		};
 
 		// The item whose ways of getting were shown last (0: none yet).
 		public int ItemAccessID;
@@ -112,6 +122,7 @@ namespace XMainClient
 		{
 			TooltipItemID = itemID;
 			TooltipItem = null;
+			TooltipButtons.Clear();
 		}
 
 		public void ShowTooltipDialog(XItem item, XItem compareItem, IXUISprite icon, bool showButtons = false, uint profession = 0u, bool showCompare = false)
@@ -122,6 +133,14 @@ namespace XMainClient
 			}
 			TooltipItemID = item.itemID;
 			TooltipItem = item;
+			TooltipButtons.Clear();
+			for (int i = 0; showButtons && i < _tooltipOperates.Length; i++)
+			{
+				if (_tooltipOperates[i].IsButtonVisible(item))
+				{
+					TooltipButtons.Add(new TooltipButton(_tooltipOperates[i], item, compareItem));
+				}
+			}
 		}
 
 		// The tooltip of an item, compared with what the player wears in its place when there is one.
@@ -271,6 +290,34 @@ namespace XMainClient
 				return string.Format(XStringDefineProxy.GetString("NUMBER_MILLION"), (number / 1e6).ToString("0.##"));
 			}
 			return number.ToString();
+		}
+	}
+
+	// A button shown on an item's tooltip: its text and red point; a click acts on the tooltip's items.
+	public class TooltipButton
+	{
+		public readonly string Text;
+
+		public readonly bool RedPoint;
+
+		private readonly TooltipButtonOperateBase _operate;
+
+		private readonly ulong _mainUID;
+
+		private readonly ulong _compareUID;
+
+		public TooltipButton(TooltipButtonOperateBase operate, XItem item, XItem compareItem)
+		{
+			_operate = operate;
+			_mainUID = item.uid;
+			_compareUID = compareItem != null ? compareItem.uid : 0UL;
+			Text = operate.GetButtonText();
+			RedPoint = operate.HasRedPoint(item);
+		}
+
+		public void Click()
+		{
+			_operate.OnButtonClick(_mainUID, _compareUID);
 		}
 	}
 }

@@ -1,4 +1,5 @@
 using TALNEVEX;
+using XMainClient.UI;
 using XUtliPoolLib;
 
 namespace XMainClient

@@ -189,7 +189,7 @@ namespace XMainClient
 		void OnSelectedItemClicked(IXUISprite iSp)
 		{
 			ulong uid = iSp.ID;
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemByUID(uid), null, iSp);
+			XSingleton<UI.UiUtility>.singleton.ShowTooltipDialog(XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemByUID(uid), null, iSp);
 		}
 
 		bool OnClickEquipStunt(IXUIButton btn)
@@ -198,7 +198,7 @@ namespace XMainClient
 
 			if (m_lackCurrencyId != 0)
 			{
-				XSingleton<UiUtility>.singleton.LackItemTips(m_lackCurrencyId);
+				XSingleton<UI.UiUtility>.singleton.LackItemTips(m_lackCurrencyId);
 				return false;
 			}
 
@@ -209,7 +209,7 @@ namespace XMainClient
 		void OnGetItemAccess(IXUISprite iSp)
 		{
 			int itemId = (int)iSp.ID;
-			XSingleton<UiUtility>.singleton.ShowItemAccess(itemId);
+			XSingleton<UI.UiUtility>.singleton.ShowItemAccess(itemId);
 		}
 
 		IXUISprite m_closedSpr;
