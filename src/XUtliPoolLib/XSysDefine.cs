@@ -19,6 +19,7 @@ namespace XUtliPoolLib
 		XSys_Recruit_Task1 = 106,
 		XSys_Recruit_Task2 = 107,
 		XSys_Recruit_Task3 = 108,
+		XSys_SpriteSystem = 110,
 		XSys_BattlePass = 120,
 		XSys_DragonSpirit = 130,
 		XSys_DragonSpiritLevelUp = 131,

@@ -25,13 +25,19 @@ namespace XMainClient.Tests
 
 		private const ulong CrystalUID = 501020001UL;
 
-		private static SpriteAdvanceHandler _handler;
-
 		private static XSpriteSystemDocument Doc
 		{
 			get
 			{
 				return XDocuments.GetSpecificDocument<XSpriteSystemDocument>(XSpriteSystemDocument.uuID);
+			}
+		}
+
+		private static SpriteSystemDlg Dlg
+		{
+			get
+			{
+				return DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton;
 			}
 		}
 
@@ -100,22 +106,19 @@ namespace XMainClient.Tests
 			return requests;
 		}
 
-		// The sprite view shows the advance page of the selected sprite anew (its grids fill a moment later).
+		// The sprite system shows the advance page of the selected sprite anew (its grids fill a moment later).
 		private static Transform Open()
 		{
 			GameHost.Boot();
-			if (_handler != null)
-			{
-				_handler.SetVisible(false);
-			}
-			DlgHandlerBase.EnsureCreate(ref _handler, XSingleton<UIManager>.singleton.UIRoot, true);
+			Dlg.SetVisible(false, true);
+			Dlg.SetVisible(true, true);
 			GameHost.Frames(4);
-			return _handler.transform;
+			return Dlg._SpriteAdvanceHandler.transform;
 		}
 
 		private static void Close()
 		{
-			_handler.SetVisible(false);
+			Dlg.SetVisible(false, true);
 			Tip.SetVisible(false, true);
 		}
 
@@ -190,6 +193,10 @@ namespace XMainClient.Tests
 			Assert.Equal(1u, Doc.ObtainCurrentSelectSprite().BreakNum);
 			Assert.Equal(1, Doc.IndexForUIFx);
 			Assert.Equal("The sprite advanced.", GameHost.LastTip());
+			// the open page shows the sprite at break 1, what break 2 costs, and the effect of the slot given up
+			Assert.Equal("pinjie1_", page.Find("SpiritItem/Icon/Pinjie").GetComponent<XUISpriteAnimation>().namePrefix);
+			Assert.True(Shown(page, "CostRoot/NeedTwo"));
+			Assert.True(Shown(page, "CostRoot/NeedOne/OneFx"));
 			Close();
 		}
 
@@ -346,7 +353,7 @@ namespace XMainClient.Tests
 			Assert.Equal(0u, Doc.ObtainCurrentSelectSprite().BreakNum);
 			Assert.Equal(1, Doc.IndexForUIFx);
 			Click(page, "Close");
-			Assert.False(_handler.IsVisible());
+			Assert.False(Dlg._SpriteAdvanceHandler.IsVisible());
 			Assert.Equal(0, Doc.IndexForUIFx);
 			Close();
 		}

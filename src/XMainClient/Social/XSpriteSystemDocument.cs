@@ -6,7 +6,7 @@ using XUtliPoolLib;
 namespace XMainClient
 {
 	// The player's sprites (elves): the list, which of them fight, the one selected in the views,
-	// and their advance (break) through the server.
+	// and their advance (break) through the server, whose reply the open advance page shows.
 	public class XSpriteSystemDocument : XDocComponent
 	{
 		public static readonly uint uuID = XSingleton<XCommon>.singleton.XHash("XSpriteSystemDocument");
@@ -211,6 +211,13 @@ namespace XMainClient
 			int now = GetIndexByUid(selected);
 			CurrentSelectSpriteIndex = now >= 0 ? now : 0;
 			XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("SPRITE_ADVANCE_SUCCESS"), "fece00");
+			// the open advance page shows the sprite anew and plays the effect of the slots it gave up
+			SpriteAdvanceHandler page = DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton._SpriteAdvanceHandler;
+			if (DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton.IsVisible() && page.IsVisible())
+			{
+				page.RefreshData();
+				page.ShowFx(IndexForUIFx);
+			}
 		}
 	}
 }
