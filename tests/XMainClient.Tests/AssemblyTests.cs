@@ -130,6 +130,37 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
+		public void AFinishedTaskShowsInTheOpenDialogAndItsAwardMarksItTaken()
+		{
+			Serve(4);
+			List<GetActivityTaskAwardArg> awards = new List<GetActivityTaskAwardArg>();
+			GameHost.Server.Handle<GetActivityTaskAwardArg, GetActivityTaskAwardRes>(new RpcC2G_GetActivityTaskAward().GetRpcType(), arg =>
+			{
+				awards.Add(arg);
+				return new GetActivityTaskAwardRes { errorcode = ErrorCode.ERR_SUCCESS };
+			});
+			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Recruit_Task3);
+			XTempActivityDocument.Doc.SetTaskData(501, 50102, 7, XTaskState.XTS_PROGRESS);
+			OpenInviteDialog();
+			Tab(3).SetChecked(true);
+			GameHost.ActiveChildren(AssemblyDlg.singleton.uiBehaviour.TaskPanel.Find("tab"))[0].Find("Bg").GetComponent<XUISprite>().Click();
+			Assert.Equal("7/20", GameHost.ActiveChildren(AssemblyDlg.singleton.uiBehaviour.TaskPanel.Find("RightView"))[0].Find("Progress").GetComponent<XUILabel>().GetText());
+
+			XTempActivityDocument.Doc.SetTaskData(501, 50102, 20, XTaskState.XTS_FINISH);
+			Transform task = GameHost.ActiveChildren(AssemblyDlg.singleton.uiBehaviour.TaskPanel.Find("RightView"))[0];
+			Assert.Equal("20/20", task.Find("Progress").GetComponent<XUILabel>().GetText());
+			Assert.False(task.Find("Go").gameObject.activeSelf);
+			task.Find("Receive").GetComponent<XUISprite>().Click();
+			GameHost.Frames();
+
+			Assert.Equal(501u, awards[0].actid);
+			Assert.Equal(50102u, awards[0].taskid);
+			task = GameHost.ActiveChildren(AssemblyDlg.singleton.uiBehaviour.TaskPanel.Find("RightView"))[0];
+			Assert.True(task.Find("Finish").gameObject.activeSelf);
+			Assert.False(task.Find("Receive").gameObject.activeSelf);
+		}
+
+		[Fact]
 		public void ATypedCodeIsSentOnceTheModalDialogConfirmsIt()
 		{
 			List<RecruitRequestArg> requests = Serve(0);

@@ -58,11 +58,12 @@ namespace XMainClient
 			return list;
 		}
 
-		// The player's data for one task, as the server sends it.
+		// The player's data for one task, as the server sends it; the open invite dialog shows it.
 		public void SetTaskData(uint actType, uint taskid, uint progress, XTaskState state)
 		{
 			_progress[Key(actType, taskid)] = progress;
 			_state[Key(actType, taskid)] = (uint)state;
+			XDocuments.GetSpecificDocument<XInviteCodeEventDocument>(XInviteCodeEventDocument.uuID).refreshTask();
 		}
 
 		public uint GetActivityProgress(uint actType, uint taskid)
@@ -77,10 +78,13 @@ namespace XMainClient
 			return _state.TryGetValue(Key(actType, taskid), out state) ? state : (uint)XTaskState.XTS_PROGRESS;
 		}
 
-		// The award is the server's to give, and the first commit holds no protocol for it.
+		// Asks the server for a finished task's award.
 		public void GetActivityAwards(uint actType, uint taskid)
 		{
-			XSingleton<XDebug>.singleton.AddWarningLog("no protocol for the awards of task ", taskid);
+			RpcC2G_GetActivityTaskAward rpc = new RpcC2G_GetActivityTaskAward();
+			rpc.oArg.actid = actType;
+			rpc.oArg.taskid = taskid;
+			XSingleton<XClientNetwork>.singleton.Send(rpc);
 		}
 
 		private static ulong Key(uint actType, uint taskid)
