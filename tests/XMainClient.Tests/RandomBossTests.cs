@@ -39,16 +39,6 @@ namespace XMainClient.Tests
 
 		private const uint GuildScene1 = 13521u;
 
-		private static GameObject _teamPanel;
-
-		private static RandomBossTeamHandler _team;
-
-		private static XWorldBossDamageRankHandler _rank;
-
-		private static LevelRewardGuildBossHandler _guildReward;
-
-		private static LevelRewardRareBossHandler _rareReward;
-
 		private static XRandomBossDocument Doc
 		{
 			get
@@ -200,12 +190,14 @@ namespace XMainClient.Tests
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_RareBoss);
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_GuildBoss);
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Activity_WorldBoss);
+			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandomBossInvited);
 			Enter(Hall);
 		}
 
+		// The server sends the client into the scene.
 		private static void Enter(uint scene)
 		{
-			XSingleton<XScene>.singleton.SceneEnterTo(scene);
+			GameHost.Server.Push(new PtcG2C_EnterSceneNtf().GetProtoType(), new EnterSceneData { sceneid = scene });
 			GameHost.Frames();
 		}
 
@@ -223,49 +215,30 @@ namespace XMainClient.Tests
 			View.SetVisible(false, true);
 			InviteView.SetVisible(false, true);
 			InvitedView.SetVisible(false, true);
-			if (_team != null)
-			{
-				_team.SetVisible(false);
-			}
-			if (_rank != null)
-			{
-				_rank.SetVisible(false);
-				Doc.RankHandler = null;
-			}
-			if (_guildReward != null)
-			{
-				_guildReward.SetVisible(false);
-			}
-			if (_rareReward != null)
-			{
-				_rareReward.SetVisible(false);
-			}
 			GameHost.Server.RemoveHandler(BossRpc);
 			GameHost.Server.RemoveHandler(StateRpc);
 			Enter(Hall);
 		}
 
-		// The battle's HUD parts that the tests host (no first-commit file does).
-		private static GameObject Battle(string part)
+		// A part of the battle HUD: the team panel (RandomBossTeam), the rank view (WorldBossRank).
+		private static Transform Hud(string part)
 		{
-			if (_teamPanel == null)
-			{
-				_teamPanel = new GameObject("RandomBossBattle");
-				_teamPanel.transform.parent = XSingleton<UIManager>.singleton.UIRoot;
-			}
-			return _teamPanel.transform.Find(part).gameObject;
+			return BattleMain.singleton.uiBehaviour.transform.Find(part);
 		}
 
-		// The player's team panel in the boss's battle, as it shows.
-		private static Transform OpenTeam()
+		// The player's team panel in the boss's battle, once the server's answer (asked each half second) shows.
+		private static Transform TeamPanel(int frames = 1)
 		{
-			if (_team != null)
-			{
-				_team.SetVisible(false);
-			}
-			DlgHandlerBase.EnsureCreate(ref _team, Battle("Team"), null, true);
+			GameHost.Frames(frames);
+			return Hud("RandomBossTeam");
+		}
+
+		// The hall's invitations button opens the invited list, once the hall's request for them is answered.
+		private static void OpenInvited()
+		{
 			GameHost.Frames();
-			return _team.transform;
+			XMainInterface.singleton.uiBehaviour.m_H5Grid.Find("XSys_RandomBossInvited").GetComponent<XUIButton>().Click();
+			GameHost.Frames();
 		}
 
 		// The row of the team panel that shows that member.
@@ -334,6 +307,14 @@ namespace XMainClient.Tests
 				}
 			}
 			return ids;
+		}
+
+		// The server's result of the boss's scene: the view of the level reward dialog that shows it.
+		private static Transform Result(RandomBossSceneResult result)
+		{
+			GameHost.Server.Push(new PtcG2C_RandomBossSceneResultNtf().GetProtoType(), result);
+			GameHost.Frames();
+			return Assert.Single(GameHost.ActiveChildren(XLevelRewardView.singleton.uiBehaviour.transform));
 		}
 
 		private static EnterSceneReq LastEnter()
@@ -467,27 +448,22 @@ namespace XMainClient.Tests
 		{
 			Player();
 			Dictionary<RankeType, RankData[]> lists = new Dictionary<RankeType, RankData[]>();
-			lists[RankeType.RandomGuildBossRoleRank1] = new[] { Entry(61UL, "Aria", "Iron Wolves", 0u, 90000f), Entry(62UL, "Bran", "Iron Wolves", 1u, 30000f) };
+			lists[RankeType.RandomGuildBossGuildRank1] = new[] { Entry(51UL, string.Empty, "Iron Wolves", 0u, 90000f), Entry(52UL, string.Empty, "Storm Riders", 1u, 30000f) };
 			ServeRanks(RankRpc, lists, null);
-			Enter(GuildScene1);
-			DlgHandlerBase.EnsureCreate(ref _rank, Battle("Rank"), null, false);
-			_rank.RankSource = Doc;
-			_rank.RankType = RankeType.RandomGuildBossRoleRank1;
-			Doc.RankHandler = _rank;
 
-			_rank.SetVisible(true);
+			Enter(GuildScene1);
 			GameHost.Frames();
 
 			ClientQueryRankListArg sent = GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc);
-			Assert.Equal((uint)RankeType.RandomGuildBossRoleRank1, sent.RankType);
+			Assert.Equal((uint)RankeType.RandomGuildBossGuildRank1, sent.RankType);
 			Assert.Equal(1u, sent.sendPunishData);
-			List<Transform> rows = GameHost.ActiveChildren(_rank.transform.Find("RankList"));
+			List<Transform> rows = GameHost.ActiveChildren(Hud("WorldBossRank").Find("RankList"));
 			Assert.Equal(2, rows.Count);
-			Assert.Equal("Aria", Text(rows[0], "Name"));
+			Assert.Equal("Iron Wolves", Text(rows[0], "Name"));
 			Assert.Equal("90000", Text(rows[0], "Damage"));
 			Assert.Equal("2", Text(rows[1], "Rank"));
-			Assert.Equal("Not ranked", Text(_rank.transform, "MyRank"));
-			Assert.Same(Doc.GetRankList(RankeType.RandomGuildBossRoleRank2), Doc.GetRankList(RankeType.RandomGuildBossRoleRank1));
+			Assert.Equal("Not ranked", Text(Hud("WorldBossRank"), "MyRank"));
+			Assert.Same(Doc.GetRankList(RankeType.RandomGuildBossGuildRank2), Doc.GetRankList(RankeType.RandomGuildBossGuildRank1));
 			CloseAll();
 		}
 
@@ -499,7 +475,7 @@ namespace XMainClient.Tests
 			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u), Member(61UL, "Aria", 38u, 1u));
 			Enter(RareScene1);
 
-			Transform team = OpenTeam();
+			Transform team = TeamPanel();
 
 			Assert.Equal(RareScene1, server.Last(RandomBossReqType.RandomBoss_TeamFetchSelfTeam).sceneid);
 			Assert.True(Doc.IsLeader);
@@ -536,7 +512,7 @@ namespace XMainClient.Tests
 			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u));
 			ServeInviteList(new[] { Role(61UL, "Aria", 3u), Role(62UL, "Bran", 0u) }, new[] { Role(63UL, "Cole", 0u) });
 			Enter(RareScene1);
-			Transform team = OpenTeam();
+			Transform team = TeamPanel();
 
 			Click(team, "TeamPanel/Add");
 
@@ -576,7 +552,7 @@ namespace XMainClient.Tests
 			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u));
 			server.Teams.Add(Team(901UL, 62UL, Member(61UL, "Aria", 38u), Member(62UL, "Bran", 45u)));
 			Enter(RareScene1);
-			Transform team = OpenTeam();
+			Transform team = TeamPanel();
 
 			Click(team, "TeamPanel/Add (1)");
 
@@ -606,8 +582,7 @@ namespace XMainClient.Tests
 			server.Invites.Add(Invite(RareScene2, 61UL, "Aria", 2u, true));
 			server.Invites.Add(Invite(RareScene3, 62UL, "Bran", 3u, false));
 
-			InvitedView.SetVisible(true, true);
-			GameHost.Frames();
+			OpenInvited();
 
 			Assert.Equal(2, Doc.InvitedCount);
 			Transform list = InvitedView.uiBehaviour.transform;
@@ -640,8 +615,7 @@ namespace XMainClient.Tests
 			Player();
 			BossServer server = Serve();
 			server.Invites.Add(Invite(RareScene2, 61UL, "Aria", 2u, true));
-			InvitedView.SetVisible(true, true);
-			GameHost.Frames();
+			OpenInvited();
 			Assert.Equal(1, Doc.InvitedCount);
 
 			Press(InvitedView.uiBehaviour.transform, "Bg/BtnDeny");
@@ -650,8 +624,8 @@ namespace XMainClient.Tests
 			Assert.Equal(0, Doc.InvitedCount);
 			Assert.False(InvitedView.IsVisible());
 
-			InvitedView.SetVisible(true, true);
-			GameHost.Frames();
+			Enter(Hall);
+			OpenInvited();
 			Assert.Equal(1, Doc.InvitedCount);
 			Press(InvitedView.uiBehaviour.transform, "Bg/BtnIgnore");
 			Assert.NotNull(server.Last(RandomBossReqType.RandomBoss_TeamIgnoreAll));
@@ -688,14 +662,51 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void TheTeamNotificationsReachTheDocumentAndTheHud()
+		public void ABossScenesHudShowsTheRankViewAndARandomBosssTheTeamPanelWhoseButtonsInvite()
 		{
 			Player();
 			Serve();
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandomBossInvited);
-			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.Load();
-			Transform hud = DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.uiBehaviour.transform;
-			hud.Find("H5Grid/XSys_RandomBossInvited").gameObject.SetActive(false);
+			ServeRanks(RankRpc, new Dictionary<RankeType, RankData[]>(), null);
+			int ranks = GameHost.Server.CountSent(RankRpc);
+
+			Enter(WorldScene2);
+			Transform hud = BattleMain.singleton.uiBehaviour.transform;
+			Assert.True(Shown(hud, "WorldBossRank"));
+			Assert.True(Shown(hud, "WorldBossBattle"));
+			Assert.False(Shown(hud, "RandomBossTeam"));
+			Assert.Equal(ranks + 1, GameHost.Server.CountSent(RankRpc));
+
+			Enter(RareScene1);
+			Assert.True(Shown(hud, "RandomBossTeam"));
+			Click(hud, "RandomBossTeam/TeamPanel/Add");
+			Assert.True(InviteView.IsVisible());
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheHallsInvitationsButtonShowsWhileInvitationsWaitAndOpensTheInvitedList()
+		{
+			Player();
+			Serve();
+			Enter(Hall);
+			GameHost.Frames();
+			Transform button = XMainInterface.singleton.uiBehaviour.m_H5Grid.Find("XSys_RandomBossInvited");
+			Assert.False(button.gameObject.activeSelf);
+
+			GameHost.Server.Push(new PtcM2C_RandomBossTeamInvite().GetProtoType(), new RandomBossInviteData { inviteid = 61UL, membernum = 2u, sceneid = RareScene1 });
+			GameHost.Frames();
+			Assert.True(button.gameObject.activeSelf);
+			Assert.True(Shown(button, "RedPoint"));
+			button.GetComponent<XUIButton>().Click();
+			Assert.True(InvitedView.IsVisible());
+			CloseAll();
+		}
+
+		[Fact]
+		public void TheTeamNotificationsReachTheDocument()
+		{
+			Player();
+			Serve();
 			Enter(RareScene1);
 			int invited = Doc.InvitedCount;
 			int errors = XSingleton<XDebug>.singleton.Errors.Count;
@@ -703,7 +714,6 @@ namespace XMainClient.Tests
 			GameHost.Server.Push(new PtcM2C_RandomBossTeamInvite().GetProtoType(), new RandomBossInviteData { inviteid = 61UL, membernum = 2u, sceneid = RareScene1 });
 			GameHost.Frames();
 			Assert.Equal(invited + 1, Doc.InvitedCount);
-			Assert.True(Shown(hud, "H5Grid/XSys_RandomBossInvited"));
 
 			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 1u, sceneid = RareScene1, roleid = 61UL, name = "Aria" });
 			GameHost.Frames();
@@ -729,8 +739,7 @@ namespace XMainClient.Tests
 			Player();
 			BossServer server = Serve();
 			server.Invites.Add(Invite(RareScene2, 61UL, "Aria", 2u, true));
-			InvitedView.SetVisible(true, true);
-			GameHost.Frames();
+			OpenInvited();
 			server.Invites.Add(Invite(RareScene3, 62UL, "Bran", 3u, false));
 			int fetched = server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamInviteListInfo).Count;
 			int errors = XSingleton<XDebug>.singleton.Errors.Count;
@@ -780,14 +789,13 @@ namespace XMainClient.Tests
 		{
 			Player();
 			Enter(GuildScene1);
-			XLevelRewardDocument result = XDocuments.GetSpecificDocument<XLevelRewardDocument>(XLevelRewardDocument.uuID);
-			result.GuildRandBossResult = new RandomBossSceneResult { killguild_name = "Iron Wolves", guild_rank = 2u, guild_role_rank = 5u };
-			result.GuildRandBossResult.guild_reward.Add(new ItemBrief { itemID = 13102u, itemCount = 3u });
-			result.GuildRandBossResult.guild_reward.Add(new ItemBrief { itemID = 13103u, itemCount = 1u, isbind = true });
+			RandomBossSceneResult result = new RandomBossSceneResult { killguild_name = "Iron Wolves", guild_rank = 2u, guild_role_rank = 5u };
+			result.guild_reward.Add(new ItemBrief { itemID = 13102u, itemCount = 3u });
+			result.guild_reward.Add(new ItemBrief { itemID = 13103u, itemCount = 1u, isbind = true });
 
-			DlgHandlerBase.EnsureCreate(ref _guildReward, Battle("Reward"), null, true);
+			Transform guild = Result(result);
 
-			Transform guild = _guildReward.transform;
+			Assert.Equal("Battle/LevelReward/LevelRewardGuildBossFrame", guild.name);
 			Assert.Equal("Iron Wolves", Text(guild, "Bg/Detail/Bg/Frist/KillerInfo"));
 			Assert.True(Shown(guild, "Bg/Result/Win"));
 			Assert.False(Shown(guild, "Bg/Result/Fail"));
@@ -799,13 +807,13 @@ namespace XMainClient.Tests
 			Assert.Equal(new List<ulong> { 13102UL, 13103UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
 			Assert.Equal("3", Text(items[0], "Num"));
 
-			result.RareRandBossResult = new RandomBossSceneResult { killer_name = "Aria" };
-			result.RareRandBossResult.participant_reward.Add(new ItemBrief { itemID = 13105u, itemCount = 1u });
-			result.RareRandBossResult.killteam_reward.Add(new ItemBrief { itemID = 13104u, itemCount = 1u });
-			result.RareRandBossResult.killer_reward.Add(new ItemBrief { itemID = 13101u, itemCount = 1u });
-			DlgHandlerBase.EnsureCreate(ref _rareReward, Battle("Reward"), null, true);
-
-			Transform rare = _rareReward.transform;
+			Enter(RareScene1);
+			result = new RandomBossSceneResult { killer_name = "Aria" };
+			result.participant_reward.Add(new ItemBrief { itemID = 13105u, itemCount = 1u });
+			result.killteam_reward.Add(new ItemBrief { itemID = 13104u, itemCount = 1u });
+			result.killer_reward.Add(new ItemBrief { itemID = 13101u, itemCount = 1u });
+			Transform rare = Result(result);
+			Assert.Equal("Battle/LevelReward/LevelRewardRareBossFrame", rare.name);
 			Assert.Equal("Aria", Text(rare, "Bg/Detail/BgRank/Name"));
 			items = GameHost.ActiveChildren(rare.Find("Bg/Drop/Grid"));
 			Assert.Equal(new List<ulong> { 13105UL, 13104UL, 13101UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
@@ -815,9 +823,11 @@ namespace XMainClient.Tests
 			Assert.True(Shown(items[2], "Tag1"));
 			Assert.False(Shown(items[2], "Tag3"));
 
-			// back to the hall
+			// back to the hall, where the dialog is gone
 			Press(rare, "Bg/Button/Back");
 			Assert.Equal(Hall, LastEnter().sceneID);
+			Enter(Hall);
+			Assert.False(XLevelRewardView.singleton.IsVisible());
 			CloseAll();
 		}
 
@@ -1030,7 +1040,6 @@ namespace XMainClient.Tests
 				asked.Add(arg);
 				return new RandomGuildBossRes { errorcode = ErrorCode.ERR_SUCCESS, lefttime = 125u };
 			});
-			DlgBase<BattleMain, BattleMainBehaviour>.singleton.Load();
 			List<KeyValuePair<XSysDefine, EXStage>> cached = XSingleton<XUICacheMgr>.singleton.CachedUI;
 
 			// the hall: the invitations
@@ -1052,7 +1061,8 @@ namespace XMainClient.Tests
 			Assert.Equal(cachedCount, cached.Count);
 			Assert.Equal(2u, asked[0].request);
 			Assert.Equal(GuildScene1, asked[0].sceneID);
-			Assert.Equal("2:05", DlgBase<BattleMain, BattleMainBehaviour>.singleton.uiBehaviour.m_LeftTime.GetText());
+			GameHost.Frames();
+			Assert.Equal("2:05", BattleMain.singleton.uiBehaviour.m_LeftTime.GetText());
 			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = false;
 			GameHost.Server.RemoveHandler(GuildBossRpc);
 			CloseAll();
@@ -1068,21 +1078,16 @@ namespace XMainClient.Tests
 			server.Rare.Add(Boss(RareScene2, 13012u, true, 50f, 3u));
 			ServeRanks(RankRpc, new Dictionary<RankeType, RankData[]>(), null);
 			Enter(GuildScene1);
-			DlgHandlerBase.EnsureCreate(ref _rank, Battle("Rank"), null, false);
-			_rank.RankSource = Doc;
-			_rank.RankType = RankeType.RandomGuildBossGuildRank1;
-			Doc.RankHandler = _rank;
-			_rank.SetVisible(true);
 
 			Doc.ReqRandomBoss(true, 0, true);
 			GameHost.Frames();
-			Assert.Equal("9", Text(_rank.transform, "GuildCount"));
-			Assert.Equal("2", Text(_rank.transform, "BattleNum"));
+			Assert.Equal("9", Text(Hud("WorldBossRank"), "GuildCount"));
+			Assert.Equal("2", Text(Hud("WorldBossRank"), "BattleNum"));
 
 			Enter(RareScene2);
 			Doc.ReqRandomBoss(false, 0, true);
 			GameHost.Frames();
-			Assert.Equal("3", Text(_rank.transform, "BattleNum"));
+			Assert.Equal("3", Text(Hud("WorldBossRank"), "BattleNum"));
 			CloseAll();
 		}
 
@@ -1093,7 +1098,7 @@ namespace XMainClient.Tests
 			BossServer server = Serve();
 			server.Self = Team(900UL, 61UL, Member(61UL, "Aria", 38u), Member(Me, "Hero", 40u, 2u));
 			Enter(RareScene1);
-			Transform team = OpenTeam();
+			Transform team = TeamPanel();
 
 			Assert.False(Doc.IsLeader);
 			Transform hero = Mate(team, "Hero");
@@ -1104,7 +1109,7 @@ namespace XMainClient.Tests
 			Assert.True(Shown(team, "TeamPanel/Add (1)"));
 
 			server.Self = Team(902UL, Me, Member(Me, "Hero", 40u));
-			team = OpenTeam();
+			team = TeamPanel(20);
 			Assert.False(Shown(Mate(team, "Hero"), "BtnLeave"));
 			Assert.False(Shown(Mate(team, "Hero"), "Dead"));
 			Assert.True(Shown(team, "TeamPanel/Add"));
@@ -1113,7 +1118,7 @@ namespace XMainClient.Tests
 			// out of a rare boss's scene the panel asks for no team
 			Enter(GuildScene1);
 			int fetched = server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamFetchSelfTeam).Count;
-			OpenTeam();
+			TeamPanel();
 			Assert.Equal(fetched, server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamFetchSelfTeam).Count);
 			CloseAll();
 		}

@@ -1,4 +1,5 @@
 using TALNEVEX;
+using XMainClient.UI;
 using XUtliPoolLib;
 
 namespace XMainClient
@@ -39,7 +40,7 @@ namespace XMainClient
 		}
 
 		// The server sent the client into the scene: the documents leave the one before and
-		// take the new one.
+		// take the new one; the main HUD shows in a hall, the battle HUD in a battle (anew each scene).
 		public void SceneEnterTo(uint sceneID, bool spectator = false)
 		{
 			if (SceneID != 0u)
@@ -53,6 +54,10 @@ namespace XMainClient
 			bSpectator = spectator;
 			XSingleton<XGame>.singleton.SyncMode = data != null && data.SyncMode;
 			XSingleton<XGame>.singleton.CurrentStage.Stage = (SceneType == SceneType.SCENE_HALL || SceneType == SceneType.SCENE_GUILD_HALL) ? EXStage.Hall : EXStage.World;
+			bool hall = XSingleton<XGame>.singleton.CurrentStage.Stage == EXStage.Hall;
+			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.SetVisible(hall, true);
+			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(false, true);
+			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(!hall, true);
 			XDocuments.EnterSceneFinally();
 		}
 	}

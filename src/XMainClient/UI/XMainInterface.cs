@@ -29,6 +29,7 @@ namespace XMainClient.UI
 			base.Init();
 			DlgHandlerBase.EnsureCreate(ref _TaskNaviHandler, uiBehaviour.m_TaskNavi, true, this);
 			uiBehaviour.m_DragonSoulBar.SetVisible(false);
+			uiBehaviour.m_H5Grid.Find(XSysDefine.XSys_RandomBossInvited.ToString()).GetComponent<IXUIButton>().RegisterClickEventHandler(OnRandomBossInvitedClicked);
 		}
 
 		// A system's icon (its id as the button's ID) takes the player to the system.
@@ -49,6 +50,18 @@ namespace XMainClient.UI
 			Transform btn = uiBehaviour.m_H5Grid.Find(sys.ToString());
 			btn.gameObject.SetActive(XSingleton<XGameSysMgr>.singleton.IsSystemOpened(sys));
 			btn.Find("RedPoint").gameObject.SetActive(redpoint && XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(sys));
+			if (sys == XSysDefine.XSys_RandomBossInvited)
+			{
+				bool invited = XDocuments.GetSpecificDocument<XRandomBossDocument>(XRandomBossDocument.uuID).InvitedCount > 0;
+				btn.gameObject.SetActive(btn.gameObject.activeSelf && invited);
+				btn.Find("RedPoint").gameObject.SetActive(redpoint && invited);
+			}
+		}
+
+		private bool OnRandomBossInvitedClicked(IXUIButton btn)
+		{
+			DlgBase<RandomBossTeamInvitedListView, RandomBossTeamInvitedListBehaviour>.singleton.SetVisible(true, true);
+			return true;
 		}
 
 		public void RefreshSysRedPoint(XSysDefine sys, bool state)
