@@ -152,7 +152,7 @@ namespace XMainClient.Tests
 		{
 			BattlePassDlg.singleton.UnLoad();
 			Doc.Season = 0;
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			GameHost.Frames();
 			BattlePassDlg.singleton.SetVisible(true, true);
 			GameHost.Frames();
@@ -192,7 +192,7 @@ namespace XMainClient.Tests
 			int tasks = GameHost.Server.CountSent(TaskType);
 
 			// the hall asks for the pass and the daily, weekly and season tasks, for the red points
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			GameHost.Frames();
 			Assert.Equal(infos + 1, GameHost.Server.CountSent(InfoType));
 			Assert.Equal(tasks + 3, GameHost.Server.CountSent(TaskType));
@@ -511,7 +511,7 @@ namespace XMainClient.Tests
 			int before = tips.Count;
 
 			// the hall's asking, for the red points, is quiet
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			GameHost.Frames();
 			Assert.Equal(before, tips.Count);
 

@@ -599,10 +599,10 @@ namespace XMainClient.Tests
 			int asked = GameHost.Server.CountSent(GetSoulType);
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_DragonSpirit);
 			// a world boss level is not the hall
-			XSingleton<XScene>.singleton.SceneEnterTo(101);
+			GameHost.EnterScene(101);
 			Assert.Equal(asked, GameHost.Server.CountSent(GetSoulType));
 
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 			Assert.Equal(asked + 1, GameHost.Server.CountSent(GetSoulType));
 			GameHost.Frames();
 		}

@@ -410,7 +410,7 @@ namespace XMainClient.Tests
 		public void ACatchPullsTheLineAndFishingGoesOnWhileThereIsBait()
 		{
 			Setup(2u, 1);
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
 			Doc.SetFishingUIState(true);
 			List<ReqGuildFishArg> requests = ServeFishing();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
@@ -443,7 +443,7 @@ namespace XMainClient.Tests
 			Assert.Equal(3, requests.Count);
 			Close();
 			Doc.SetFishingUIState(false);
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 
 		[Fact]
@@ -575,11 +575,11 @@ namespace XMainClient.Tests
 		public void ThePondsDialogShowsNearItOnlyInTheGuildHall()
 		{
 			Setup();
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			Doc.SetFishingUIState(true);
 			Assert.False(GuildFishingDlg.singleton.IsVisible());
 
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
 			Doc.SetFishingUIState(true);
 
 			Assert.True(GuildFishingDlg.singleton.IsVisible());
@@ -588,7 +588,7 @@ namespace XMainClient.Tests
 
 			Doc.SetFishingUIState(false);
 			Assert.False(GuildFishingDlg.singleton.IsVisible());
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 
 		[Fact]
@@ -634,7 +634,7 @@ namespace XMainClient.Tests
 		public void ARareFishCaughtNearThePondSetsOffFireworks()
 		{
 			Setup();
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
 			Doc.SetFishingUIState(true);
 			ServeFishing();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
@@ -651,7 +651,7 @@ namespace XMainClient.Tests
 			XBagDocument.BagDoc.RemoveItems(new List<ulong> { fish.uid });
 			Close();
 			Doc.SetFishingUIState(false);
-			XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 	}
 }

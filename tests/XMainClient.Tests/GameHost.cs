@@ -42,6 +42,13 @@ namespace XMainClient.Tests
 			}
 		}
 
+		// The server sends the client into a scene; the client enters it on the next frame.
+		public static void EnterScene(uint scene)
+		{
+			Server.Push(new PtcG2C_EnterSceneNtf().GetProtoType(), new TALNEVEX.EnterSceneData { sceneid = scene });
+			Frames();
+		}
+
 		public static T Widget<T>(Transform root, string path) where T : Component
 		{
 			return root.Find(path).GetComponent<T>();

@@ -46,7 +46,7 @@ namespace XMainClient.Tests
 			GameHost.Boot();
 			if (XSingleton<XScene>.singleton.SceneType != SceneType.SCENE_HALL)
 			{
-				XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
+				GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			}
 			// the red points are worked out for the profession the view shows, as the bag changes
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Inherit);

@@ -54,7 +54,7 @@ namespace XMainClient.Tests
 			GameHost.Boot();
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = RoleType.ROLE_WUTONG;
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = level;
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 			MechaInfoRecord record = new MechaInfoRecord();
 			record.inFight = inFight;
 			record.allMecha.AddRange(owned);
@@ -579,8 +579,7 @@ namespace XMainClient.Tests
 		{
 			List<MechaOperationArg> requests = Serve();
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
-			XSingleton<XScene>.singleton.SceneEnterTo(101);
-			BattleMain.singleton.SetVisible(true, true);
+			GameHost.EnterScene(101);
 			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
 
 			button.GetComponent<XUIButton>().Click();
@@ -598,8 +597,7 @@ namespace XMainClient.Tests
 			Assert.Equal(MechaOpType.MechaOpType_CancelMecha, requests[requests.Count - 1].type);
 			Assert.Equal(XMechaFightingState.Finished, BattleMain.singleton.MechaFightState);
 			Assert.False(button.gameObject.activeSelf);
-			BattleMain.singleton.SetVisible(false, true);
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 		}
 
 		[Fact]
@@ -607,8 +605,7 @@ namespace XMainClient.Tests
 		{
 			List<MechaOperationArg> requests = Serve();
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
-			XSingleton<XScene>.singleton.SceneEnterTo(2);
-			BattleMain.singleton.SetVisible(true, true);
+			GameHost.EnterScene(2);
 			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
 			XPlayer player = XSingleton<XEntityMgr>.singleton.Player;
 			XAttributes attr = player.Attributes;
@@ -642,13 +639,12 @@ namespace XMainClient.Tests
 			Assert.Equal(400.0, attr.GetAttr(XAttributeDefine.XAttr_CurrentHP_Basic), 3);
 
 			// a silenced player can't ride
-			XSingleton<XScene>.singleton.SceneEnterTo(2);
+			GameHost.EnterScene(2);
 			GiveBuff(player, 1001);
 			Doc.OnUseMecha();
 			Assert.Equal(XMechaFightingState.NotPlayedYet, Doc.MechaFightingState);
 			GameHost.Frames(5, 1f);
-			BattleMain.singleton.SetVisible(false, true);
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 		}
 
 		private static void GiveBuff(XEntity entity, int buffID)

@@ -152,7 +152,7 @@ namespace XMainClient.Tests
 			XPlayerAttributes player = XSingleton<XAttributeMgr>.singleton.XPlayerData;
 			player.Level = level;
 			player.Profession = (RoleType)profession;
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 			PlayerMonsterPet pets = new PlayerMonsterPet();
 			foreach (KeyValuePair<uint, uint> pet in server.Stars)
 			{
@@ -516,7 +516,7 @@ namespace XMainClient.Tests
 			XEntityMgr mgr = XSingleton<XEntityMgr>.singleton;
 			mgr.CreateClientMonsterForPlayer();
 			// a scene on the server whose pets run on the clients, without skills; another role in it
-			XSingleton<XScene>.singleton.SceneEnterTo(401);
+			GameHost.EnterScene(401);
 			XRole role = mgr.CreateEntity<XRole>(7001UL, new XAttributes { RoleID = 7001UL, Profession = (RoleType)2 });
 
 			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7001UL, carrymonster_enemyid = 2003u, carrymonster_star = 3u });
@@ -540,7 +540,7 @@ namespace XMainClient.Tests
 			mgr.DestroyEntity(role.MonsterPet);
 			mgr.DestroyEntity(role);
 			mgr.DestroyEntity(PlayerPet);
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 		}
 
 		[Fact]
@@ -548,7 +548,7 @@ namespace XMainClient.Tests
 		{
 			// a scene on the server whose pets cast their skills there
 			SetPlayer(new PetServer(301u, 2u), 20u, 0);
-			XSingleton<XScene>.singleton.SceneEnterTo(101);
+			GameHost.EnterScene(101);
 			Doc.LeftCD = 0f;
 			int errors = XSingleton<XDebug>.singleton.Errors.Count;
 
@@ -570,7 +570,7 @@ namespace XMainClient.Tests
 			GameHost.Server.Push(new PtcG2C_SceneMonsterPetCG2CNtf().GetProtoType(), new SceneMonsterPetCG2C());
 			GameHost.Frames();
 			Assert.Equal(errors, XSingleton<XDebug>.singleton.Errors.Count);
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 		}
 
 		[Fact]
@@ -802,19 +802,19 @@ namespace XMainClient.Tests
 			// out of the hall the level's talk is not said
 			FollowerMonsterTalkParam level = new FollowerMonsterTalkParam();
 			level.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Uplevel_Type, talk_index = 0u });
-			XSingleton<XScene>.singleton.SceneEnterTo(101);
+			GameHost.EnterScene(101);
 			GameHost.Server.Push(talkNtf, level);
 			GameHost.Frames(1, 3f);
 			Assert.Equal("Stay close to me.", Chat(pet));
 
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 			GameHost.Server.Push(talkNtf, level);
 			GameHost.Frames();
 			Assert.Equal("Stay close to me.", Chat(pet));
 			GameHost.Frames(1, 2f);
 			Assert.Equal("You grew stronger!", Chat(pet));
 			XSingleton<XEntityMgr>.singleton.DestroyEntity(pet);
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 		}
 
 		[Fact]
@@ -858,12 +858,12 @@ namespace XMainClient.Tests
 			Assert.False(Doc.CanCastSkill);
 
 			// in a scene whose pets cast on the server, the change is not taken either
-			XSingleton<XScene>.singleton.SceneEnterTo(101);
+			GameHost.EnterScene(101);
 			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7002UL, carrymonster_enemyid = 2003u, carrymonster_star = 1u });
 			GameHost.Frames();
 			Assert.Null(role.MonsterPet);
 			mgr.DestroyEntity(role);
-			XSingleton<XScene>.singleton.SceneEnterTo(1);
+			GameHost.EnterScene(1);
 		}
 	}
 }

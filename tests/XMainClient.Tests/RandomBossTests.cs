@@ -191,14 +191,7 @@ namespace XMainClient.Tests
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_GuildBoss);
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Activity_WorldBoss);
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandomBossInvited);
-			Enter(Hall);
-		}
-
-		// The server sends the client into the scene.
-		private static void Enter(uint scene)
-		{
-			GameHost.Server.Push(new PtcG2C_EnterSceneNtf().GetProtoType(), new EnterSceneData { sceneid = scene });
-			GameHost.Frames();
+			GameHost.EnterScene(Hall);
 		}
 
 		// The random boss view opens; its tab of the world boss's second monster shows it.
@@ -217,7 +210,7 @@ namespace XMainClient.Tests
 			InvitedView.SetVisible(false, true);
 			GameHost.Server.RemoveHandler(BossRpc);
 			GameHost.Server.RemoveHandler(StateRpc);
-			Enter(Hall);
+			GameHost.EnterScene(Hall);
 		}
 
 		// A part of the battle HUD: the team panel (RandomBossTeam), the rank view (WorldBossRank).
@@ -451,7 +444,7 @@ namespace XMainClient.Tests
 			lists[RankeType.RandomGuildBossGuildRank1] = new[] { Entry(51UL, string.Empty, "Iron Wolves", 0u, 90000f), Entry(52UL, string.Empty, "Storm Riders", 1u, 30000f) };
 			ServeRanks(RankRpc, lists, null);
 
-			Enter(GuildScene1);
+			GameHost.EnterScene(GuildScene1);
 			GameHost.Frames();
 
 			ClientQueryRankListArg sent = GameHost.Server.LastSent<ClientQueryRankListArg>(RankRpc);
@@ -473,7 +466,7 @@ namespace XMainClient.Tests
 			Player();
 			BossServer server = Serve();
 			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u), Member(61UL, "Aria", 38u, 1u));
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 
 			Transform team = TeamPanel();
 
@@ -511,7 +504,7 @@ namespace XMainClient.Tests
 			BossServer server = Serve();
 			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u));
 			ServeInviteList(new[] { Role(61UL, "Aria", 3u), Role(62UL, "Bran", 0u) }, new[] { Role(63UL, "Cole", 0u) });
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			Transform team = TeamPanel();
 
 			Click(team, "TeamPanel/Add");
@@ -551,7 +544,7 @@ namespace XMainClient.Tests
 			BossServer server = Serve();
 			server.Self = Team(900UL, Me, Member(Me, "Hero", 40u));
 			server.Teams.Add(Team(901UL, 62UL, Member(61UL, "Aria", 38u), Member(62UL, "Bran", 45u)));
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			Transform team = TeamPanel();
 
 			Click(team, "TeamPanel/Add (1)");
@@ -624,7 +617,7 @@ namespace XMainClient.Tests
 			Assert.Equal(0, Doc.InvitedCount);
 			Assert.False(InvitedView.IsVisible());
 
-			Enter(Hall);
+			GameHost.EnterScene(Hall);
 			OpenInvited();
 			Assert.Equal(1, Doc.InvitedCount);
 			Press(InvitedView.uiBehaviour.transform, "Bg/BtnIgnore");
@@ -669,14 +662,14 @@ namespace XMainClient.Tests
 			ServeRanks(RankRpc, new Dictionary<RankeType, RankData[]>(), null);
 			int ranks = GameHost.Server.CountSent(RankRpc);
 
-			Enter(WorldScene2);
+			GameHost.EnterScene(WorldScene2);
 			Transform hud = BattleMain.singleton.uiBehaviour.transform;
 			Assert.True(Shown(hud, "WorldBossRank"));
 			Assert.True(Shown(hud, "WorldBossBattle"));
 			Assert.False(Shown(hud, "RandomBossTeam"));
 			Assert.Equal(ranks + 1, GameHost.Server.CountSent(RankRpc));
 
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			Assert.True(Shown(hud, "RandomBossTeam"));
 			Click(hud, "RandomBossTeam/TeamPanel/Add");
 			Assert.True(InviteView.IsVisible());
@@ -688,7 +681,7 @@ namespace XMainClient.Tests
 		{
 			Player();
 			Serve();
-			Enter(Hall);
+			GameHost.EnterScene(Hall);
 			GameHost.Frames();
 			Transform button = XMainInterface.singleton.uiBehaviour.m_H5Grid.Find("XSys_RandomBossInvited");
 			Assert.False(button.gameObject.activeSelf);
@@ -707,7 +700,7 @@ namespace XMainClient.Tests
 		{
 			Player();
 			Serve();
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			int invited = Doc.InvitedCount;
 			int errors = XSingleton<XDebug>.singleton.Errors.Count;
 
@@ -788,7 +781,7 @@ namespace XMainClient.Tests
 		public void TheLevelRewardViewsShowTheGuildAndRareBosssResult()
 		{
 			Player();
-			Enter(GuildScene1);
+			GameHost.EnterScene(GuildScene1);
 			RandomBossSceneResult result = new RandomBossSceneResult { killguild_name = "Iron Wolves", guild_rank = 2u, guild_role_rank = 5u };
 			result.guild_reward.Add(new ItemBrief { itemID = 13102u, itemCount = 3u });
 			result.guild_reward.Add(new ItemBrief { itemID = 13103u, itemCount = 1u, isbind = true });
@@ -807,7 +800,7 @@ namespace XMainClient.Tests
 			Assert.Equal(new List<ulong> { 13102UL, 13103UL }, items.ConvertAll(t => t.Find("Icon").GetComponent<XUISprite>().ID));
 			Assert.Equal("3", Text(items[0], "Num"));
 
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			result = new RandomBossSceneResult { killer_name = "Aria" };
 			result.participant_reward.Add(new ItemBrief { itemID = 13105u, itemCount = 1u });
 			result.killteam_reward.Add(new ItemBrief { itemID = 13104u, itemCount = 1u });
@@ -826,7 +819,7 @@ namespace XMainClient.Tests
 			// back to the hall, where the dialog is gone
 			Press(rare, "Bg/Button/Back");
 			Assert.Equal(Hall, LastEnter().sceneID);
-			Enter(Hall);
+			GameHost.EnterScene(Hall);
 			Assert.False(XLevelRewardView.singleton.IsVisible());
 			CloseAll();
 		}
@@ -1044,12 +1037,12 @@ namespace XMainClient.Tests
 
 			// the hall: the invitations
 			int invites = server.Requests.Count;
-			Enter(Hall);
+			GameHost.EnterScene(Hall);
 			Assert.Equal(RandomBossReqType.RandomBoss_TeamInviteListInfo, server.Requests[invites].request);
 
 			// a world boss's scene out of a team: the view opens again back in the hall
 			int cachedCount = cached.Count;
-			Enter(13501u);
+			GameHost.EnterScene(13501u);
 			Assert.Equal(cachedCount + 1, cached.Count);
 			Assert.Equal(new KeyValuePair<XSysDefine, EXStage>(XSysDefine.Xsys_RandomBoss, EXStage.Hall), cached[cached.Count - 1]);
 			Assert.Empty(asked);
@@ -1057,7 +1050,7 @@ namespace XMainClient.Tests
 			// the guild boss's scene: its time left
 			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = true;
 			cachedCount = cached.Count;
-			Enter(GuildScene1);
+			GameHost.EnterScene(GuildScene1);
 			Assert.Equal(cachedCount, cached.Count);
 			Assert.Equal(2u, asked[0].request);
 			Assert.Equal(GuildScene1, asked[0].sceneID);
@@ -1077,14 +1070,14 @@ namespace XMainClient.Tests
 			server.Guild.Add(Boss(GuildScene1, 13021u, true, 50f, 2u, 0u, false, 9u));
 			server.Rare.Add(Boss(RareScene2, 13012u, true, 50f, 3u));
 			ServeRanks(RankRpc, new Dictionary<RankeType, RankData[]>(), null);
-			Enter(GuildScene1);
+			GameHost.EnterScene(GuildScene1);
 
 			Doc.ReqRandomBoss(true, 0, true);
 			GameHost.Frames();
 			Assert.Equal("9", Text(Hud("WorldBossRank"), "GuildCount"));
 			Assert.Equal("2", Text(Hud("WorldBossRank"), "BattleNum"));
 
-			Enter(RareScene2);
+			GameHost.EnterScene(RareScene2);
 			Doc.ReqRandomBoss(false, 0, true);
 			GameHost.Frames();
 			Assert.Equal("3", Text(Hud("WorldBossRank"), "BattleNum"));
@@ -1097,7 +1090,7 @@ namespace XMainClient.Tests
 			Player();
 			BossServer server = Serve();
 			server.Self = Team(900UL, 61UL, Member(61UL, "Aria", 38u), Member(Me, "Hero", 40u, 2u));
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			Transform team = TeamPanel();
 
 			Assert.False(Doc.IsLeader);
@@ -1116,7 +1109,7 @@ namespace XMainClient.Tests
 			Assert.True(Shown(team, "TeamPanel/Add (1)"));
 
 			// out of a rare boss's scene the panel asks for no team
-			Enter(GuildScene1);
+			GameHost.EnterScene(GuildScene1);
 			int fetched = server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamFetchSelfTeam).Count;
 			TeamPanel();
 			Assert.Equal(fetched, server.Requests.FindAll(r => r.request == RandomBossReqType.RandomBoss_TeamFetchSelfTeam).Count);
@@ -1127,7 +1120,7 @@ namespace XMainClient.Tests
 		public void ATeamChangeOfAnotherSceneOrOfThePlayerIsNotTold()
 		{
 			Player();
-			Enter(RareScene1);
+			GameHost.EnterScene(RareScene1);
 			int tips = XSingleton<UiUtility>.singleton.SystemTips.Count;
 
 			GameHost.Server.Push(new PtcM2C_RandomBossTeamChangeNtf().GetProtoType(), new RandomBossTeamChangeData { opertype = 1u, sceneid = RareScene2, roleid = 61UL, name = "Aria" });

@@ -7,12 +7,6 @@ namespace XMainClient.Tests
 {
 	public class SceneTests
 	{
-		private static void Enter(uint scene)
-		{
-			GameHost.Server.Push(new PtcG2C_EnterSceneNtf().GetProtoType(), new EnterSceneData { sceneid = scene });
-			GameHost.Frames();
-		}
-
 		[Fact]
 		public void TheServersSceneChangeTakesTheClientIntoABattleWithItsHudAndBackIntoTheHall()
 		{
@@ -21,7 +15,7 @@ namespace XMainClient.Tests
 			uint passType = new RpcC2G_BattlePassInfo().GetRpcType();
 			uint soulType = new RpcC2G_GetDragonSoul().GetRpcType();
 
-			Enter(13512u);
+			GameHost.EnterScene(13512u);
 			Assert.Equal(13512u, XSingleton<XScene>.singleton.SceneID);
 			Assert.True(BattleMain.singleton.IsVisible());
 			Assert.False(XMainInterface.singleton.IsVisible());
@@ -29,7 +23,7 @@ namespace XMainClient.Tests
 			int souls = GameHost.Server.CountSent(soulType);
 
 			// the hall: its HUD, the pass and the dragon souls asked for
-			Enter(1u);
+			GameHost.EnterScene(1u);
 			Assert.True(XMainInterface.singleton.IsVisible());
 			Assert.False(BattleMain.singleton.IsVisible());
 			Assert.Equal(pass + 1, GameHost.Server.CountSent(passType));
