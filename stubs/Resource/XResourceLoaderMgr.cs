@@ -1,8 +1,11 @@
 // Stand-in for the resource loader (the game's asset bundles). No asset exists but plain data files:
 // GetData<T> reads data/<location><suffix>, lines "Field<TAB>Value" filling T's public fields, and
-// gives null when there is no such file, as a missing asset gives.
+// gives null when there is no such file, as a missing asset gives. A prefab made (CreateFromPrefab)
+// is a new object holding only the children its layout lists: data/UI/<name>.txt, a child's
+// '/'-separated path a line (no file, no children).
 using System.IO;
 using System.Reflection;
+using UnityEngine;
 using XUtliPoolLib;
 
 namespace XMainClient
@@ -31,6 +34,20 @@ namespace XMainClient
 				}
 			}
 			return data;
+		}
+
+		public GameObject CreateFromPrefab(string name)
+		{
+			GameObject go = new GameObject(name);
+			string path = Path.Combine(CVSReader.DataRoot, "UI", name + ".txt");
+			if (File.Exists(path))
+			{
+				foreach (string child in File.ReadAllLines(path))
+				{
+					go.transform.Find(child);
+				}
+			}
+			return go;
 		}
 	}
 }

@@ -469,5 +469,27 @@ namespace XMainClient.Tests
 			XBagDocument.BagDoc.SetEquip(0, null);
 			CloseAll();
 		}
+
+		[Fact]
+		public void ACostWithAnItemShowsItAndTooFewOfItSendsNothing()
+		{
+			SetGold(5000UL);
+			XBagDocument.BagDoc.RemoveItems(new List<ulong> { 90116 });
+			XItem stones = XBagDocument.MakeXItem(2901);
+			stones.uid = 90116;
+			stones.itemCount = 1;
+			XBagDocument.BagDoc.AddItems(new List<XItem> { stones });
+			PutInBag(90115, SwordII, 30UL, Attr(1, 120, 2, "3fa9ff"));
+			Transform ui = OpenReforge(90115).transform;
+			int sent = GameHost.Server.CountSent(ReforgeType);
+
+			Press(ui, "Bottom/ReforgeBtn");
+
+			Assert.Equal("icon_reforgestone", GameHost.Widget<XUISprite>(ui, "Bottom/Items/Item0/Icon").spriteName);
+			Assert.Equal("[ff0000]1[-]/2", Text(ui, "Bottom/Items/Item0/Num"));
+			Assert.Equal("Not enough Reforge Stone.", GameHost.LastTip());
+			Assert.Equal(sent, GameHost.Server.CountSent(ReforgeType));
+			CloseAll();
+		}
 	}
 }

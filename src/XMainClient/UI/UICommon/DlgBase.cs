@@ -4,8 +4,8 @@ using XUtliPoolLib;
 
 namespace XMainClient.UI.UICommon
 {
-	// A dialog: one instance each, its view made on first show from fileName (no prefab exists, so
-	// the view is a new object whose behaviour's Awake finds, and so creates, its widgets).
+	// A dialog: one instance each, its view made on first show from fileName (the loader makes the
+	// prefab's plain layout; the behaviour's Awake finds, and so creates, the other widgets).
 	public abstract class DlgBase<TDlgClass, TUIBehaviour> : IDlgHandlerMgr, IXUIDlg where TDlgClass : new() where TUIBehaviour : DlgBehaviourBase
 	{
 		private static readonly TDlgClass s_instance = new TDlgClass();
@@ -122,7 +122,7 @@ namespace XMainClient.UI.UICommon
 			{
 				return;
 			}
-			GameObject go = new GameObject(fileName);
+			GameObject go = XSingleton<XResourceLoaderMgr>.singleton.CreateFromPrefab(fileName);
 			go.transform.parent = XSingleton<UIManager>.singleton.UIRoot;
 			// the view wakes shown, as a prefab does when it is made, and is hidden till shown
 			m_uiBehaviour = go.AddComponent<TUIBehaviour>();

@@ -5,7 +5,7 @@ using XUtliPoolLib;
 namespace XMainClient.UI.UICommon
 {
 	// A part of a dialog with its own lifecycle: a tab page, a tip, a sub-view. With a FileName its
-	// panel is a new child object of the parent (no prefab exists); without, the parent is its panel.
+	// panel is the prefab the loader makes, a child of the parent; without, the parent is its panel.
 	public class DlgHandlerBase : IDlgHandlerMgr
 	{
 		public GameObject PanelObject { get; private set; }
@@ -69,7 +69,7 @@ namespace XMainClient.UI.UICommon
 			}
 			else
 			{
-				PanelObject = new GameObject(FileName);
+				PanelObject = XSingleton<XResourceLoaderMgr>.singleton.CreateFromPrefab(FileName);
 				PanelObject.transform.parent = parent.transform;
 			}
 			PanelObject.SetActive(false);
