@@ -263,11 +263,6 @@ namespace XMainClient.Tests
 			List<TopDragonNestDonateArg> requests = ServeTopRune(Nest(1, 80, 0, true), Nest(2, 90, 0, false), Nest(3, 100, 0, false));
 			ServeRank();
 			XDragonNestTopRuneBehaviour ui = OpenTopRune();
-			// the prefab's four and six team slots
-			for (int i = 0; i < 4; i++)
-			{
-				ui.m_fourList.Add(ui.m_fourPos.transform.Find("Pos" + i).gameObject);
-			}
 			Assert.Equal(2, Doc.CurrTopRuneDNType);
 
 			((XUISprite)ui.FirstPassBtn).Click();
@@ -359,11 +354,6 @@ namespace XMainClient.Tests
 			XDragonNestTopRuneBehaviour ui = OpenTopRune();
 			Tabs(ui.transform)[0].GetComponent<XUISprite>().Click();
 			GameHost.Frames();
-			// the prefab's four name labels of a rank row
-			for (int i = 0; i < 4; i++)
-			{
-				ui.m_itemRankPool._tpl.transform.Find("Labs/" + i);
-			}
 			int sent = GameHost.Server.CountSent(RankType);
 			Assert.False(ui.PassRankObj.activeSelf);
 
@@ -405,6 +395,7 @@ namespace XMainClient.Tests
 			Assert.Equal(sent + 2, GameHost.Server.CountSent(RankType));
 			Assert.Empty(Doc.RankListData);
 			Assert.True(ui.RankEmptyTips.activeSelf);
+			Assert.Empty(GameHost.ActiveChildren(ui.PassRankObj.transform.Find("Panel/FourNameList")));
 			TopRune.SetVisible(false, true);
 		}
 

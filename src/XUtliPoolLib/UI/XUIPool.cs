@@ -59,11 +59,13 @@ namespace XUtliPoolLib
 			return go;
 		}
 
-		public void ReturnAll(bool stayActive = false)
+		// Every copy is hidden and free. bRefill: the caller fills the list again at once (a hint to hide
+		// the copies more cheaply than by deactivating them); nothing is drawn here, so both hide.
+		public void ReturnAll(bool bRefill = false)
 		{
 			for (int i = 0; i < _used.Count; i++)
 			{
-				_used[i].SetActive(stayActive);
+				_used[i].SetActive(false);
 				_free.Add(_used[i]);
 			}
 			_used.Clear();
