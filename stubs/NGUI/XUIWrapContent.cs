@@ -2,6 +2,7 @@
 // Nothing scrolls out of sight here: every item of the count is a child GameObject, first named
 // "Item<i>" (made on first need, when the init handler hears of it; the code may rename it), and
 // SetContentCount and RefreshAllVisibleContents call the update handler for each of them in order.
+// A prefab's items beyond the count (its layout's) are hidden, as are those of a greater count before.
 using System.Collections.Generic;
 using UILib;
 using UnityEngine;
@@ -19,9 +20,13 @@ public class XUIWrapContent : XUIObject, IXUIWrapContent
 	public void SetContentCount(int count, bool resetPosition = false)
 	{
 		this.contentCount = count;
-		for (int i = count; i < this.m_items.Count; i++)
+		for (int i = 0; i < this.transform.childCount; i++)
 		{
-			this.m_items[i].gameObject.SetActive(false);
+			int index = this.m_items.IndexOf(this.transform.GetChild(i));
+			if (index < 0 || index >= count)
+			{
+				this.transform.GetChild(i).gameObject.SetActive(false);
+			}
 		}
 		this.RefreshAllVisibleContents();
 	}

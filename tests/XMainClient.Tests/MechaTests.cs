@@ -187,6 +187,8 @@ namespace XMainClient.Tests
 			Assert.Equal("Storm Falcon", Text(items[1], "Name"));
 			Assert.Equal("24", Text(items[1], "PowerPoint"));
 			Assert.Equal("icondjdj_5", items[1].Find("HeadIcon/Quality").GetComponent<XUISprite>().spriteName);
+			// a chip for each level the machine has broken through: the guard's one
+			Assert.Equal(new[] { true, false }, new[] { Shown(items[0], "Chips/chipTpl0"), Shown(items[0], "Chips/chipTpl1") });
 			// the owned guard: its level's attributes, what its chips added, its skills, its model
 			Assert.False(ui.ActiveBtn.gameObject.transform.parent.gameObject.activeSelf);
 			Assert.True(ui.UpgradeBtn.gameObject.activeSelf);
@@ -240,6 +242,7 @@ namespace XMainClient.Tests
 			Assert.Equal(new[] { "Max HP 50", "Max MP 10" }, Rows(chips.Find("Bg/left/AfterFrame"), "name", "num"));
 			Assert.Equal(new[] { "Max HP 50", "Max MP 10" }, Rows(chips.Find("Bg/left/BeforeFrame"), "name", "num"));
 			Assert.Equal("3", Text(Copies(chips.Find("Bg/levelup"))[0], "Num"));
+			Assert.Equal(new[] { true, false }, new[] { Shown(chips, "Bg/Chiplevel/PS/p1"), Shown(chips, "Bg/Chiplevel/PS/p2") });
 
 			Click(chips, "Bg/levelup/AwakenBtn");
 			GameHost.Frames();
@@ -251,6 +254,7 @@ namespace XMainClient.Tests
 			Assert.False(Shown(chips, "Bg/levelup/AwakenBtn"));
 			Assert.True(Shown(chips, "Bg/levelup/BreachBtn"));
 			Assert.Equal(new[] { "Max HP 100", "Max MP 20" }, Rows(chips.Find("Bg/left/AfterFrame"), "name", "num"));
+			Assert.True(Shown(chips, "Bg/Chiplevel/PS/p2"));
 			List<Transform> skills = Copies(chips.Find("Bg/left/BeforeFrame/SkillIcon"));
 			Assert.Single(skills);
 			Assert.Equal("Lv.2", Text(skills[0], "Text"));
