@@ -46,7 +46,7 @@ namespace XMainClient.Tests
 		}
 
 		// The player: in a guild of the level given, idle, with the bait given; the guild's systems
-		// are open and the clips of his fishing load (a second each). No buff, no fisher is known.
+		// are open. No buff, no fisher is known.
 		private static void Setup(uint guildLevel = 2u, int bait = 5)
 		{
 			GameHost.Boot();
@@ -56,11 +56,6 @@ namespace XMainClient.Tests
 			SetBait(bait);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (RoleType)1;
 			Player.Machine.Current = XStateDefine.XState_Idle;
-			XEntityPresentation.RowData look = Player.Present.PresentLib;
-			foreach (string clip in new[] { look.FishingIdle, look.FishingCast, look.FishingWait, look.FishingPull, look.FishingWin })
-			{
-				XAnimator.RegisterClip(clip, 1f);
-			}
 			foreach (XSysDefine sys in new[] { XSysDefine.XSys_GuildHall, XSysDefine.XSys_GuildRelax, XSysDefine.XSys_CrossGVG })
 			{
 				XSingleton<XGameSysMgr>.singleton.OpenSystem((int)sys);
@@ -455,10 +450,10 @@ namespace XMainClient.Tests
 			Notify(UpdateGuildFishType.Notify, Buff(GuildFishBuffType.GuildBuffMultiple, 2, 0), 0);
 			Assert.Equal(2, Doc.GuildFishBuffDatasList.Count);
 
-			// another look, whose clips do not load
-			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (RoleType)2;
+			// another look, with no fishing clips
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.TypeID = 2001u;
 			GameHost.Frames(31);
-			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (RoleType)1;
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.TypeID = 0u;
 
 			Assert.Equal(GuildFishOperation.Leave, requests[requests.Count - 1].operation);
 			Assert.False(Doc.IsFishing);
@@ -531,7 +526,6 @@ namespace XMainClient.Tests
 			attributes.Profession = (RoleType)1;
 			XRole other = XSingleton<XEntityMgr>.singleton.CreateEntity<XRole>(OtherFisher, attributes);
 			XEntityPresentation.RowData look = other.Present.PresentLib;
-			XAnimator.RegisterClip(look.FishingIdle, 1f);
 			StartFishing();
 
 			Notify(UpdateGuildFishType.Add, null, 0, OtherFisher);

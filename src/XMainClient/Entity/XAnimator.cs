@@ -1,29 +1,23 @@
-using System.Collections.Generic;
+using XUtliPoolLib;
 
 namespace XMainClient
 {
-	// An entity's animation: the clip it plays. No clip is loaded from any model, so a clip's
-	// length is what the host registers (RegisterClip); an unregistered clip fails to load.
+	// An entity's animation: the clip it plays. A clip is loaded by the resource loader from
+	// Animation/<clip> (no art exists: a placeholder that holds only its length).
 	public class XAnimator
 	{
-		private static readonly Dictionary<string, float> _clipLengths = new Dictionary<string, float>();
+		private class Clip
+		{
+			public float length;
+		}
 
 		public string CurrentClip { get; private set; }
-
-		public static void RegisterClip(string clip, float length)
-		{
-			_clipLengths[clip] = length;
-		}
 
 		// The clip's length in seconds, -1 when it can't be loaded.
 		public static float GetClipLength(string clip)
 		{
-			float length;
-			if (clip == null || !_clipLengths.TryGetValue(clip, out length))
-			{
-				return -1f;
-			}
-			return length;
+			Clip loaded = clip == null ? null : XSingleton<XResourceLoaderMgr>.singleton.GetData<Clip>("Animation/" + clip, ".txt");
+			return loaded == null ? -1f : loaded.length;
 		}
 
 		public void Play(string clip)
