@@ -398,6 +398,9 @@ namespace XMainClient.Tests
 			Assert.False(preview.m_MechaLevelTip.gameObject.activeSelf);
 			((XUISprite)preview.Close).Click();
 			Assert.False(XMachineSkillPreviewView.singleton.IsVisible());
+			ClickSprite(skills[2], "Icon");
+			Assert.Equal("20s", preview.m_SkillCDText.GetText());
+			((XUISprite)preview.Close).Click();
 
 			ClickSprite(Machines(ui)[0], "HeadIcon");
 

@@ -340,6 +340,20 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
+		public void APairOfASorceressAndAClericShows()
+		{
+			Show show = Serve();
+			show.Roles[2005UL] = Look("Elle", 3u);
+			show.Roles[2006UL] = Look("Finn", 4u);
+
+			WeekFashionVsBehaviour ui = OpenVs(show, 2005UL, 2006UL);
+
+			Assert.Equal("Elle", Text(ui.left.rolename));
+			Assert.Equal("Finn", Text(ui.right.rolename));
+			Close();
+		}
+
+		[Fact]
 		public void TheChangeButtonAsksForAnotherPairAndShowsIt()
 		{
 			Show show = Serve();
