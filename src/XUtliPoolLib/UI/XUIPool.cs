@@ -59,13 +59,17 @@ namespace XUtliPoolLib
 			return go;
 		}
 
-		// Every copy is hidden and free. bRefill: the caller fills the list again at once (a hint to hide
-		// the copies more cheaply than by deactivating them); nothing is drawn here, so both hide.
-		public void ReturnAll(bool bRefill = false)
+		// Every copy is hidden and free. bChangeParent: the copies go back under the pool's parent, as the
+		// callers that placed them under other objects (slots, a tab's child list) ask.
+		public void ReturnAll(bool bChangeParent = false)
 		{
 			for (int i = 0; i < _used.Count; i++)
 			{
 				_used[i].SetActive(false);
+				if (bChangeParent)
+				{
+					_used[i].transform.parent = _parent.transform;
+				}
 				_free.Add(_used[i]);
 			}
 			_used.Clear();
