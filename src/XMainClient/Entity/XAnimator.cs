@@ -6,12 +6,12 @@ namespace XMainClient
 	// Animation/<clip> (no art exists: a placeholder that holds only its length).
 	public class XAnimator
 	{
+		public string CurrentClip { get; private set; }
+
 		private class Clip
 		{
 			public float length;
 		}
-
-		public string CurrentClip { get; private set; }
 
 		// The clip's length in seconds, -1 when it can't be loaded.
 		public static float GetClipLength(string clip)
