@@ -2,7 +2,8 @@
 // GetData<T> reads data/<location><suffix>, lines "Field<TAB>Value" filling T's public fields, and
 // gives null when there is no such file, as a missing asset gives. A prefab made (CreateFromPrefab)
 // is a new object holding only the children its layout lists: data/UI/<name>.txt, a child's
-// '/'-separated path a line (no file, no children).
+// '/'-separated path a line, "<TAB>hidden" after it for one the prefab holds hidden (no file, no
+// children).
 using System.IO;
 using System.Reflection;
 using UnityEngine;
@@ -44,7 +45,8 @@ namespace XMainClient
 			{
 				foreach (string child in File.ReadAllLines(path))
 				{
-					go.transform.Find(child);
+					string[] cols = child.Split('\t');
+					go.transform.Find(cols[0]).gameObject.SetActive(cols.Length < 2);
 				}
 			}
 			return go;

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): the place of a GameObject in the tree.
 // No prefab or scene exists, so Find(path) makes the children on that '/'-separated path
-// the first time it is asked for them (shown, but for a numbered effect such as Fx1).
+// the first time it is asked for them.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -72,8 +72,6 @@ namespace UnityEngine
 				{
 					next = new GameObject(name).transform;
 					next.parent = current;
-					// a numbered effect (Fx1, ...) waits hidden in its prefab till the code plays it
-					next.gameObject.SetActive(!(name.Length > 2 && name.StartsWith("Fx") && char.IsDigit(name[2])));
 				}
 				current = next;
 			}
