@@ -53,7 +53,7 @@ namespace XMainClient.Tests
 
 		private static void OpenInviteDialog()
 		{
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Recruit_Task2);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task2);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 40;
 			AssemblyDlg.singleton.SetVisible(false, true);
 			AssemblyDlg.singleton.currentTabID = 0;
@@ -106,7 +106,7 @@ namespace XMainClient.Tests
 		public void TheTaskTabListsTheDaysAndEachDaysTasks()
 		{
 			Serve(4);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Recruit_Task3);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task3);
 			OpenInviteDialog();
 			AssemblyBehaviour ui = AssemblyDlg.singleton.uiBehaviour;
 			XTempActivityDocument.Doc.SetTaskData(501, 50102, 12, XTaskState.XTS_PROGRESS);
@@ -133,7 +133,7 @@ namespace XMainClient.Tests
 		public void ATypedCodeIsSentOnceTheModalDialogConfirmsIt()
 		{
 			List<RecruitRequestArg> requests = Serve(0);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Recruit_Task1);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task1);
 			OpenInviteDialog();
 			AssemblyBehaviour ui = AssemblyDlg.singleton.uiBehaviour;
 			Tab(2).SetChecked(true);

@@ -600,23 +600,44 @@ namespace XMainClient.Tests
 			pass.Tasks[1002][0] = 0;
 			XSingleton<XGameSysMgr>.singleton.CloseSystem((int)XSysDefine.XSys_CrossGVG);
 			EnterHallAndOpen();
-			Tab(BattlePassEnum.Task).SetChecked(true);
-			GameHost.Frames();
-			Transform list = BattlePassDlg.singleton._battlePassTaskHandler.transform.Find("Right/ScrollView/WrapContent");
-			Transform dungeons = null;
-			foreach (Transform item in GameHost.ActiveChildren(list))
-			{
-				if (Text(item, "Title") == "Fight 3 cross-server guild battles")
-				{
-					dungeons = item;
-				}
-			}
+			Transform dungeons = TaskRow("Fight 3 cross-server guild battles");
 
 			Assert.Equal("Go", Text(dungeons, "LinkTo"));
 			dungeons.Find("LinkTo").GetComponent<XUILabel>().Click();
 
 			Assert.Equal("Opens at level 50.", GameHost.LastTip());
 			BattlePassDlg.singleton.SetVisible(false, true);
+		}
+
+		[Fact]
+		public void AnUnfinishedTasksGoShowsItsOpenSystem()
+		{
+			PassServer pass = Serve();
+			pass.Tasks[1004] = new uint[] { 0, 0 };
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_GameMall_Gacha);
+			EnterHallAndOpen();
+
+			TaskRow("Draw once in the gacha").Find("LinkTo").GetComponent<XUILabel>().Click();
+
+			Assert.True(GameMallDlg.singleton.IsVisible());
+			GameMallDlg.singleton.SetVisible(false, true);
+			BattlePassDlg.singleton.SetVisible(false, true);
+		}
+
+		// The task tab's row of the task of that title.
+		private static Transform TaskRow(string title)
+		{
+			Tab(BattlePassEnum.Task).SetChecked(true);
+			GameHost.Frames();
+			Transform list = BattlePassDlg.singleton._battlePassTaskHandler.transform.Find("Right/ScrollView/WrapContent");
+			foreach (Transform item in GameHost.ActiveChildren(list))
+			{
+				if (Text(item, "Title") == title)
+				{
+					return item;
+				}
+			}
+			return null;
 		}
 	}
 }

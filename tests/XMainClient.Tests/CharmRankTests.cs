@@ -119,7 +119,7 @@ namespace XMainClient.Tests
 		private static void OpenView(FashionAllRankMainType tab)
 		{
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.RoleID = Self;
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_WeekFashion);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_WeekFashion);
 			View.SetVisible(false, true);
 			Doc._SecondIndex = FashionAllRankSecondType.All;
 			Doc._AreaIndex = FashionAllRankAreaType.All;

@@ -295,7 +295,7 @@ namespace XMainClient.Tests
 			ServeSouls(Soul(1, 1, 1), Soul(2, 1, 1, 0, 30));
 			GameHost.Server.Handle<DragonSoulSkillArg, DragonSoulSkillRes>(SkillType, arg => new DragonSoulSkillRes());
 			SetPlayer();
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_DragonSpirit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
 			XMainInterface.singleton.SetVisible(true, true);
 
 			((XUIButton)XMainInterface.singleton.uiBehaviour.m_DragonSoulBtn).Click();
@@ -597,7 +597,7 @@ namespace XMainClient.Tests
 			XMainInterface.singleton.SetVisible(false, true);
 
 			int asked = GameHost.Server.CountSent(GetSoulType);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_DragonSpirit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
 			// a world boss level is not the hall
 			XSingleton<XScene>.singleton.SceneEnterTo(101);
 			Assert.Equal(asked, GameHost.Server.CountSent(GetSoulType));

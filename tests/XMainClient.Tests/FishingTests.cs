@@ -63,7 +63,7 @@ namespace XMainClient.Tests
 			}
 			foreach (XSysDefine sys in new[] { XSysDefine.XSys_GuildHall, XSysDefine.XSys_GuildRelax, XSysDefine.XSys_CrossGVG })
 			{
-				XSingleton<XGameSysMgr>.singleton.OpenSystem((int)sys);
+				XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
 			}
 			XDocuments.GetSpecificDocument<XWelfareDocument>(XWelfareDocument.uuID).OwnedPrivileges.Clear();
 			XDocuments.GetSpecificDocument<XGuildRedPacketDocument>(XGuildRedPacketDocument.uuID).bHasShowIconRedPacket = 0;

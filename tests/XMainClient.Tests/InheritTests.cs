@@ -49,7 +49,7 @@ namespace XMainClient.Tests
 				XSingleton<XScene>.singleton.SceneEnterTo(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			}
 			// the red points are worked out for the profession the view shows, as the bag changes
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Inherit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Inherit);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (RoleType)1;
 			Doc.RefreshEquipSuitListUIByProf(1, false);
 			XBagDocument bag = XBagDocument.BagDoc;

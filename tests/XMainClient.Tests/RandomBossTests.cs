@@ -196,10 +196,10 @@ namespace XMainClient.Tests
 			player.Level = 40u;
 			XDocuments.GetSpecificDocument<XGuildDocument>(XGuildDocument.uuID).bInGuild = inGuild;
 			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = false;
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_WorldBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_RareBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_GuildBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Activity_WorldBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_WorldBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_RareBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_GuildBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Activity_WorldBoss);
 			Enter(Hall);
 		}
 
@@ -692,7 +692,7 @@ namespace XMainClient.Tests
 		{
 			Player();
 			Serve();
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandomBossInvited);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandomBossInvited);
 			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.Load();
 			Transform hud = DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.uiBehaviour.transform;
 			hud.Find("H5Grid/XSys_RandomBossInvited").gameObject.SetActive(false);

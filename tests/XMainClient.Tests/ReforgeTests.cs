@@ -116,7 +116,7 @@ namespace XMainClient.Tests
 		// The player opens the item dialog and, from the equip's tooltip, its reforge.
 		private static XEquipReforgeHandler OpenReforge(ulong uid)
 		{
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Reforge);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Reforge);
 			ItemSystemDlg.singleton.SetVisible(true, true);
 			new TooltipButtonEquipReforge().OnButtonClick(uid, 0UL);
 			return Handler;
@@ -272,7 +272,7 @@ namespace XMainClient.Tests
 			SetGold(5000UL);
 			XEquipItem sword = PutInBag(90105, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
 			XEquipItem helm = PutInBag(90106, Helm, 0UL, Attr(1, 80, 1, "5ce35c"));
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Reforge);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Reforge);
 			ItemSystemDlg.singleton.SetVisible(true, true);
 			TooltipButtonEquipReforge button = new TooltipButtonEquipReforge();
 

@@ -57,7 +57,7 @@ namespace XMainClient.Tests
 			bag.SetEquip(0, sword);
 			bag.SetEquip(1, Equip(HelmUID, 2002));
 			bag.SetEquip(2, Equip(SwordIIUID, 2003));
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Stunt);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Stunt);
 			return sword;
 		}
 

@@ -97,7 +97,7 @@ namespace XMainClient
 
 		public void ReallyOpenSystem(uint sys)
 		{
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)sys);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
 		}
 	}
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using XMainClient.UI;
 using XMainClient.UI.UICommon;
@@ -15,13 +16,44 @@ namespace XMainClient
 
 		private OpenSystemTable _table;
 
+		// The systems whose dialog this build holds, and how going to each shows it (param: the caller's).
+		private static readonly Dictionary<XSysDefine, Action<ulong>> _sysDialogs = new Dictionary<XSysDefine, Action<ulong>>
+		{
+			{ XSysDefine.XSys_BattlePass, p => DlgBase<BattlePassDlg, BattlePassBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_GameMall_Gacha, p => DlgBase<GameMallDlg, TabDlgBehaviour>.singleton.SetVisible(true, true) },
+			{ XSysDefine.XSys_Mall_Tear, p => DlgBase<MallSystemDlg, MallSystemBehaviour>.singleton.ShowShopSystem(XSysDefine.XSys_Mall_Tear, p) },
+			{ XSysDefine.XSys_Mall_CharmPK, p => DlgBase<MallSystemDlg, MallSystemBehaviour>.singleton.ShowShopSystem(XSysDefine.XSys_Mall_CharmPK, p) },
+			{ XSysDefine.XSys_ContinueChargeTwoShop, p => DlgBase<MallSystemDlg, MallSystemBehaviour>.singleton.ShowShopSystem(XSysDefine.XSys_ContinueChargeTwoShop, p) },
+			{ XSysDefine.XSys_Equip_Inherit, p => DlgBase<EquipCreateDlg, TabDlgBehaviour>.singleton.SetVisible(true, true) },
+			{ XSysDefine.XSys_Equip_Reforge, p => { DlgBase<ItemSystemDlg, TabDlgBehaviour>.singleton.SetVisible(true, true); XEquipReforgeDoc.Doc.SelectEquip(p); } },
+			{ XSysDefine.XSys_Equip_Stunt, p => { DlgBase<ItemSystemDlg, TabDlgBehaviour>.singleton.SetVisible(true, true); XEquipStuntDoc.Doc.SelectEquip(p); } },
+			{ XSysDefine.XSys_DragonSpirit, p => DlgBase<XDragonSpiritDlg, XDragonSpiritBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_DragonNest_TopRune, p => DlgBase<XDragonNestTopRuneView, XDragonNestTopRuneBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_DragonNest_RedMaster, p => DlgBase<XDragonNestRedViewMaster, XDragonNestRedBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_Machine, p => DlgBase<XMachineArmorDlg, XMachineArmorDlgBehavior>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_MonsterPet, p => DlgBase<MonsterPetView, MonsterPetBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.Xsys_RandomBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_FashionAllRank, p => DlgBase<FashionAllRankView, FashionAllRankBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_WeekFashion, p => DlgBase<WeekFashionShowDlg, WeekFashionShowBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_AnniversaryTreasures, p => DlgBase<XAnniversaryTreasureView, XAnniversaryTreasureBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_ContinueChargeTwo, p => DlgBase<ThanksgivingDlg, ThanksgivingBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_Recruit_Main, p => DlgBase<AssemblyDlg, AssemblyBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_GuildFish_Double, p => DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.SetVisibleWithAnimation(true, null) }
+		};
+
 		// The system whose UI the player went to last (0: none yet).
 		public XSysDefine OpenedSystem;
 
 		// The server opens a system for the player.
-		public void OpenSystem(int sys)
+		public void SetSysOpen(int sys)
 		{
 			_opened.Add(sys);
+		}
+
+		// The player goes to a system, by its id.
+		public void OpenSystem(int sys)
+		{
+			OpenSystem((XSysDefine)sys, 0UL);
 		}
 
 		// The server closes it again.
@@ -40,11 +72,16 @@ namespace XMainClient
 			return IsSystemOpen((int)sys);
 		}
 
-		// The player goes to a system's UI. No system UI is in this build to open, so where the
+		// The player goes to a system's UI: its dialog shows where this build holds one; where the
 		// player went is kept.
 		public void OpenSystem(XSysDefine sys, ulong param = 0UL)
 		{
 			OpenedSystem = sys;
+			Action<ulong> show;
+			if (_sysDialogs.TryGetValue(sys, out show))
+			{
+				show(param);
+			}
 		}
 
 		// The player goes to one of the guild's systems.

@@ -29,6 +29,12 @@ namespace XMainClient.UI
 			base.Init();
 			DlgHandlerBase.EnsureCreate(ref _TaskNaviHandler, uiBehaviour.m_TaskNavi, true, this);
 			uiBehaviour.m_DragonSoulBar.SetVisible(false);
+			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
+			{
+				IXUIButton icon = uiBehaviour.m_SysGrid.Find(sys.ToString()).GetComponent<IXUIButton>();
+				icon.ID = (ulong)sys;
+				icon.RegisterClickEventHandler(OnSysIconClicked);
+			}
 		}
 
 		// A system's icon (its id as the button's ID) takes the player to the system.
