@@ -624,6 +624,25 @@ namespace XMainClient.Tests
 			BattlePassDlg.singleton.SetVisible(false, true);
 		}
 
+		[Fact]
+		public void AFinishedTaskLightsThePassOnTheHudAndTakingItsRewardPutsItOut()
+		{
+			PassServer pass = Serve();
+			pass.Taken.AddRange(new uint[] { 101, 103 });
+			pass.Tasks[3002][0] = 0;
+			XMainInterface.singleton.SetVisible(true, true);
+			EnterHallAndOpen();
+			Transform hud = XMainInterface.singleton.uiBehaviour.m_SysGrid;
+			Assert.True(Shown(hud, "XSys_BattlePass/RedPoint"));
+
+			TaskRow("Fight 3 cross-server guild battles").Find("btn").GetComponent<XUIButton>().Click();
+			GameHost.Frames(2);
+
+			Assert.False(Shown(hud, "XSys_BattlePass/RedPoint"));
+			BattlePassDlg.singleton.SetVisible(false, true);
+			XMainInterface.singleton.SetVisible(false, true);
+		}
+
 		// The task tab's row of the task of that title.
 		private static Transform TaskRow(string title)
 		{

@@ -606,5 +606,22 @@ namespace XMainClient.Tests
 			Assert.Equal(asked + 1, GameHost.Server.CountSent(GetSoulType));
 			GameHost.Frames();
 		}
+
+		[Fact]
+		public void TheHudShowsTheSoulsRedPointOnceTheyAreToldAndPutsItOutAsTheDialogCloses()
+		{
+			SetBagCount(8002, 3);
+			SetBagCount(8003, 10);
+			XMainInterface.singleton.SetVisible(true, true);
+			ServeSouls(Soul(1, 2, 2), Soul(2, 0, 0));
+			OpenDialog();
+			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_DragonSpirit/RedPoint"));
+
+			SetBagCount(8002, 0);
+			SetBagCount(8003, 0);
+			CloseDialog();
+			Assert.False(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_DragonSpirit/RedPoint"));
+			XMainInterface.singleton.SetVisible(false, true);
+		}
 	}
 }

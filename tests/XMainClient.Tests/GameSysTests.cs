@@ -20,15 +20,15 @@ namespace XMainClient.Tests
 		[Fact]
 		public void AHudIconShowsItsSystemsDialogAndASystemWithoutOneIsRecorded()
 		{
-			GameHost.Boot();
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 30;
 			XMainInterface.singleton.SetVisible(true, true);
 
-			Widget<XUIButton>(Hud, "XSys_Equip_Inherit").Click();
-			Assert.True(EquipCreateDlg.singleton.IsVisible());
+			Widget<XUIButton>(Hud, "XSys_GameMall_Gacha").Click();
+			Assert.True(GameMallDlg.singleton.IsVisible());
 			Widget<XUIButton>(Hud, "XSys_Fashion").Click();
 			Assert.Equal(XSysDefine.XSys_Fashion, XSingleton<XGameSysMgr>.singleton.OpenedSystem);
 
-			EquipCreateDlg.singleton.SetVisible(false, true);
+			GameMallDlg.singleton.SetVisible(false, true);
 			XMainInterface.singleton.SetVisible(false, true);
 		}
 	}

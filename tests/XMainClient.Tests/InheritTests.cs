@@ -389,5 +389,17 @@ namespace XMainClient.Tests
 			Assert.Equal(2805, XSingleton<UiUtility>.singleton.ItemAccessID);
 			Close();
 		}
+
+		[Fact]
+		public void TheHudShowsInheritsRedPointForTheRowsOfThePlayersLevel()
+		{
+			XMainInterface.singleton.SetVisible(true, true);
+			SetPlayer();
+			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Equip_Inherit/RedPoint"));
+
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 29;
+			Assert.False(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Equip_Inherit/RedPoint"));
+			XMainInterface.singleton.SetVisible(false, true);
+		}
 	}
 }

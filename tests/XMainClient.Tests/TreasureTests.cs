@@ -694,5 +694,19 @@ namespace XMainClient.Tests
 				Close();
 			}
 		}
+
+		[Fact]
+		public void TheHuntsRedPointShowsOnTheHudTillTheHuntIsOpened()
+		{
+			Doc.RedPoint = true;
+			View.UnLoad();
+			XMainInterface.singleton.SetVisible(true, true);
+			Assert.True(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
+
+			Open(Serve());
+			Assert.False(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
+			Close();
+			XMainInterface.singleton.SetVisible(false, true);
+		}
 	}
 }

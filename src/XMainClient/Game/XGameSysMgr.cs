@@ -41,6 +41,15 @@ namespace XMainClient
 			{ XSysDefine.XSys_GuildFish_Double, p => DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.SetVisibleWithAnimation(true, null) }
 		};
 
+		// The systems whose red point the manager works out from the system's document.
+		private static readonly Dictionary<XSysDefine, Func<bool>> _docRedPoints = new Dictionary<XSysDefine, Func<bool>>
+		{
+			{ XSysDefine.XSys_BattlePass, () => XBattlePassDocument.Doc.BookRedPoint || XBattlePassDocument.Doc.DailyTaskRedPoint || XBattlePassDocument.Doc.WeekTaskRedPoint || XBattlePassDocument.Doc.SeasonTaskRedPoint },
+			{ XSysDefine.XSys_DragonSpirit, () => XDragonSpiritDocument.Doc.IsHadRedPoint() },
+			{ XSysDefine.XSys_Equip_Inherit, () => XEquipInheritDoc.Doc.RedPointEquip },
+			{ XSysDefine.XSys_AnniversaryTreasures, () => XDocuments.GetSpecificDocument<XAnniversaryTreasureDocument>(XAnniversaryTreasureDocument.uuID).RedPoint }
+		};
+
 		// The system whose UI the player went to last (0: none yet).
 		public XSysDefine OpenedSystem;
 
@@ -121,6 +130,11 @@ namespace XMainClient
 
 		public bool GetSysRedPointState(XSysDefine sys)
 		{
+			Func<bool> fromDoc;
+			if (_docRedPoints.TryGetValue(sys, out fromDoc))
+			{
+				return fromDoc();
+			}
 			bool state;
 			return _redPoints.TryGetValue(sys, out state) && state;
 		}

@@ -37,6 +37,15 @@ namespace XMainClient.UI
 			}
 		}
 
+		// The HUD shows each system's red point as it stands.
+		protected override void OnShow()
+		{
+			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
+			{
+				RefreshSysRedPoint(sys, XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(sys));
+			}
+		}
+
 		// A system's icon (its id as the button's ID) takes the player to the system.
 		public bool OnSysIconClicked(IXUIButton btn)
 		{
