@@ -20,6 +20,7 @@ namespace XMainClient.Tests
 		[Fact]
 		public void AHudIconShowsItsSystemsDialogAndASystemWithoutOneIsRecorded()
 		{
+			GameHost.Boot();
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 30;
 			XMainInterface.singleton.SetVisible(true, true);
 

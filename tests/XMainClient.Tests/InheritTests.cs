@@ -393,6 +393,7 @@ namespace XMainClient.Tests
 		[Fact]
 		public void TheHudShowsInheritsRedPointForTheRowsOfThePlayersLevel()
 		{
+			GameHost.Boot();
 			XMainInterface.singleton.SetVisible(true, true);
 			SetPlayer();
 			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Equip_Inherit/RedPoint"));

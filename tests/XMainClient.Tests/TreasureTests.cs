@@ -700,6 +700,7 @@ namespace XMainClient.Tests
 		{
 			Doc.RedPoint = true;
 			View.UnLoad();
+			XMainInterface.singleton.SetVisible(false, true);
 			XMainInterface.singleton.SetVisible(true, true);
 			Assert.True(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
 

@@ -589,5 +589,23 @@ namespace XMainClient.Tests
 			Assert.Equal(3009UL, list[50].roleid);
 			Close();
 		}
+
+		[Fact]
+		public void ClosingTheVsViewAfterAVoteAsksTheShowAgainAndShowsItsNewVoteCount()
+		{
+			Show show = Serve();
+			SetTickets(1);
+			WeekFashionVsBehaviour ui = OpenVs(show);
+			show.Pairs.Enqueue(new[] { 2003UL, 2004UL });
+			((XUISprite)ui.left.good).Click();
+			GameHost.Frames(3);
+			show.Likes = 13;
+
+			((XUIButton)ui.close).Click();
+			GameHost.Frames(2);
+
+			Assert.Equal("13/30", Text(WeekFashionShowDlg.singleton.uiBehaviour.ticketnum));
+			Close();
+		}
 	}
 }

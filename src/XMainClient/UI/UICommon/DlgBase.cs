@@ -162,11 +162,16 @@ namespace XMainClient.UI.UICommon
 				}
 				uiBehaviour.gameObject.SetActive(true);
 				OnShow();
+				if (pushstack)
+				{
+					XSingleton<UIManager>.singleton.PushToStack(this);
+				}
 			}
 			else if (IsVisible())
 			{
 				OnHide();
 				uiBehaviour.gameObject.SetActive(false);
+				XSingleton<UIManager>.singleton.PopFromStack(this);
 			}
 		}
 

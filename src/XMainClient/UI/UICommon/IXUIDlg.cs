@@ -6,5 +6,7 @@ namespace XMainClient.UI.UICommon
 		bool IsVisible();
 
 		void OnUpdate();
+
+		void StackRefresh();
 	}
 }

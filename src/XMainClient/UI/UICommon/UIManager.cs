@@ -13,6 +13,9 @@ namespace XMainClient.UI.UICommon
 
 		private readonly List<GameObject> _hiddenWithOutCall = new List<GameObject>();
 
+		// The shown dialogs that keep a place on the stack (pushstack), the top one last.
+		private readonly List<IXUIDlg> _stack = new List<IXUIDlg>();
+
 		public Transform UIRoot
 		{
 			get
@@ -33,6 +36,27 @@ namespace XMainClient.UI.UICommon
 		public void OnUnloaded(IXUIDlg dlg)
 		{
 			_dialogs.Remove(dlg);
+		}
+
+		public void PushToStack(IXUIDlg dlg)
+		{
+			_stack.Remove(dlg);
+			_stack.Add(dlg);
+		}
+
+		// A dialog hides: if it was the top of the stack, the one below it, now on top, refreshes.
+		public void PopFromStack(IXUIDlg dlg)
+		{
+			int index = _stack.IndexOf(dlg);
+			if (index < 0)
+			{
+				return;
+			}
+			_stack.RemoveAt(index);
+			if (index == _stack.Count && index > 0 && _stack[index - 1].IsVisible())
+			{
+				_stack[index - 1].StackRefresh();
+			}
 		}
 
 		// Hides every shown dialog, as a cut-scene does, without their OnHide: they come back as they were.
