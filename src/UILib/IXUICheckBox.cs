@@ -13,7 +13,8 @@ namespace UILib
 		// The parent of the box's GameObject.
 		Transform parent { get; }
 
-		// Sets the state without telling the handler.
+		// Sets the state past a toggle group's rule that one box stays checked; the handler hears of a
+		// change, as with bChecked (the dialogs show a tab's page that way).
 		void ForceSetFlag(bool check);
 
 		void SetEnable(bool enable);

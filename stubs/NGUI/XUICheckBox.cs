@@ -1,8 +1,10 @@
 // Stand-in for the NGUI widget library: the check box behind UILib.IXUICheckBox. Setting
 // bChecked or ForceSetFlag tells the handler when the state changes, as NGUI does, except while a
 // handler is already being told (NGUI's guard against one box's handler re-checking the others).
-// ForceSetFlag is NGUI's forced set, past a toggle group's rule that one box stays checked; no
-// group is modelled here, so it acts as bChecked.
+// The tabs of one list are a toggle group: boxes side by side, or at the same place in items side
+// by side (a pool's copies); checking one unchecks the others, each handler told first.
+// ForceSetFlag is NGUI's forced set, past the group's rule that one box stays checked (a rule not
+// modelled here, so it acts as bChecked).
 // SetChecked acts as the player (a disabled box takes no taps).
 using UILib;
 using UnityEngine;
@@ -37,6 +39,10 @@ public class XUICheckBox : XUIObject, IXUICheckBox
 		{
 			if (this.m_checked != value)
 			{
+				if (value)
+				{
+					this.UncheckGroup();
+				}
 				this.m_checked = value;
 				this.Notify();
 			}
@@ -63,8 +69,50 @@ public class XUICheckBox : XUIObject, IXUICheckBox
 	{
 		if (this.isEnabled)
 		{
+			if (check)
+			{
+				this.UncheckGroup();
+			}
 			this.m_checked = check;
 			this.Notify();
+		}
+	}
+
+	// Unchecks the checked boxes beside this one, and those of its name in the items beside its own.
+	private void UncheckGroup()
+	{
+		Transform parent = this.transform.parent;
+		if (parent == null)
+		{
+			return;
+		}
+		Transform list = parent.parent;
+		for (int i = 0; i < parent.childCount; i++)
+		{
+			Uncheck(parent.GetChild(i));
+		}
+		for (int i = 0; list != null && i < list.childCount; i++)
+		{
+			Transform item = list.GetChild(i);
+			for (int j = 0; item != parent && j < item.childCount; j++)
+			{
+				if (item.GetChild(j).name == this.name)
+				{
+					Uncheck(item.GetChild(j));
+				}
+			}
+		}
+	}
+
+	private void Uncheck(Transform t)
+	{
+		foreach (Component c in t.gameObject.components)
+		{
+			XUICheckBox box = c as XUICheckBox;
+			if (box != null && box != this && box.m_checked)
+			{
+				box.bChecked = false;
+			}
 		}
 	}
 

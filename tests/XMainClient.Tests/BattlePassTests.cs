@@ -643,6 +643,28 @@ namespace XMainClient.Tests
 			XMainInterface.singleton.SetVisible(false, true);
 		}
 
+		[Fact]
+		public void ReopeningThePassShowsTheBookAndAsksForItAndFromTheDailyTaskFollowTheTasks()
+		{
+			Serve();
+			EnterHallAndOpen();
+			Tab(BattlePassEnum.Task).SetChecked(true);
+			BattlePassDlg.singleton.SetVisible(false, true);
+			int infos = GameHost.Server.CountSent(InfoType);
+
+			BattlePassDlg.singleton.SetVisible(true, true);
+			Assert.True(Book.IsVisible());
+			Assert.False(Tab(BattlePassEnum.Task).bChecked);
+			Assert.Equal(infos + 1, GameHost.Server.CountSent(InfoType));
+
+			BattlePassDlg.singleton.SetVisible(false, true);
+			Doc.fromDailyTaskFollow = true;
+			BattlePassDlg.singleton.SetVisible(true, true);
+			Assert.True(BattlePassDlg.singleton._battlePassTaskHandler.IsVisible());
+			Assert.False(Book.IsVisible());
+			BattlePassDlg.singleton.SetVisible(false, true);
+		}
+
 		// The task tab's row of the task of that title.
 		private static Transform TaskRow(string title)
 		{

@@ -151,18 +151,9 @@ namespace XMainClient.Tests
 			return new[] { (XUICheckBox)ui.m_Tab1, (XUICheckBox)ui.m_Tab2, (XUICheckBox)ui.m_Tab3, (XUICheckBox)ui.m_Tab4 };
 		}
 
-		// The tabs are one toggle group: the player's tap on one unchecks the others.
 		private static void Tab(XAnniversaryTreasureBehaviour ui, int index)
 		{
-			XUICheckBox[] tabs = Tabs(ui);
-			for (int i = 0; i < tabs.Length; i++)
-			{
-				if (i != index - 1)
-				{
-					tabs[i].SetChecked(false);
-				}
-			}
-			tabs[index - 1].SetChecked(true);
+			Tabs(ui)[index - 1].SetChecked(true);
 			GameHost.Frames();
 		}
 
