@@ -6,7 +6,7 @@ using static XMainClient.Tests.GameHost;
 
 namespace XMainClient.Tests
 {
-	// Going to a system, the HUD's red points, dialogs shown over others, tab groups.
+	// Going to a system from the HUD.
 	public class GameSysTests
 	{
 		private static Transform Hud

@@ -40,6 +40,7 @@ namespace XMainClient.UI
 		// The HUD shows each system's red point as it stands.
 		protected override void OnShow()
 		{
+			base.OnShow();
 			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
 			{
 				RefreshSysRedPoint(sys, XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(sys));
