@@ -295,7 +295,7 @@ namespace XMainClient.Tests
 			ServeSouls(Soul(1, 1, 1), Soul(2, 1, 1, 0, 30));
 			GameHost.Server.Handle<DragonSoulSkillArg, DragonSoulSkillRes>(SkillType, arg => new DragonSoulSkillRes());
 			SetPlayer();
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_DragonSpirit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
 			XMainInterface.singleton.SetVisible(true, true);
 
 			((XUIButton)XMainInterface.singleton.uiBehaviour.m_DragonSoulBtn).Click();
@@ -597,7 +597,7 @@ namespace XMainClient.Tests
 			XMainInterface.singleton.SetVisible(false, true);
 
 			int asked = GameHost.Server.CountSent(GetSoulType);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_DragonSpirit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
 			// a world boss level is not the hall
 			GameHost.EnterScene(101);
 			Assert.Equal(asked, GameHost.Server.CountSent(GetSoulType));
@@ -605,6 +605,23 @@ namespace XMainClient.Tests
 			GameHost.EnterScene(1);
 			Assert.Equal(asked + 1, GameHost.Server.CountSent(GetSoulType));
 			GameHost.Frames();
+		}
+
+		[Fact]
+		public void TheHudShowsTheSoulsRedPointOnceTheyAreToldAndPutsItOutAsTheDialogCloses()
+		{
+			SetBagCount(8002, 3);
+			SetBagCount(8003, 10);
+			XMainInterface.singleton.SetVisible(true, true);
+			ServeSouls(Soul(1, 2, 2), Soul(2, 0, 0));
+			OpenDialog();
+			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_DragonSpirit/RedPoint"));
+
+			SetBagCount(8002, 0);
+			SetBagCount(8003, 0);
+			CloseDialog();
+			Assert.False(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_DragonSpirit/RedPoint"));
+			XMainInterface.singleton.SetVisible(false, true);
 		}
 	}
 }

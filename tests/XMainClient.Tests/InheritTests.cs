@@ -49,7 +49,7 @@ namespace XMainClient.Tests
 				GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			}
 			// the red points are worked out for the profession the view shows, as the bag changes
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Equip_Inherit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Inherit);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (RoleType)1;
 			Doc.RefreshEquipSuitListUIByProf(1, false);
 			XBagDocument bag = XBagDocument.BagDoc;
@@ -388,6 +388,19 @@ namespace XMainClient.Tests
 			row.Find("Item3/Icon").GetComponent<XUISprite>().Click();
 			Assert.Equal(2805, XSingleton<UiUtility>.singleton.ItemAccessID);
 			Close();
+		}
+
+		[Fact]
+		public void TheHudShowsInheritsRedPointForTheRowsOfThePlayersLevel()
+		{
+			GameHost.Boot();
+			XMainInterface.singleton.SetVisible(true, true);
+			SetPlayer();
+			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Equip_Inherit/RedPoint"));
+
+			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 29;
+			Assert.False(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Equip_Inherit/RedPoint"));
+			XMainInterface.singleton.SetVisible(false, true);
 		}
 	}
 }

@@ -186,11 +186,11 @@ namespace XMainClient.Tests
 			player.Level = 40u;
 			XDocuments.GetSpecificDocument<XGuildDocument>(XGuildDocument.uuID).bInGuild = inGuild;
 			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).bInTeam = false;
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_WorldBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_RareBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandBoss_GuildBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_Activity_WorldBoss);
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_RandomBossInvited);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_WorldBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_RareBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_GuildBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Activity_WorldBoss);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandomBossInvited);
 			GameHost.EnterScene(Hall);
 		}
 

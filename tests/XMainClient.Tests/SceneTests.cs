@@ -11,7 +11,7 @@ namespace XMainClient.Tests
 		public void TheServersSceneChangeTakesTheClientIntoABattleWithItsHudAndBackIntoTheHall()
 		{
 			GameHost.Boot();
-			XSingleton<XGameSysMgr>.singleton.OpenSystem((int)XSysDefine.XSys_DragonSpirit);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
 			uint passType = new RpcC2G_BattlePassInfo().GetRpcType();
 			uint soulType = new RpcC2G_GetDragonSoul().GetRpcType();
 

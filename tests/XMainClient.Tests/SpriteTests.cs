@@ -109,9 +109,9 @@ namespace XMainClient.Tests
 		// The sprite system shows the advance page of the selected sprite anew (its grids fill a moment later).
 		private static Transform Open()
 		{
-			GameHost.Boot();
+			GameHost.EnterScene(1u);
 			Dlg.SetVisible(false, true);
-			Dlg.SetVisible(true, true);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_SpriteSystem").Click();
 			GameHost.Frames(4);
 			return Dlg._SpriteAdvanceHandler.transform;
 		}

@@ -151,18 +151,9 @@ namespace XMainClient.Tests
 			return new[] { (XUICheckBox)ui.m_Tab1, (XUICheckBox)ui.m_Tab2, (XUICheckBox)ui.m_Tab3, (XUICheckBox)ui.m_Tab4 };
 		}
 
-		// The tabs are one toggle group: the player's tap on one unchecks the others.
 		private static void Tab(XAnniversaryTreasureBehaviour ui, int index)
 		{
-			XUICheckBox[] tabs = Tabs(ui);
-			for (int i = 0; i < tabs.Length; i++)
-			{
-				if (i != index - 1)
-				{
-					tabs[i].SetChecked(false);
-				}
-			}
-			tabs[index - 1].SetChecked(true);
+			Tabs(ui)[index - 1].SetChecked(true);
 			GameHost.Frames();
 		}
 
@@ -693,6 +684,21 @@ namespace XMainClient.Tests
 				XRechargeDocument.IsExPackageUsed = false;
 				Close();
 			}
+		}
+
+		[Fact]
+		public void TheHuntsRedPointShowsOnTheHudTillTheHuntIsOpened()
+		{
+			Doc.RedPoint = true;
+			View.UnLoad();
+			XMainInterface.singleton.SetVisible(false, true);
+			XMainInterface.singleton.SetVisible(true, true);
+			Assert.True(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
+
+			Open(Serve());
+			Assert.False(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
+			Close();
+			XMainInterface.singleton.SetVisible(false, true);
 		}
 	}
 }

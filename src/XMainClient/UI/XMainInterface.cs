@@ -30,6 +30,22 @@ namespace XMainClient.UI
 			DlgHandlerBase.EnsureCreate(ref _TaskNaviHandler, uiBehaviour.m_TaskNavi, true, this);
 			uiBehaviour.m_DragonSoulBar.SetVisible(false);
 			uiBehaviour.m_H5Grid.Find(XSysDefine.XSys_RandomBossInvited.ToString()).GetComponent<IXUIButton>().RegisterClickEventHandler(OnRandomBossInvitedClicked);
+			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
+			{
+				IXUIButton icon = uiBehaviour.m_SysGrid.Find(sys.ToString()).GetComponent<IXUIButton>();
+				icon.ID = (ulong)sys;
+				icon.RegisterClickEventHandler(OnSysIconClicked);
+			}
+		}
+
+		// The HUD shows each system's red point as it stands.
+		protected override void OnShow()
+		{
+			base.OnShow();
+			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
+			{
+				RefreshSysRedPoint(sys, XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(sys));
+			}
 		}
 
 		// A system's icon (its id as the button's ID) takes the player to the system.
