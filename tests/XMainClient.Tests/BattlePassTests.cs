@@ -614,13 +614,24 @@ namespace XMainClient.Tests
 		{
 			PassServer pass = Serve();
 			pass.Tasks[1004] = new uint[] { 0, 0 };
+			pass.Tasks[3002][0] = 0;
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_GameMall_Gacha);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonNest_TopRune);
 			EnterHallAndOpen();
 
 			TaskRow("Draw once in the gacha").Find("LinkTo").GetComponent<XUILabel>().Click();
 
 			Assert.True(GameMallDlg.singleton.IsVisible());
 			GameMallDlg.singleton.SetVisible(false, true);
+
+			// a season task's Go, on the competition tab: the dragon nests' task shows their runes
+			Tab(BattlePassEnum.Competition).SetChecked(true);
+			GameHost.Frames();
+			Transform nests = BattlePassDlg.singleton._battlePassCompetitionHandler.transform.Find("Right/TaskList/WrapContent/Item1");
+			Assert.Equal("Clear 10 dragon nests", Text(nests, "Title"));
+			nests.Find("LinkTo").GetComponent<XUILabel>().Click();
+			Assert.True(XDragonNestTopRuneView.singleton.IsVisible());
+			XDragonNestTopRuneView.singleton.SetVisible(false, true);
 			BattlePassDlg.singleton.SetVisible(false, true);
 		}
 

@@ -421,7 +421,7 @@ namespace XMainClient.Tests
 			Assert.Equal(4002, XSingleton<UiUtility>.singleton.TooltipItemID);
 
 			// with enough again, continuing asks for another stunt with the same stone
-			XBagDocument.BagDoc.UpdateItemCount(72002, 5);
+			XBagDocument.BagDoc.UpdateItemCount(72002, 4);
 			Click(result, "Close");
 			PickStone(bg, 0);
 			Press(bg, "BtnOK");
@@ -431,6 +431,14 @@ namespace XMainClient.Tests
 			Assert.Equal(sent + 2, requests.Count);
 			Assert.Equal(4002u, requests[requests.Count - 1].keyID);
 			Assert.Equal((uint)EquipStuntReqType.Remould, requests[requests.Count - 1].opType);
+
+			// the server's update takes the last stones: continuing tells they lack and asks nothing
+			int tips = XSingleton<UiUtility>.singleton.SystemTips.Count;
+			Press(result, "Bottom/BtnOK");
+			GameHost.Frames();
+			Assert.Equal(sent + 2, requests.Count);
+			Assert.Equal(tips + 1, XSingleton<UiUtility>.singleton.SystemTips.Count);
+			Assert.Equal("Not enough Blaze Stunt Stone.", GameHost.LastTip());
 			Click(result, "Close");
 			Close();
 		}

@@ -138,6 +138,7 @@ namespace XMainClient
 			m_lackCurrencyId = 0;
 
 			XItem resetItem = m_doc.GetSelectItem();
+			if (resetItem == null) m_lackCurrencyId = m_doc.SelectItemId;
 			if (resetItem == null || resetItem.itemConf == null) return;
 
 			EquipStunt.RowData rowData = m_doc.GetEquipStuntRow((uint)resetItem.itemID);
