@@ -575,6 +575,8 @@ namespace XMainClient.Tests
 			ui = OpenDialog();
 			Assert.True(Shown(ui.SkinBtn.gameObject.transform, "RedPoint"));
 			((XUIButton)ui.SkinBtn).Click();
+			view = XMachineSkinView.singleton.uiBehaviour;
+			awake = view.AwakeBtn.gameObject.transform;
 			ClickSprite(view.m_frameTraList[2], "SnapDrag");
 			Assert.Equal("2/2", Text(view.ChipLevel, "level"));
 			Assert.True(Shown(awake, "RedPoint"));
@@ -612,7 +614,7 @@ namespace XMainClient.Tests
 		{
 			List<MechaOperationArg> requests = Serve();
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
-			GameHost.EnterScene(2);
+			GameHost.EnterScene(7101);
 			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
 			XPlayer player = XSingleton<XEntityMgr>.singleton.Player;
 			XAttributes attr = player.Attributes;

@@ -205,12 +205,12 @@ namespace XMainClient.Tests
 
 		private static void CloseAll()
 		{
+			GameHost.EnterScene(Hall);
 			View.SetVisible(false, true);
 			InviteView.SetVisible(false, true);
 			InvitedView.SetVisible(false, true);
 			GameHost.Server.RemoveHandler(BossRpc);
 			GameHost.Server.RemoveHandler(StateRpc);
-			GameHost.EnterScene(Hall);
 		}
 
 		// A part of the battle HUD: the team panel (RandomBossTeam), the rank view (WorldBossRank).
@@ -457,6 +457,12 @@ namespace XMainClient.Tests
 			Assert.Equal("2", Text(rows[1], "Rank"));
 			Assert.Equal("Not ranked", Text(Hud("WorldBossRank"), "MyRank"));
 			Assert.Same(Doc.GetRankList(RankeType.RandomGuildBossGuildRank2), Doc.GetRankList(RankeType.RandomGuildBossGuildRank1));
+
+			// the next battle's rank view shows its own rows only: none, as the server refuses them
+			GameHost.Server.Handle<ClientQueryRankListArg, ClientQueryRankListRes>(RankRpc, arg => new ClientQueryRankListRes { ErrorCode = ErrorCode.ERR_FAILED, RankType = arg.RankType, RankList = new RankList() });
+			GameHost.EnterScene(GuildScene1 + 1u);
+			GameHost.Frames();
+			Assert.Empty(GameHost.ActiveChildren(Hud("WorldBossRank").Find("RankList")));
 			CloseAll();
 		}
 
@@ -651,6 +657,12 @@ namespace XMainClient.Tests
 			Click(view, "Main/TabList/Panel/Table/Levelthree");
 			Click(view, "Main/RandomGuildBossFrame/GuildBossInfo/Btn/Bg");
 			Assert.Equal(GuildScene1, LastEnter().sceneID);
+
+			// the view goes with the hall as the server takes the player to the fight, and shows again back there
+			GameHost.EnterScene(GuildScene1);
+			Assert.False(View.IsVisible());
+			GameHost.EnterScene(Hall);
+			Assert.True(View.IsVisible());
 			CloseAll();
 		}
 
@@ -670,6 +682,7 @@ namespace XMainClient.Tests
 			Assert.Equal(ranks + 1, GameHost.Server.CountSent(RankRpc));
 
 			GameHost.EnterScene(RareScene1);
+			hud = BattleMain.singleton.uiBehaviour.transform;
 			Assert.True(Shown(hud, "RandomBossTeam"));
 			Click(hud, "RandomBossTeam/TeamPanel/Add");
 			Assert.True(InviteView.IsVisible());
@@ -816,6 +829,13 @@ namespace XMainClient.Tests
 			Assert.True(Shown(items[2], "Tag1"));
 			Assert.False(Shown(items[2], "Tag3"));
 
+			// the next rare boss's result shows its own rewards only
+			GameHost.EnterScene(RareScene2);
+			result = new RandomBossSceneResult { killer_name = "Bran" };
+			result.participant_reward.Add(new ItemBrief { itemID = 13102u, itemCount = 1u });
+			rare = Result(result);
+			Assert.Equal(new List<ulong> { 13102UL }, Icons(rare.Find("Bg/Drop/Grid")));
+
 			// back to the hall, where the dialog is gone
 			Press(rare, "Bg/Button/Back");
 			Assert.Equal(Hall, LastEnter().sceneID);
@@ -834,6 +854,7 @@ namespace XMainClient.Tests
 			server.Rare.Add(Boss(RareScene1, 13011u, false, 100f, 0u, 1000u));
 			Transform view = OpenView();
 			Click(view, "Main/TabList/Panel/Table/Leveltwo");
+			GameHost.Frames();
 			Transform rare = view.Find("Main/RandomRareBossFrame");
 			Assert.Equal("Ember Golem", Text(rare, "BossInfo/BossInfo/Name"));
 			Assert.Equal("Shadow Stalker", Text(rare, "BossInfo1/BossInfo/Name"));

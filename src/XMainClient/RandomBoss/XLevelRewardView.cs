@@ -25,6 +25,13 @@ namespace XMainClient
 			DlgHandlerBase.EnsureCreate(ref m_RareBossHandler, uiBehaviour.gameObject, this, false);
 			(guild ? (DlgHandlerBase)m_GuildBossHandler : m_RareBossHandler).SetVisible(true);
 		}
+
+		protected override void OnUnload()
+		{
+			DlgHandlerBase.EnsureUnload(ref m_GuildBossHandler);
+			DlgHandlerBase.EnsureUnload(ref m_RareBossHandler);
+			base.OnUnload();
+		}
 	}
 
 	internal class XLevelRewardBehaviour : DlgBehaviourBase

@@ -33,5 +33,15 @@ namespace XMainClient.UI
 			m_BattleHandler.SetVisible(false);
 			base.OnHide();
 		}
+
+		protected override void OnUnload()
+		{
+			XRandomBossDocument doc = XDocuments.GetSpecificDocument<XRandomBossDocument>(XRandomBossDocument.uuID);
+			DlgHandlerBase.EnsureUnload(ref doc.RandBossTeamHandler);
+			DlgHandlerBase.EnsureUnload(ref doc.RankHandler);
+			DlgHandlerBase.EnsureUnload(ref m_BattleHandler);
+			doc.BattleHandler = null;
+			base.OnUnload();
+		}
 	}
 }

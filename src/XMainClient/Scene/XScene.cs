@@ -46,6 +46,7 @@ namespace XMainClient
 			if (SceneID != 0u)
 			{
 				XDocuments.LeaveScene();
+				XSingleton<UIManager>.singleton.OnLeaveScene();
 			}
 			SceneTable.RowData data = XSingleton<XSceneMgr>.singleton.GetSceneData(sceneID);
 			SceneID = sceneID;
@@ -59,6 +60,7 @@ namespace XMainClient
 			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(false, true);
 			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(!hall, true);
 			XDocuments.EnterSceneFinally();
+			XSingleton<XUICacheMgr>.singleton.OnEnterScene();
 		}
 	}
 }

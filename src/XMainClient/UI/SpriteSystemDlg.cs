@@ -29,5 +29,10 @@ namespace XMainClient.UI
 		{
 			_SpriteAdvanceHandler.SetVisible(false);
 		}
+
+		protected override void OnUnload()
+		{
+			DlgHandlerBase.EnsureUnload(ref _SpriteAdvanceHandler);
+		}
 	}
 }

@@ -17,6 +17,7 @@ namespace XMainClient.UI
 		protected override void OnUnload()
 		{
 			DlgHandlerBase.EnsureUnload(ref _dragonSoulSkillHandler);
+			DlgHandlerBase.EnsureUnload(ref _TaskNaviHandler);
 			base.OnUnload();
 		}
 

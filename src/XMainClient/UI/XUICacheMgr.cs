@@ -13,5 +13,17 @@ namespace XMainClient
 		{
 			CachedUI.Add(new KeyValuePair<XSysDefine, EXStage>(sys, stage));
 		}
+
+		// Entering a stage shows again, once, the systems kept for it.
+		public void OnEnterScene()
+		{
+			EXStage stage = XSingleton<XGame>.singleton.CurrentStage.Stage;
+			List<KeyValuePair<XSysDefine, EXStage>> shown = CachedUI.FindAll(ui => ui.Value == stage);
+			CachedUI.RemoveAll(ui => ui.Value == stage);
+			foreach (KeyValuePair<XSysDefine, EXStage> ui in shown)
+			{
+				XSingleton<XGameSysMgr>.singleton.OpenSystem(ui.Key, 0UL);
+			}
+		}
 	}
 }

@@ -47,6 +47,14 @@ namespace XMainClient.UI
 			_equipHandler.SetVisible(false);
 		}
 
+		protected override void OnUnload()
+		{
+			DlgHandlerBase.EnsureUnload(ref _equipHandler);
+			DlgHandlerBase.EnsureUnload(ref _equipStuneHandler);
+			DlgHandlerBase.EnsureUnload(ref _equipReforgeHandler);
+			_popView = null;
+		}
+
 		// Shows the handler as the right view, in place of the one shown.
 		public void ShowRightPopView(DlgHandlerBase handler)
 		{

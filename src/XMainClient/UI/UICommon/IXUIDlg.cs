@@ -8,5 +8,7 @@ namespace XMainClient.UI.UICommon
 		void OnUpdate();
 
 		void StackRefresh();
+
+		void UnLoad(bool bTransferRef = false);
 	}
 }

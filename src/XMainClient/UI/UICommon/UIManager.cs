@@ -82,6 +82,15 @@ namespace XMainClient.UI.UICommon
 			_hiddenWithOutCall.Clear();
 		}
 
+		// Leaving a scene: its UI goes with it (the root is the scene's), each dialog made anew when next shown.
+		public void OnLeaveScene()
+		{
+			foreach (IXUIDlg dlg in _dialogs.ToArray())
+			{
+				dlg.UnLoad(false);
+			}
+		}
+
 		public void Update(float deltaTime)
 		{
 			foreach (IXUIDlg dlg in _dialogs.ToArray())
