@@ -12,6 +12,9 @@ namespace XMainClient.Tests
 	{
 		private static readonly uint MechaOpRpc = new RpcC2G_MechaOperation().GetRpcType();
 
+		// A battle level that runs on the client.
+		private const uint ClientLevel = 7101u;
+
 		private static ulong _nextUid = 510000;
 
 		private static XMachineArmorDocument Doc
@@ -585,6 +588,10 @@ namespace XMainClient.Tests
 		public void InALevelOfTheServerTheHudsMechaButtonRidesThroughTheServer()
 		{
 			List<MechaOperationArg> requests = Serve();
+			// with no machine chosen the button is hidden
+			SetPlayer(40, 0u, new[] { Mecha(101, 1, 0, 1011) });
+			GameHost.EnterScene(101);
+			Assert.False(Shown(BattleMain.singleton.uiBehaviour.transform, "Mecha"));
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
 			GameHost.EnterScene(101);
 			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
@@ -612,7 +619,7 @@ namespace XMainClient.Tests
 		{
 			List<MechaOperationArg> requests = Serve();
 			SetPlayer(40, 101u, new[] { Mecha(101, 1, 0, 1011) });
-			GameHost.EnterScene(2);
+			GameHost.EnterScene(ClientLevel);
 			Transform button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
 			XPlayer player = XSingleton<XEntityMgr>.singleton.Player;
 			XAttributes attr = player.Attributes;
@@ -645,12 +652,18 @@ namespace XMainClient.Tests
 			Assert.Equal(1000.0, attr.GetAttr(XAttributeDefine.XAttr_MaxHP_Total), 3);
 			Assert.Equal(400.0, attr.GetAttr(XAttributeDefine.XAttr_CurrentHP_Basic), 3);
 
-			// a silenced player can't ride
-			GameHost.EnterScene(2);
+			// the next level's button shows and rides again, once the player is no longer silenced
+			GameHost.EnterScene(ClientLevel);
+			button = BattleMain.singleton.uiBehaviour.transform.Find("Mecha");
+			Assert.True(button.gameObject.activeSelf);
 			GiveBuff(player, 1001);
-			Doc.OnUseMecha();
+			button.GetComponent<XUIButton>().Click();
 			Assert.Equal(XMechaFightingState.NotPlayedYet, Doc.MechaFightingState);
 			GameHost.Frames(5, 1f);
+			button.GetComponent<XUIButton>().Click();
+			Assert.Equal(XMechaFightingState.Fighting, Doc.MechaFightingState);
+			button.GetComponent<XUIButton>().Click();
+			Assert.False(button.gameObject.activeSelf);
 			GameHost.EnterScene(1);
 		}
 

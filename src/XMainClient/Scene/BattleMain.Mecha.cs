@@ -21,6 +21,13 @@ namespace XMainClient.UI
 			return true;
 		}
 
+		// As the HUD shows: the button as the document's state has it, hidden with no machine chosen.
+		private void ShowMechaFightState()
+		{
+			XMachineArmorDocument doc = XMachineArmorDocument.Doc;
+			RefreshMechaFightState(doc.FightingMechaid > 0u ? doc.MechaFightingState : XMechaFightingState.Finished);
+		}
+
 		public void RefreshMechaFightState(XMechaFightingState state)
 		{
 			MechaFightState = state;

@@ -23,6 +23,7 @@ namespace XMainClient.UI
 			doc.RankHandler.RankType = RankeType.RandomGuildBossGuildRank1;
 			doc.RankHandler.SetVisible(boss);
 			doc.BattleHandler = DlgHandlerBase.EnsureCreate(ref m_BattleHandler, uiBehaviour.transform.Find("WorldBossBattle"), boss, this);
+			ShowMechaFightState();
 		}
 
 		protected override void OnHide()

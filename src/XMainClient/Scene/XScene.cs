@@ -56,9 +56,9 @@ namespace XMainClient
 			XSingleton<XGame>.singleton.CurrentStage.Stage = (SceneType == SceneType.SCENE_HALL || SceneType == SceneType.SCENE_GUILD_HALL) ? EXStage.Hall : EXStage.World;
 			bool hall = XSingleton<XGame>.singleton.CurrentStage.Stage == EXStage.Hall;
 			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.SetVisible(hall, true);
+			XDocuments.EnterSceneFinally();
 			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(false, true);
 			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(!hall, true);
-			XDocuments.EnterSceneFinally();
 		}
 	}
 }
