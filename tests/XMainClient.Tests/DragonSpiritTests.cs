@@ -387,8 +387,9 @@ namespace XMainClient.Tests
 			Assert.Equal("The azure dragon's roar fills you with strength!", GameHost.LastTip());
 			Assert.Equal(fxs + 1, XSingleton<XFxMgr>.singleton.Fxs.FindAll(fx => fx.FxName == "Effects/DragonSoul/RoarBuff").Count);
 
-			// another role gets the effect, without the player's tip; an unknown skill does nothing
-			XRole other = XSingleton<XEntityMgr>.singleton.CreateEntity<XRole>(XSingleton<XEntityMgr>.singleton.NewClientID(), new XAttributes());
+			// another role in the hall gets the effect, without the player's tip; an unknown skill does nothing
+			GameHost.EnterScene(1);
+			XRole other = GameHost.RoleEnters(7003UL);
 			int tips = XSingleton<UiUtility>.singleton.SystemTips.Count;
 			data.roleid = other.ID;
 			GameHost.Server.Push(ntf, data);
@@ -398,7 +399,9 @@ namespace XMainClient.Tests
 
 			Assert.Equal(tips, XSingleton<UiUtility>.singleton.SystemTips.Count);
 			Assert.Equal(fxs + 2, XSingleton<XFxMgr>.singleton.Fxs.FindAll(fx => fx.FxName == "Effects/DragonSoul/RoarBuff").Count);
-			XSingleton<XEntityMgr>.singleton.DestroyEntity(other);
+			// the role is gone as the server changes the scene
+			GameHost.EnterScene(1);
+			Assert.Null(XSingleton<XEntityMgr>.singleton.GetEntity(7003UL));
 		}
 
 		[Fact]

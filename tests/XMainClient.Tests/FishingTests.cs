@@ -522,9 +522,7 @@ namespace XMainClient.Tests
 		public void AnotherFisherNearbyFishesAndStopsWithThePond()
 		{
 			Setup();
-			XAttributes attributes = new XAttributes();
-			attributes.Profession = (RoleType)1;
-			XRole other = XSingleton<XEntityMgr>.singleton.CreateEntity<XRole>(OtherFisher, attributes);
+			XRole other = GameHost.RoleEnters(OtherFisher, 1u);
 			XEntityPresentation.RowData look = other.Present.PresentLib;
 			StartFishing();
 
@@ -541,7 +539,7 @@ namespace XMainClient.Tests
 
 			Assert.Null(other.GetXComponent(XFishingComponent.uuID));
 			Assert.Equal(look.Idle, other.Ator.CurrentClip);
-			XSingleton<XEntityMgr>.singleton.DestroyEntity(other);
+			GameHost.RoleLeaves(OtherFisher);
 			Close();
 		}
 
@@ -549,12 +547,10 @@ namespace XMainClient.Tests
 		public void AFisherGoneOutOfSightThrowsInAFrameWhichIsLoggedAndTheNextFramesRun()
 		{
 			Setup();
-			XAttributes attributes = new XAttributes();
-			attributes.Profession = (RoleType)1;
-			XRole other = XSingleton<XEntityMgr>.singleton.CreateEntity<XRole>(OtherFisher, attributes);
+			GameHost.RoleEnters(OtherFisher, 1u);
 			StartFishing();
 			Notify(UpdateGuildFishType.Add, null, 0, OtherFisher);
-			XSingleton<XEntityMgr>.singleton.DestroyEntity(other);
+			GameHost.RoleLeaves(OtherFisher);
 			int logged = Debug.Exceptions.Count;
 
 			GameHost.Frames(31);

@@ -49,6 +49,21 @@ namespace XMainClient.Tests
 			Frames();
 		}
 
+		// The server brings another role into the scene (profession: its look); the role the client made.
+		public static XRole RoleEnters(ulong id, uint profession = 0u)
+		{
+			Server.Push(new PtcG2C_RoleEnterSceneNtf().GetProtoType(), new TALNEVEX.SceneRoleData { roleid = id, profession = profession });
+			Frames();
+			return XSingleton<XEntityMgr>.singleton.GetEntity(id) as XRole;
+		}
+
+		// The server tells the client that the role has gone from the scene.
+		public static void RoleLeaves(ulong id)
+		{
+			Server.Push(new PtcG2C_RoleLeaveSceneNtf().GetProtoType(), new TALNEVEX.SceneRoleData { roleid = id });
+			Frames();
+		}
+
 		public static T Widget<T>(Transform root, string path) where T : Component
 		{
 			return root.Find(path).GetComponent<T>();

@@ -517,7 +517,7 @@ namespace XMainClient.Tests
 			mgr.CreateClientMonsterForPlayer();
 			// a scene on the server whose pets run on the clients, without skills; another role in it
 			GameHost.EnterScene(401);
-			XRole role = mgr.CreateEntity<XRole>(7001UL, new XAttributes { RoleID = 7001UL, Profession = (RoleType)2 });
+			XRole role = GameHost.RoleEnters(7001UL, 2u);
 
 			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7001UL, carrymonster_enemyid = 2003u, carrymonster_star = 3u });
 			GameHost.Frames();
@@ -537,8 +537,11 @@ namespace XMainClient.Tests
 			Assert.Equal("Let us rest here a while.", Chat(PlayerPet));
 			Assert.Equal("A new place!", Chat(role.MonsterPet));
 
-			mgr.DestroyEntity(role.MonsterPet);
-			mgr.DestroyEntity(role);
+			// the server says the role has gone: it goes, with its pet
+			XMonsterPet pet = role.MonsterPet;
+			GameHost.RoleLeaves(7001UL);
+			Assert.Null(mgr.GetEntity(7001UL));
+			Assert.True(pet.Deprecated);
 			mgr.DestroyEntity(PlayerPet);
 			GameHost.EnterScene(1);
 		}
@@ -844,8 +847,7 @@ namespace XMainClient.Tests
 		public void TheChangeAndSkillNotificationsOfAnotherKindOfSceneAreLeft()
 		{
 			SetPlayer(new PetServer(301u, 2u), 20u, 0);
-			XEntityMgr mgr = XSingleton<XEntityMgr>.singleton;
-			XRole role = mgr.CreateEntity<XRole>(7002UL, new XAttributes { RoleID = 7002UL, Profession = (RoleType)2 });
+			XRole role = GameHost.RoleEnters(7002UL, 2u);
 			Doc.LeftCD = 0f;
 			Doc.CanCastSkill = false;
 
@@ -859,10 +861,10 @@ namespace XMainClient.Tests
 
 			// in a scene whose pets cast on the server, the change is not taken either
 			GameHost.EnterScene(101);
+			role = GameHost.RoleEnters(7002UL, 2u);
 			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7002UL, carrymonster_enemyid = 2003u, carrymonster_star = 1u });
 			GameHost.Frames();
 			Assert.Null(role.MonsterPet);
-			mgr.DestroyEntity(role);
 			GameHost.EnterScene(1);
 		}
 	}

@@ -120,6 +120,25 @@ namespace XMainClient
 
 		partial void OnDestroyEntity(XEntity entity);
 
+		// Another role goes from the scene, with its monster pet.
+		public void DestroyRole(XRole role)
+		{
+			role.DestroyMonsterPet(true);
+			DestroyEntity(role);
+		}
+
+		// Leaving the scene: the other roles in it go.
+		public void LeaveScene()
+		{
+			foreach (XEntity entity in new List<XEntity>(_entities.Values))
+			{
+				if (entity is XRole)
+				{
+					DestroyRole(entity as XRole);
+				}
+			}
+		}
+
 		// Each frame: the entities in the scene, the player's first, take their step.
 		public void Update(float deltaTime)
 		{

@@ -46,6 +46,7 @@ namespace XMainClient
 			if (SceneID != 0u)
 			{
 				XDocuments.LeaveScene();
+				XSingleton<XEntityMgr>.singleton.LeaveScene();
 			}
 			SceneTable.RowData data = XSingleton<XSceneMgr>.singleton.GetSceneData(sceneID);
 			SceneID = sceneID;
