@@ -47,6 +47,7 @@ namespace XMainClient
 			{
 				XDocuments.LeaveScene();
 				XSingleton<UIManager>.singleton.OnLeaveScene();
+				XSingleton<XEntityMgr>.singleton.LeaveScene();
 			}
 			SceneTable.RowData data = XSingleton<XSceneMgr>.singleton.GetSceneData(sceneID);
 			SceneID = sceneID;
@@ -57,9 +58,9 @@ namespace XMainClient
 			XSingleton<XGame>.singleton.CurrentStage.Stage = (SceneType == SceneType.SCENE_HALL || SceneType == SceneType.SCENE_GUILD_HALL) ? EXStage.Hall : EXStage.World;
 			bool hall = XSingleton<XGame>.singleton.CurrentStage.Stage == EXStage.Hall;
 			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.SetVisible(hall, true);
+			XDocuments.EnterSceneFinally();
 			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(false, true);
 			DlgBase<BattleMain, BattleMainBehaviour>.singleton.SetVisible(!hall, true);
-			XDocuments.EnterSceneFinally();
 			XSingleton<XUICacheMgr>.singleton.OnEnterScene();
 		}
 	}
