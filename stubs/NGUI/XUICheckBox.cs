@@ -2,10 +2,11 @@
 // bChecked or ForceSetFlag tells the handler when the state changes, as NGUI does, except while a
 // handler is already being told (NGUI's guard against one box's handler re-checking the others).
 // The tabs of one list are a toggle group: boxes side by side, or at the same place in items side
-// by side (a pool's copies); checking one unchecks the others, each handler told first.
-// ForceSetFlag is NGUI's forced set, past the group's rule that one box stays checked (a rule not
-// modelled here, so it acts as bChecked).
+// by side (a pool's copies); checking one unchecks the others, each handler told first. As in NGUI,
+// a group keeps its checked box: bChecked = false on it changes nothing; ForceSetFlag, NGUI's
+// forced set, unchecks it.
 // SetChecked acts as the player (a disabled box takes no taps).
+using System.Collections.Generic;
 using UILib;
 using UnityEngine;
 
@@ -37,21 +38,24 @@ public class XUICheckBox : XUIObject, IXUICheckBox
 		}
 		set
 		{
-			if (this.m_checked != value)
+			if (value || this.Group().Count == 0)
 			{
-				if (value)
-				{
-					this.UncheckGroup();
-				}
-				this.m_checked = value;
-				this.Notify();
+				this.ForceSetFlag(value);
 			}
 		}
 	}
 
 	public void ForceSetFlag(bool check)
 	{
-		this.bChecked = check;
+		if (this.m_checked != check)
+		{
+			if (check)
+			{
+				this.UncheckGroup();
+			}
+			this.m_checked = check;
+			this.Notify();
+		}
 	}
 
 	public void SetEnable(bool enable)
@@ -78,18 +82,31 @@ public class XUICheckBox : XUIObject, IXUICheckBox
 		}
 	}
 
-	// Unchecks the checked boxes beside this one, and those of its name in the items beside its own.
+	// Unchecks the checked boxes of its group.
 	private void UncheckGroup()
 	{
+		foreach (XUICheckBox box in this.Group())
+		{
+			if (box.m_checked)
+			{
+				box.ForceSetFlag(false);
+			}
+		}
+	}
+
+	// The other boxes of its group: those beside it, and those of its name in the items beside its own.
+	private List<XUICheckBox> Group()
+	{
+		List<XUICheckBox> boxes = new List<XUICheckBox>();
 		Transform parent = this.transform.parent;
 		if (parent == null)
 		{
-			return;
+			return boxes;
 		}
 		Transform list = parent.parent;
 		for (int i = 0; i < parent.childCount; i++)
 		{
-			Uncheck(parent.GetChild(i));
+			this.AddBoxes(parent.GetChild(i), boxes);
 		}
 		for (int i = 0; list != null && i < list.childCount; i++)
 		{
@@ -98,20 +115,21 @@ public class XUICheckBox : XUIObject, IXUICheckBox
 			{
 				if (item.GetChild(j).name == this.name)
 				{
-					Uncheck(item.GetChild(j));
+					this.AddBoxes(item.GetChild(j), boxes);
 				}
 			}
 		}
+		return boxes;
 	}
 
-	private void Uncheck(Transform t)
+	private void AddBoxes(Transform t, List<XUICheckBox> boxes)
 	{
 		foreach (Component c in t.gameObject.components)
 		{
 			XUICheckBox box = c as XUICheckBox;
-			if (box != null && box != this && box.m_checked)
+			if (box != null && box != this)
 			{
-				box.bChecked = false;
+				boxes.Add(box);
 			}
 		}
 	}

@@ -55,8 +55,8 @@ namespace XMainClient.Tests
 		{
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task2);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 40;
-			AssemblyDlg.singleton.SetVisible(false, true);
-			AssemblyDlg.singleton.currentTabID = 0;
+			// the dialog loads anew, on its first tab
+			AssemblyDlg.singleton.UnLoad();
 			AssemblyDlg.singleton.SetVisible(true, true);
 			GameHost.Frames();
 		}
@@ -184,6 +184,9 @@ namespace XMainClient.Tests
 			Assert.Equal("FRIEND-42", sent.recruitcode);
 			Assert.Equal("Invite code sent.", GameHost.LastTip());
 			Assert.True(XSingleton<XGameSysMgr>.singleton.IsSystemOpen((int)XSysDefine.XSys_Recruit_Task3));
+			// the dialog goes on to the task tab
+			Assert.True(ui.TaskPanel.gameObject.activeSelf);
+			Assert.Equal(3u, AssemblyDlg.singleton.currentTabID);
 		}
 
 		[Fact]

@@ -683,8 +683,12 @@ namespace XMainClient.Tests
 			Serve();
 			GameHost.EnterScene(Hall);
 			GameHost.Frames();
+			// the HUD made anew hides it at 0 invitations before the server's reply comes
+			XMainInterface.singleton.UnLoad();
+			GameHost.EnterScene(Hall);
 			Transform button = XMainInterface.singleton.uiBehaviour.m_H5Grid.Find("XSys_RandomBossInvited");
 			Assert.False(button.gameObject.activeSelf);
+			GameHost.Frames();
 
 			GameHost.Server.Push(new PtcM2C_RandomBossTeamInvite().GetProtoType(), new RandomBossInviteData { inviteid = 61UL, membernum = 2u, sceneid = RareScene1 });
 			GameHost.Frames();

@@ -268,23 +268,34 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void TheTooltipsReforgeButtonShowsForAReforgeableEquipAndOpensItsReforge()
+		public void AWornEquipsTooltipShowsReforgeAndStuntWhereTheyApplyAndReforgeOpensItsReforge()
 		{
 			SetGold(5000UL);
-			XEquipItem sword = PutInBag(90105, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
-			XEquipItem helm = PutInBag(90106, Helm, 0UL, Attr(1, 80, 1, "5ce35c"));
+			XEquipItem sword = (XEquipItem)XBagDocument.MakeXItem(Sword);
+			sword.uid = 90105;
+			sword.authenticInfo.RandAttr.Add(Attr(1, 120, 2, "3fa9ff"));
+			XEquipItem helm = (XEquipItem)XBagDocument.MakeXItem(Helm);
+			helm.uid = 90106;
+			XBagDocument.BagDoc.SetEquip(0, sword);
+			XBagDocument.BagDoc.SetEquip(1, helm);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Reforge);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Stunt);
 			ItemSystemDlg.singleton.SetVisible(true, true);
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(helm, null, null, true);
-			Assert.Null(TooltipButton("Reforge"));
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(sword, null, null, true);
+			Transform frame = ItemSystemDlg.singleton._equipHandler.transform;
+			GameHost.Widget<XUISprite>(frame, "Equip1/Icon").Click();
+			Assert.Equal(helm, XSingleton<UiUtility>.singleton.TooltipItem);
+			Assert.Empty(XSingleton<UiUtility>.singleton.TooltipButtons);
+			GameHost.Widget<XUISprite>(frame, "Equip0/Icon").Click();
 
+			Assert.NotNull(TooltipButton("Stunt"));
 			Assert.False(TooltipButton("Reforge").RedPoint);
 			TooltipButton("Reforge").Click();
 
 			Assert.True(Handler.IsVisible());
 			Assert.Equal(90105ul, Doc.SelectUid);
 			Assert.Single(AttrRows(Handler.transform));
+			XBagDocument.BagDoc.SetEquip(0, null);
+			XBagDocument.BagDoc.SetEquip(1, null);
 			CloseAll();
 		}
 

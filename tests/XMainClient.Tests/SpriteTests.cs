@@ -110,6 +110,7 @@ namespace XMainClient.Tests
 		private static Transform Open()
 		{
 			GameHost.EnterScene(1u);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_SpriteSystem);
 			Dlg.SetVisible(false, true);
 			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_SpriteSystem").Click();
 			GameHost.Frames(4);
@@ -339,7 +340,7 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void ARefusedAdvanceSaysWhyAndClosingForgetsThePendingEffect()
+		public void ARefusedAdvanceSaysWhyAndClosingThePageForgetsThePendingEffectAndClosesTheDialog()
 		{
 			Player(new[] { Sprite(90001, 50001, 0), Sprite(90003, 50001, 0) }, new ulong[0], 5000UL);
 			Serve(ErrorCode.ERR_FAILED);
@@ -355,6 +356,10 @@ namespace XMainClient.Tests
 			Click(page, "Close");
 			Assert.False(Dlg._SpriteAdvanceHandler.IsVisible());
 			Assert.Equal(0, Doc.IndexForUIFx);
+			// the dialog closed with its page: the HUD's icon shows both again
+			Assert.False(Dlg.IsVisible());
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_SpriteSystem").Click();
+			Assert.True(Dlg._SpriteAdvanceHandler.IsVisible());
 			Close();
 		}
 	}

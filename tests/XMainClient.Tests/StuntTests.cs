@@ -260,11 +260,12 @@ namespace XMainClient.Tests
 		{
 			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } });
 			ItemSystemDlg.singleton.SetVisible(true, true);
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XBagDocument.BagDoc.GetItemByUID(HelmUID), null, null, true);
+			Transform frame = ItemSystemDlg.singleton._equipHandler.transform;
+			GameHost.Widget<XUISprite>(frame, "Equip1/Icon").Click();
 			Assert.Null(TooltipButton("Stunt"));
 			XSingleton<UiUtility>.singleton.ShowTooltipDialog(sword, null, null);
 			Assert.Null(TooltipButton("Stunt"));
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(sword, null, null, true);
+			GameHost.Widget<XUISprite>(frame, "Equip0/Icon").Click();
 
 			Assert.False(TooltipButton("Stunt").RedPoint);
 			TooltipButton("Stunt").Click();

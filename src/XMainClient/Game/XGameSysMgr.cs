@@ -54,10 +54,11 @@ namespace XMainClient
 		// The system whose UI the player went to last (0: none yet).
 		public XSysDefine OpenedSystem;
 
-		// The server opens a system for the player.
+		// The server opens a system for the player: the main HUD, when it shows, shows it now.
 		public void SetSysOpen(int sys)
 		{
 			_opened.Add(sys);
+			RefreshHud(sys);
 		}
 
 		// The player goes to a system, by its id.
@@ -70,6 +71,15 @@ namespace XMainClient
 		public void CloseSystem(int sys)
 		{
 			_opened.Remove(sys);
+			RefreshHud(sys);
+		}
+
+		private void RefreshHud(int sys)
+		{
+			if (DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.IsVisible())
+			{
+				DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.RefreshSysOpen((XSysDefine)sys);
+			}
 		}
 
 		public bool IsSystemOpen(int sys)

@@ -169,10 +169,12 @@ namespace XMainClient
 		}
 
 		// The advance view closes: the skills shown go back to the sprite's own (they are read anew
-		// from the sprite when shown) and no advance effect is pending.
+		// from the sprite when shown) and no advance effect is pending; the sprite system's dialog,
+		// which holds only that view, closes with it.
 		public void RefreshSpriteSkill()
 		{
 			IndexForUIFx = 0;
+			DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton.SetVisible(false, true);
 		}
 
 		// Advances the index-th sprite one break level, giving up the sprites costSprites (null: none).

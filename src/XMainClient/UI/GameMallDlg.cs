@@ -1,3 +1,4 @@
+using UILib;
 using XMainClient.UI.UICommon;
 
 namespace XMainClient.UI
@@ -14,6 +15,17 @@ namespace XMainClient.UI
 			{
 				return "GameSystem/GameMallDlg";
 			}
+		}
+
+		public override void RegisterEvent()
+		{
+			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
+		}
+
+		private bool OnCloseClicked(IXUIButton btn)
+		{
+			SetVisible(false, true);
+			return true;
 		}
 
 		protected override void Init()

@@ -1,3 +1,4 @@
+using UILib;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 
@@ -16,6 +17,17 @@ namespace XMainClient.UI
 			}
 		}
 
+		public override void RegisterEvent()
+		{
+			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
+		}
+
+		private bool OnCloseClicked(IXUIButton btn)
+		{
+			SetVisible(false, true);
+			return true;
+		}
+
 		public void ShowShopSystem(XSysDefine shop, ulong itemID = 0UL)
 		{
 			CurrentShop = shop;
@@ -25,5 +37,11 @@ namespace XMainClient.UI
 
 	internal class MallSystemBehaviour : DlgBehaviourBase
 	{
+		public IXUIButton m_Close;
+
+		private void Awake()
+		{
+			m_Close = transform.Find("Bg/Close").GetComponent<IXUIButton>();
+		}
 	}
 }

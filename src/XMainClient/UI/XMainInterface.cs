@@ -29,26 +29,39 @@ namespace XMainClient.UI
 			base.Init();
 			DlgHandlerBase.EnsureCreate(ref _TaskNaviHandler, uiBehaviour.m_TaskNavi, true, this);
 			uiBehaviour.m_DragonSoulBar.SetVisible(false);
-			uiBehaviour.m_H5Grid.Find(XSysDefine.XSys_RandomBossInvited.ToString()).GetComponent<IXUIButton>().RegisterClickEventHandler(OnRandomBossInvitedClicked);
 			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
 			{
-				IXUIButton icon = uiBehaviour.m_SysGrid.Find(sys.ToString()).GetComponent<IXUIButton>();
-				icon.ID = (ulong)sys;
-				icon.RegisterClickEventHandler(OnSysIconClicked);
+				foreach (Transform grid in new Transform[] { uiBehaviour.m_SysGrid, uiBehaviour.m_H5Grid })
+				{
+					IXUIButton icon = grid.Find(sys.ToString()).GetComponent<IXUIButton>();
+					icon.ID = (ulong)sys;
+					icon.RegisterClickEventHandler(OnSysIconClicked);
+				}
 			}
+			uiBehaviour.m_H5Grid.Find(XSysDefine.XSys_RandomBossInvited.ToString()).GetComponent<IXUIButton>().RegisterClickEventHandler(OnRandomBossInvitedClicked);
 		}
 
-		// The HUD shows each system's red point as it stands.
+		// The HUD shows each system as it stands, with its red point.
 		protected override void OnShow()
 		{
 			base.OnShow();
 			foreach (XSysDefine sys in System.Enum.GetValues(typeof(XSysDefine)))
 			{
+				RefreshSysOpen(sys);
 				RefreshSysRedPoint(sys, XSingleton<XGameSysMgr>.singleton.GetSysRedPointState(sys));
 			}
 		}
 
-		// A system's icon (its id as the button's ID) takes the player to the system.
+		// A system's icon shows while the server has it open; its activity button as
+		// RefreshH5ButtonState says, and the dragon soul button as SetDragonSoulBtn says.
+		public void RefreshSysOpen(XSysDefine sys)
+		{
+			uiBehaviour.m_SysGrid.Find(sys.ToString()).gameObject.SetActive(XSingleton<XGameSysMgr>.singleton.IsSystemOpened(sys));
+			RefreshH5ButtonState(sys, true);
+			SetDragonSoulBtn();
+		}
+
+		// A system's icon or activity button (its id as the button's ID) takes the player to the system.
 		public bool OnSysIconClicked(IXUIButton btn)
 		{
 			XSingleton<XGameSysMgr>.singleton.OpenSystem((XSysDefine)btn.ID, 0UL);

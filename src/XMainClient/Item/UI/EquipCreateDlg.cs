@@ -1,3 +1,5 @@
+using UILib;
+
 namespace XMainClient.UI
 {
 	// The smithy's dialog: it shows its equip inherit view ("InheritFrame"). Its equip level-up view,
@@ -15,6 +17,17 @@ namespace XMainClient.UI
 			{
 				return "ItemNew/EquipCreateDlg";
 			}
+		}
+
+		public override void RegisterEvent()
+		{
+			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
+		}
+
+		private bool OnCloseClicked(IXUIButton btn)
+		{
+			SetVisible(false, true);
+			return true;
 		}
 
 		protected override void Init()

@@ -26,6 +26,17 @@ namespace XMainClient.UI
 			}
 		}
 
+		public override void RegisterEvent()
+		{
+			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
+		}
+
+		private bool OnCloseClicked(IXUIButton btn)
+		{
+			SetVisible(false, true);
+			return true;
+		}
+
 		protected override void Init()
 		{
 			DlgHandlerBase.EnsureCreate(ref _equipHandler, uiBehaviour.transform.Find("EquipFrame"), false, this);
@@ -76,9 +87,15 @@ namespace XMainClient.UI
 		}
 	}
 
-	// The behaviour of a dialog with tabs.
+	// The behaviour of a dialog with tabs: its close button.
 	public class TabDlgBehaviour : DlgBehaviourBase
 	{
+		public IXUIButton m_Close;
+
+		private void Awake()
+		{
+			m_Close = transform.Find("Bg/Close").GetComponent<IXUIButton>();
+		}
 	}
 
 	// The equips the player wears, a slot each ("Equip0", ...): one can be marked as selected, and
@@ -143,11 +160,17 @@ namespace XMainClient.UI
 			}
 		}
 
+		// A click on an equip goes to the view that takes them; with none, the equip's tooltip shows
+		// with its buttons.
 		private void OnItemClicked(IXUISprite sprite)
 		{
 			if (_itemClick != null && sprite.ID != 0UL)
 			{
 				_itemClick(sprite);
+			}
+			else if (sprite.ID != 0UL)
+			{
+				XSingleton<UiUtility>.singleton.ShowTooltipDialog(XBagDocument.BagDoc.GetItemByUID(sprite.ID), null, sprite, true);
 			}
 		}
 	}
