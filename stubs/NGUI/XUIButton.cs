@@ -1,5 +1,5 @@
 // Stand-in for the NGUI widget library: the button behind UILib.IXUIButton. It keeps its state;
-// Click acts as the player (a disabled button takes no clicks).
+// Click acts as the player (a disabled button, or one hidden in the hierarchy, takes no clicks).
 using UILib;
 
 public class XUIButton : XUIObject, IXUIButton
@@ -32,6 +32,6 @@ public class XUIButton : XUIObject, IXUIButton
 	// Answers what the handler answered (false when nothing ran).
 	public bool Click()
 	{
-		return this.isEnabled && this.m_clickHandler != null && this.m_clickHandler(this);
+		return this.isEnabled && this.gameObject.activeInHierarchy && this.m_clickHandler != null && this.m_clickHandler(this);
 	}
 }

@@ -1,5 +1,6 @@
 // Stand-in for the NGUI widget library: the sprite behind UILib.IXUISprite. It keeps what the
-// code sets; Click, Press and Drag act as the player (a disabled sprite takes no clicks).
+// code sets; Click, Press and Drag act as the player (a disabled sprite, or one hidden in the
+// hierarchy, takes no clicks).
 using UILib;
 using UnityEngine;
 
@@ -69,7 +70,7 @@ public class XUISprite : XUIObject, IXUISprite
 
 	public void Click()
 	{
-		if (this.isEnabled && this.m_clickHandler != null)
+		if (this.isEnabled && this.gameObject.activeInHierarchy && this.m_clickHandler != null)
 		{
 			this.m_clickHandler(this);
 		}

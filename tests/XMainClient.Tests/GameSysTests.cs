@@ -41,6 +41,7 @@ namespace XMainClient.Tests
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 30;
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_GameMall_Gacha);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Fashion);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Mall_CharmPK);
 			XMainInterface.singleton.SetVisible(true, true);
 
 			Widget<XUIButton>(Hud, "XSys_GameMall_Gacha").Click();
@@ -51,10 +52,13 @@ namespace XMainClient.Tests
 			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_H5Grid, "XSys_Mall_CharmPK").Click();
 			Assert.Equal(XSysDefine.XSys_Mall_CharmPK, XSingleton<XGameSysMgr>.singleton.OpenedSystem);
 
-			// the server closes a system: its icon hides, and the dragon soul button with the dragon spirit
+			// the server closes a system: its icon hides and opens nothing, and the dragon soul button
+			// hides with the dragon spirit
 			XSingleton<XGameSysMgr>.singleton.CloseSystem((int)XSysDefine.XSys_Fashion);
 			XSingleton<XGameSysMgr>.singleton.CloseSystem((int)XSysDefine.XSys_DragonSpirit);
 			Assert.False(Shown(Hud, "XSys_Fashion"));
+			Widget<XUIButton>(Hud, "XSys_Fashion").Click();
+			Assert.Equal(XSysDefine.XSys_Mall_CharmPK, XSingleton<XGameSysMgr>.singleton.OpenedSystem);
 			Assert.False(XMainInterface.singleton.uiBehaviour.m_DragonSoulBtn.IsVisible());
 			Assert.True(Shown(Hud, "XSys_GameMall_Gacha"));
 
@@ -68,6 +72,8 @@ namespace XMainClient.Tests
 		{
 			GameHost.Boot();
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (TALNEVEX.RoleType)1;
+			// the smithy keeps the profession it showed last (read once, maybe before a test set one)
+			XEquipInheritDoc.Doc.RefreshEquipSuitListUIByProf(1, false);
 			XMainInterface.singleton.SetVisible(true, true);
 
 			ClosesAndShowsAgain<GameMallDlg, TabDlgBehaviour>(XSysDefine.XSys_GameMall_Gacha);

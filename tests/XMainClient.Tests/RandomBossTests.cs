@@ -226,9 +226,11 @@ namespace XMainClient.Tests
 			return Hud("RandomBossTeam");
 		}
 
-		// The hall's invitations button opens the invited list, once the hall's request for them is answered.
+		// The server sends the client into the hall, whose request for the invitations is answered; the
+		// hall's invitations button, shown for them, opens the invited list.
 		private static void OpenInvited()
 		{
+			GameHost.EnterScene(Hall);
 			GameHost.Frames();
 			XMainInterface.singleton.uiBehaviour.m_H5Grid.Find("XSys_RandomBossInvited").GetComponent<XUIButton>().Click();
 			GameHost.Frames();
@@ -623,7 +625,6 @@ namespace XMainClient.Tests
 			Assert.Equal(0, Doc.InvitedCount);
 			Assert.False(InvitedView.IsVisible());
 
-			GameHost.EnterScene(Hall);
 			OpenInvited();
 			Assert.Equal(1, Doc.InvitedCount);
 			Press(InvitedView.uiBehaviour.transform, "Bg/BtnIgnore");
