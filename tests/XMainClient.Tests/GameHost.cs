@@ -49,6 +49,14 @@ namespace XMainClient.Tests
 			Frames();
 		}
 
+		// The server sends the player into the hall and opens the system; the player clicks its HUD icon.
+		public static void ClickSysIcon(XSysDefine sys)
+		{
+			EnterScene(1u);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, sys.ToString()).Click();
+		}
+
 		// The server brings another role into the scene (profession: its look); the role the client made.
 		public static XRole RoleEnters(ulong id, uint profession = 0u)
 		{

@@ -91,10 +91,10 @@ namespace XMainClient.Tests
 			}
 		}
 
+		// The player opens the smithy by its HUD icon.
 		private static void Open()
 		{
-			EquipCreateDlg.singleton.SetVisible(false, true);
-			EquipCreateDlg.singleton.SetVisible(true, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Equip_Inherit);
 			GameHost.Frames();
 		}
 
@@ -393,8 +393,7 @@ namespace XMainClient.Tests
 		[Fact]
 		public void TheHudShowsInheritsRedPointForTheRowsOfThePlayersLevel()
 		{
-			GameHost.Boot();
-			XMainInterface.singleton.SetVisible(true, true);
+			GameHost.EnterScene(1u);
 			SetPlayer();
 			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Equip_Inherit/RedPoint"));
 

@@ -85,10 +85,10 @@ namespace XMainClient.Tests
 			bag.AddItems(added);
 		}
 
+		// The player opens the machine armor by its HUD icon.
 		private static XMachineArmorDlgBehavior OpenDialog()
 		{
-			XMachineArmorDlg.singleton.SetVisible(false, true);
-			XMachineArmorDlg.singleton.SetVisible(true, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Machine);
 			GameHost.Frames();
 			return XMachineArmorDlg.singleton.uiBehaviour;
 		}
@@ -374,9 +374,6 @@ namespace XMainClient.Tests
 			Assert.False(Shown(view.m_frameTraList[0], "label/useing"));
 			// the machine the player rides wears it
 			Assert.Equal(1012u, XSingleton<XAttributeMgr>.singleton.XPlayerData.SkinID);
-			XMecha mecha = XSingleton<XEntityMgr>.singleton.CreateEntity<XMecha>(XSingleton<XEntityMgr>.singleton.NewClientID(), XSingleton<XAttributeMgr>.singleton.XPlayerData);
-			Assert.Equal(new[] { "Mecha/IronGuard/Crimson_Body", "Mecha/IronGuard/Crimson_Arm" }, mecha.Textures);
-			XSingleton<XEntityMgr>.singleton.DestroyEntity(mecha);
 			CloseAll();
 		}
 

@@ -70,18 +70,17 @@ namespace XMainClient.Tests
 			XBagDocument.BagDoc.SetVirtualItem(Gold, count);
 		}
 
-		// The player's equip in the bag (put there anew), its random attributes and their power point.
-		private static XEquipItem PutInBag(ulong uid, int itemID, ulong ppt, params XAuthenticTuple[] attrs)
+		// The player's equip, worn in its slot (a sword in slot 0), its random attributes and their power point.
+		private static XEquipItem Wear(ulong uid, int itemID, ulong ppt, params XAuthenticTuple[] attrs)
 		{
 			// the power rules of the default profession
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = RoleType.ROLE_WUTONG;
 			GameHost.Boot();
-			XBagDocument.BagDoc.RemoveItems(new List<ulong> { uid });
 			XEquipItem equip = (XEquipItem)XBagDocument.MakeXItem(itemID);
 			equip.uid = uid;
 			equip.authenticInfo.RandAttr.AddRange(attrs);
 			equip.authenticInfo.PPT = ppt;
-			XBagDocument.BagDoc.AddItems(new List<XItem> { equip });
+			XBagDocument.BagDoc.SetEquip(XBagDocument.GetEquipConf(itemID).EquipPos, equip);
 			return equip;
 		}
 
@@ -113,12 +112,11 @@ namespace XMainClient.Tests
 			return requests;
 		}
 
-		// The player opens the item dialog and, from the equip's tooltip, its reforge.
-		private static XEquipReforgeHandler OpenReforge(ulong uid)
+		// The player opens the item dialog from the HUD and, from the worn sword's tooltip, its reforge.
+		private static XEquipReforgeHandler OpenReforge()
 		{
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Reforge);
-			ItemSystemDlg.singleton.SetVisible(true, true);
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XBagDocument.BagDoc.GetItemByUID(uid), null, null, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Equip_Reforge);
+			GameHost.Widget<XUISprite>(ItemSystemDlg.singleton._equipHandler.transform, "Equip0/Icon").Click();
 			TooltipButton("Reforge").Click();
 			return Handler;
 		}
@@ -162,9 +160,9 @@ namespace XMainClient.Tests
 			XAuthenticTuple raised = Attr(3, 60, 4, "ff9c00");
 			raised.AddPercent = 10;
 			raised.AddQuality = 3;
-			PutInBag(90101, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), taken, raised);
+			Wear(90101, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), taken, raised);
 
-			Transform ui = OpenReforge(90101).transform;
+			Transform ui = OpenReforge().transform;
 
 			Assert.True(Handler.IsVisible());
 			Assert.Equal("icon_sword", GameHost.Widget<XUISprite>(ui, "Top/SmeltItem/Icon").spriteName);
@@ -190,10 +188,10 @@ namespace XMainClient.Tests
 		public void AReforgeShowsTheServersTrialAndReplaceTakesItIntoTheEquip()
 		{
 			SetGold(5000UL);
-			XEquipItem equip = PutInBag(90102, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"));
+			XEquipItem equip = Wear(90102, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"));
 			equip.changeAttr.Add(new XItemChangeAttr { AttrID = 1, AttrValue = 200 });
 			List<EquipReforgeArg> requests = Serve(equip, NewAttr(1, 200, 3), NewAttr(3, 90, 4));
-			Transform handler = OpenReforge(90102).transform;
+			Transform handler = OpenReforge().transform;
 
 			Press(handler, "Bottom/ReforgeBtn");
 			GameHost.Frames(20);
@@ -223,6 +221,11 @@ namespace XMainClient.Tests
 			Assert.Empty(Rows(ui.Find("Right/AttrParent")));
 			Assert.False(Shown(ui, "Bottom/ReplaceBtn"));
 			Assert.Equal(200u, Doc.ReforgeDataList[0].AttrValue);
+
+			// closing the trial shows the new attributes in the reforge under it
+			Press(ui, "ButtonClose");
+			Assert.False(ReplaceDlg.IsVisible());
+			Assert.Equal("[c46bff]200[-]", Text(AttrRows(handler)[0], "Value"));
 			CloseAll();
 		}
 
@@ -230,8 +233,8 @@ namespace XMainClient.Tests
 		public void LockingAnAttributeTakesTheCostOfOneLockAndUnlockingGivesItBack()
 		{
 			SetGold(5000UL);
-			PutInBag(90103, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"));
-			Transform ui = OpenReforge(90103).transform;
+			Wear(90103, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"));
+			Transform ui = OpenReforge().transform;
 			Transform row = AttrRows(ui)[0];
 
 			GameHost.Widget<XUISprite>(row, "Lock/UnLock").Click();
@@ -254,8 +257,8 @@ namespace XMainClient.Tests
 		public void TooLittleOfTheCostShowsWhereToGetItAndSendsNothing()
 		{
 			SetGold(999UL);
-			PutInBag(90104, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
-			Transform ui = OpenReforge(90104).transform;
+			Wear(90104, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
+			Transform ui = OpenReforge().transform;
 			XSingleton<UiUtility>.singleton.ItemAccessID = 0;
 			int sent = GameHost.Server.CountSent(ReforgeType);
 
@@ -278,9 +281,8 @@ namespace XMainClient.Tests
 			helm.uid = 90106;
 			XBagDocument.BagDoc.SetEquip(0, sword);
 			XBagDocument.BagDoc.SetEquip(1, helm);
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Reforge);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Equip_Stunt);
-			ItemSystemDlg.singleton.SetVisible(true, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Equip_Reforge);
 			Transform frame = ItemSystemDlg.singleton._equipHandler.transform;
 			GameHost.Widget<XUISprite>(frame, "Equip1/Icon").Click();
 			Assert.Equal(helm, XSingleton<UiUtility>.singleton.TooltipItem);
@@ -302,8 +304,8 @@ namespace XMainClient.Tests
 		[Fact]
 		public void OnlyAReforgeableEquipOfTheBagOpensTheReforgeAndOnlyInTheItemDialog()
 		{
-			PutInBag(90107, Helm, 0UL, Attr(1, 80, 1, "5ce35c"));
-			PutInBag(90108, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
+			Wear(90107, Helm, 0UL, Attr(1, 80, 1, "5ce35c"));
+			Wear(90108, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
 			CloseAll();
 
 			// not reforgeable: a tip, and nothing is selected
@@ -327,8 +329,8 @@ namespace XMainClient.Tests
 		public void TheServersRefusalShowsItsTipAndNoTrial()
 		{
 			SetGold(5000UL);
-			PutInBag(90109, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
-			Transform ui = OpenReforge(90109).transform;
+			Wear(90109, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
+			Transform ui = OpenReforge().transform;
 			ErrorCode answer = ErrorCode.ERR_ITEM_NOT_ENOUGH;
 			GameHost.Server.Handle<EquipReforgeArg, EquipReforgeRes>(ReforgeType, arg =>
 			{
@@ -352,9 +354,9 @@ namespace XMainClient.Tests
 		public void LocksAreLimitedSentWithTheReforgeMarkedInTheTrialAndKeptAfterTheReplace()
 		{
 			SetGold(10000UL);
-			XEquipItem equip = PutInBag(90110, Sword, 0UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"), Attr(1, 40, 1, "5ce35c"));
+			XEquipItem equip = Wear(90110, Sword, 0UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"), Attr(1, 40, 1, "5ce35c"));
 			List<EquipReforgeArg> requests = Serve(equip, NewAttr(1, 120, 2), NewAttr(1, 70, 3), NewAttr(3, 60, 2));
-			Transform ui = OpenReforge(90110).transform;
+			Transform ui = OpenReforge().transform;
 			List<Transform> rows = AttrRows(ui);
 
 			GameHost.Widget<XUISprite>(rows[0], "Lock/UnLock").Click();
@@ -387,9 +389,9 @@ namespace XMainClient.Tests
 		public void ThreeOfTheSameAttributeInATrialEachGainTheSettingsPercent()
 		{
 			SetGold(5000UL);
-			XEquipItem equip = PutInBag(90111, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"), Attr(3, 50, 2, "3fa9ff"));
+			XEquipItem equip = Wear(90111, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"), Attr(3, 60, 2, "3fa9ff"), Attr(3, 50, 2, "3fa9ff"));
 			Serve(equip, NewAttr(1, 100, 3), NewAttr(1, 110, 2), NewAttr(1, 120, 4));
-			Transform ui = OpenReforge(90111).transform;
+			Transform ui = OpenReforge().transform;
 
 			Press(ui, "Bottom/ReforgeBtn");
 			GameHost.Frames(20);
@@ -406,10 +408,10 @@ namespace XMainClient.Tests
 		public void LeavingOrReplacingWithAWeakerTrialOrReforgingItAgainAsksFirst()
 		{
 			SetGold(5000UL);
-			XEquipItem equip = PutInBag(90112, Sword, 500UL, Attr(1, 120, 2, "3fa9ff"));
+			XEquipItem equip = Wear(90112, Sword, 500UL, Attr(1, 120, 2, "3fa9ff"));
 			List<EquipReforgeArg> requests = Serve(equip, NewAttr(1, 90, 1));
 			Doc.ResetSetting();
-			Transform handler = OpenReforge(90112).transform;
+			Transform handler = OpenReforge().transform;
 			Press(handler, "Bottom/ReforgeBtn");
 			GameHost.Frames(20);
 			Transform ui = ReplaceDlg.uiBehaviour.transform;
@@ -452,19 +454,19 @@ namespace XMainClient.Tests
 		public void AWornEquipClickedInTheEquipFrameBecomesTheReforgedOneUntilTheReforgeCloses()
 		{
 			SetGold(5000UL);
-			PutInBag(90113, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
+			Wear(90113, Sword, 30UL, Attr(1, 120, 2, "3fa9ff"));
 			XEquipItem worn = (XEquipItem)XBagDocument.MakeXItem(SwordII);
 			worn.uid = 90114;
 			worn.authenticInfo.RandAttr.Add(Attr(3, 75, 3, "c46bff"));
 			worn.authenticInfo.RandAttr.Add(Attr(1, 300, 4, "ff9c00"));
-			XBagDocument.BagDoc.SetEquip(0, worn);
-			Transform ui = OpenReforge(90113).transform;
+			XBagDocument.BagDoc.SetEquip(2, worn);
+			Transform ui = OpenReforge().transform;
 			Transform frame = ItemSystemDlg.singleton._equipHandler.transform;
 
-			GameHost.Widget<XUISprite>(frame, "Equip0/Icon").Click();
+			GameHost.Widget<XUISprite>(frame, "Equip2/Icon").Click();
 
 			Assert.Equal(90114ul, Doc.SelectUid);
-			Assert.True(Shown(frame, "Equip0/Select"));
+			Assert.True(Shown(frame, "Equip2/Select"));
 			List<Transform> rows = AttrRows(ui);
 			Assert.Equal(2, rows.Count);
 			Assert.Equal("[c46bff]75[-]", Text(rows[0], "Value"));
@@ -475,10 +477,10 @@ namespace XMainClient.Tests
 			Press(ui, "Close");
 
 			Assert.False(Handler.IsVisible());
-			Assert.False(Shown(frame, "Equip0/Select"));
-			GameHost.Widget<XUISprite>(frame, "Equip0/Icon").Click();
+			Assert.False(Shown(frame, "Equip2/Select"));
+			GameHost.Widget<XUISprite>(frame, "Equip2/Icon").Click();
 			Assert.False(Handler.IsVisible());
-			XBagDocument.BagDoc.SetEquip(0, null);
+			XBagDocument.BagDoc.SetEquip(2, null);
 			CloseAll();
 		}
 
@@ -491,8 +493,8 @@ namespace XMainClient.Tests
 			stones.uid = 90116;
 			stones.itemCount = 1;
 			XBagDocument.BagDoc.AddItems(new List<XItem> { stones });
-			PutInBag(90115, SwordII, 30UL, Attr(1, 120, 2, "3fa9ff"));
-			Transform ui = OpenReforge(90115).transform;
+			Wear(90115, SwordII, 30UL, Attr(1, 120, 2, "3fa9ff"));
+			Transform ui = OpenReforge().transform;
 			int sent = GameHost.Server.CountSent(ReforgeType);
 
 			Press(ui, "Bottom/ReforgeBtn");

@@ -97,11 +97,11 @@ namespace XMainClient.Tests
 			return requests;
 		}
 
-		// The equip's tooltip shows in the item system, and its stunt button is clicked.
-		private static Transform OpenStunt(XItem equip)
+		// The player opens the item system from the HUD, clicks the worn sword and its tooltip's stunt button.
+		private static Transform OpenStunt()
 		{
-			ItemSystemDlg.singleton.SetVisible(true, true);
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(equip, null, null, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Equip_Stunt);
+			Click(ItemSystemDlg.singleton.uiBehaviour.transform, "EquipFrame/Equip0/Icon");
 			TooltipButton("Stunt").Click();
 			return Handler.transform.Find("Bg");
 		}
@@ -160,9 +160,9 @@ namespace XMainClient.Tests
 		[Fact]
 		public void OpeningTheStuntOfAnEquipListsTheStonesThatFitIt()
 		{
-			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } },
+			Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } },
 				Stone(72001, 4001, 3), Stone(72002, 4002, 2), Stone(72003, 4003, 1), Stone(72004, 4004, 1), Stone(72005, 4005, 1));
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 
 			Click(bg, "SelectFrame/Select");
 
@@ -184,8 +184,8 @@ namespace XMainClient.Tests
 		[Fact]
 		public void APickedStoneShowsItsCostAndPreviewsItsStunts()
 		{
-			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } }, Stone(72001, 4001, 3), Stone(72002, 4002, 2));
-			Transform bg = OpenStunt(sword);
+			Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } }, Stone(72001, 4001, 3), Stone(72002, 4002, 2));
+			Transform bg = OpenStunt();
 
 			PickStone(bg, 1);
 			Click(bg, "Preview");
@@ -210,7 +210,7 @@ namespace XMainClient.Tests
 		{
 			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3201, 1, 2 }, new uint[] { 3101, 1, 1 } }, Stone(72001, 4001, 3));
 			List<EquipStuntArg> requests = Serve(ErrorCode.ERR_SUCCESS, arg => sword.stuntInfo.Tuples[1] = new XEquipStuntTuple { BuffId = 3101, BuffLevel = 2, Type = 1 });
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 			PickStone(bg, 0);
 
 			Press(bg, "BtnOK");
@@ -239,10 +239,10 @@ namespace XMainClient.Tests
 		[Fact]
 		public void TooFewStonesShowWhereToGetThemAndAskNothing()
 		{
-			XEquipItem sword = Wear(10000UL, new uint[0][], Stone(72002, 4002, 1));
+			Wear(10000UL, new uint[0][], Stone(72002, 4002, 1));
 			Serve(ErrorCode.ERR_SUCCESS);
 			int sent = GameHost.Server.CountSent(StuntRpc);
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 			PickStone(bg, 0);
 
 			Press(bg, "BtnOK");
@@ -259,7 +259,7 @@ namespace XMainClient.Tests
 		public void AnEquipsTooltipButtonOpensItsStunt()
 		{
 			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } });
-			ItemSystemDlg.singleton.SetVisible(true, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Equip_Stunt);
 			Transform frame = ItemSystemDlg.singleton._equipHandler.transform;
 			GameHost.Widget<XUISprite>(frame, "Equip1/Icon").Click();
 			Assert.Null(TooltipButton("Stunt"));
@@ -286,7 +286,7 @@ namespace XMainClient.Tests
 		[Fact]
 		public void TheStuntShowsOnlyForAnEquipThatTakesOneAndFollowsTheEquipClicked()
 		{
-			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } });
+			Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } });
 			ItemSystemDlg.singleton.Load();
 			ItemSystemDlg.singleton.SetVisible(false, true);
 
@@ -296,14 +296,14 @@ namespace XMainClient.Tests
 			Assert.False(Handler.IsVisible());
 
 			// an equip that takes no stunt: a tip, and nothing kept
-			ItemSystemDlg.singleton.SetVisible(true, true);
+			GameHost.ClickSysIcon(XSysDefine.XSys_Equip_Stunt);
 			Doc.SelectEquip(HelmUID);
 			Assert.Equal("This equip can't take a stunt.", GameHost.LastTip());
 			Assert.Equal(0UL, Doc.SelectEquipUid);
 			Assert.False(Handler.IsVisible());
 
 			// a worn equip clicked while the stunt shows takes its place
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 			Click(ItemSystemDlg.singleton.uiBehaviour.transform, "EquipFrame/Equip2/Icon");
 			Assert.Equal(SwordIIUID, Doc.SelectEquipUid);
 			Assert.Equal("icon_sword2", bg.Find("EquipItem/Icon").GetComponent<XUISprite>().spriteName);
@@ -326,7 +326,7 @@ namespace XMainClient.Tests
 		{
 			XEquipItem sword = Wear(500UL, new[] { new uint[] { 3101, 1, 1 } }, Stone(72001, 4001, 3));
 			List<EquipStuntArg> requests = Serve(ErrorCode.ERR_SUCCESS, arg => sword.stuntInfo.Tuples[0] = new XEquipStuntTuple { BuffId = 3101, BuffLevel = 2, Type = 1 });
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 
 			// no stone picked yet: no preview, no request
 			List<string> tips = XSingleton<UiUtility>.singleton.SystemTips;
@@ -365,8 +365,8 @@ namespace XMainClient.Tests
 		[Fact]
 		public void TheServersRefusalShowsItsTipAndASameStuntStillShowsTheResult()
 		{
-			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } }, Stone(72001, 4001, 3));
-			Transform bg = OpenStunt(sword);
+			Wear(10000UL, new[] { new uint[] { 3101, 1, 1 } }, Stone(72001, 4001, 3));
+			Transform bg = OpenStunt();
 			PickStone(bg, 0);
 			XUIButton ok = bg.Find("BtnOK").GetComponent<XUIButton>();
 			Transform result = View("ItemNew/StuntResultPanel");
@@ -403,7 +403,7 @@ namespace XMainClient.Tests
 				sword.stuntInfo.Tuples.Add(new XEquipStuntTuple { BuffId = 3101, BuffLevel = 3, Type = 1 });
 				XBagDocument.BagDoc.UpdateItemCount(72002, (int)XBagDocument.BagDoc.GetItemCount(4002) - 2);
 			});
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 			PickStone(bg, 0);
 			Press(bg, "BtnOK");
 			GameHost.Frames();
@@ -449,7 +449,7 @@ namespace XMainClient.Tests
 		{
 			XEquipItem sword = Wear(10000UL, new[] { new uint[] { 3101, 1, 1 }, new uint[] { 3201, 2, 2 } });
 			List<EquipStuntArg> requests = Serve(ErrorCode.ERR_SUCCESS, arg => sword.stuntInfo.ActiveIndex = 1);
-			Transform bg = OpenStunt(sword);
+			Transform bg = OpenStunt();
 
 			Click(bg, "BtnActivation");
 			Transform active = View("ItemNew/StuntActivationPanel");

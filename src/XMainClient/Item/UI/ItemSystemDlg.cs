@@ -26,6 +26,14 @@ namespace XMainClient.UI
 			}
 		}
 
+		public override bool pushstack
+		{
+			get
+			{
+				return true;
+			}
+		}
+
 		public override void RegisterEvent()
 		{
 			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
@@ -91,6 +99,10 @@ namespace XMainClient.UI
 			if (_equipHandler != null && _equipHandler.IsVisible())
 			{
 				_equipHandler.RefreshData();
+			}
+			if (_popView != null && _popView.IsVisible())
+			{
+				_popView.StackRefresh();
 			}
 		}
 	}
