@@ -115,17 +115,30 @@ namespace XMainClient.Tests
 			return requests;
 		}
 
-		// Opens the view on a tab, past the view's guard against asking twice within 0.2 s.
-		private static void OpenView(FashionAllRankMainType tab)
+		// In the hall, the player clicks the HUD's charm rank icon, past the view's guard against asking
+		// twice within 0.2 s; the server's answer on the region shows the view or the choice of region.
+		private static void ClickHud()
 		{
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.RoleID = Self;
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_WeekFashion);
-			View.SetVisible(false, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_FashionAllRank);
+			GameHost.EnterScene(1u);
 			Doc._SecondIndex = FashionAllRankSecondType.All;
 			Doc._AreaIndex = FashionAllRankAreaType.All;
 			GameHost.Frames(1, 0.25f);
-			View.Show(tab);
-			GameHost.Frames();
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_FashionAllRank").Click();
+			GameHost.Frames(2);
+		}
+
+		// Opens the view (the region is chosen) on a tab.
+		private static void OpenView(FashionAllRankMainType tab)
+		{
+			GameHost.Server.Handle<EmptyData, RegionGetRes>(RegionGetType, arg => new RegionGetRes());
+			ClickHud();
+			if (Doc._MainIndex != tab)
+			{
+				Choose(MainTabs, (ulong)tab);
+			}
 		}
 
 		private static void Close()
@@ -354,14 +367,12 @@ namespace XMainClient.Tests
 				res.error = ErrorCode.ERR_SUCCESS;
 				return res;
 			});
-			int asked = GameHost.Server.CountSent(RegionGetType);
-			GameHost.Frames(1, 0.25f);
 
-			FashionAllSelectAreaDlg.singleton.SetVisible(true, true);
-			GameHost.Frames();
+			ClickHud();
 
-			Assert.Equal(asked + 1, GameHost.Server.CountSent(RegionGetType));
 			Assert.True(Doc.IsFree);
+			Assert.True(FashionAllSelectAreaDlg.singleton.IsVisible());
+			Assert.False(View.IsVisible());
 			Transform box = FashionAllSelectAreaDlg.singleton.uiBehaviour.m_Biggo.transform;
 			box.Find("Select/Bg").GetComponent<XUISprite>().Click();
 			Assert.True(box.Find("Panel").gameObject.activeSelf);
@@ -389,7 +400,6 @@ namespace XMainClient.Tests
 		public void AChangeOfAreaAsksToPayFirstAndNoChoiceIsTheOtherRegions()
 		{
 			Close();
-			GameHost.Server.Handle<EmptyData, RegionGetRes>(RegionGetType, arg => new RegionGetRes());
 			List<RegionArg> sets = new List<RegionArg>();
 			GameHost.Server.Handle<RegionArg, RegionRes>(RegionSetType, arg =>
 			{
@@ -398,8 +408,8 @@ namespace XMainClient.Tests
 				res.error = ErrorCode.ERR_ITEM_NOT_ENOUGH;
 				return res;
 			});
-			FashionAllSelectAreaDlg.singleton.UnLoad();
-			FashionAllSelectAreaDlg.singleton.SetVisible(true, true);
+			OpenView(FashionAllRankMainType.All);
+			((XUISprite)View.uiBehaviour.m_AreaIcon).Click();
 			GameHost.Frames();
 			Assert.False(Doc.IsFree);
 			int sent = sets.Count;
@@ -614,7 +624,6 @@ namespace XMainClient.Tests
 		{
 			ServeRank();
 			ServeAppearance(0, 0);
-			GameHost.Server.Handle<EmptyData, RegionGetRes>(RegionGetType, arg => new RegionGetRes());
 			OpenView(FashionAllRankMainType.All);
 			FashionAllRankBehaviour ui = View.uiBehaviour;
 

@@ -45,8 +45,8 @@ namespace XMainClient.Tests
 			}
 		}
 
-		// The player: in a guild of the level given, idle, with the bait given; the guild's systems
-		// are open. No buff, no fisher is known.
+		// The player: in a guild of the level given, idle, with the bait given, in the guild hall; the
+		// guild's systems and the fishing are open. No buff, no fisher is known.
 		private static void Setup(uint guildLevel = 2u, int bait = 5)
 		{
 			GameHost.Boot();
@@ -56,7 +56,7 @@ namespace XMainClient.Tests
 			SetBait(bait);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession = (RoleType)1;
 			Player.Machine.Current = XStateDefine.XState_Idle;
-			foreach (XSysDefine sys in new[] { XSysDefine.XSys_GuildHall, XSysDefine.XSys_GuildRelax, XSysDefine.XSys_CrossGVG })
+			foreach (XSysDefine sys in new[] { XSysDefine.XSys_GuildHall, XSysDefine.XSys_GuildRelax, XSysDefine.XSys_CrossGVG, XSysDefine.XSys_GuildFish_Double })
 			{
 				XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
 			}
@@ -64,6 +64,19 @@ namespace XMainClient.Tests
 			XDocuments.GetSpecificDocument<XGuildRedPacketDocument>(XGuildRedPacketDocument.uuID).bHasShowIconRedPacket = 0;
 			Doc.GuildFishBuffDatasList.Clear();
 			Doc.CacheFishersDataList.Clear();
+			GuildHall();
+		}
+
+		// The server sends the player into the guild hall.
+		private static void GuildHall()
+		{
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
+		}
+
+		// The player goes to the pond: the HUD's fishing button.
+		private static void Open()
+		{
+			XMainInterface.singleton.uiBehaviour.m_H5Grid.Find("XSys_GuildFish_Double").GetComponent<XUIButton>().Click();
 		}
 
 		private static void SetBait(int count)
@@ -144,7 +157,7 @@ namespace XMainClient.Tests
 		private static List<ReqGuildFishArg> StartFishing()
 		{
 			List<ReqGuildFishArg> requests = ServeFishing();
-			GuildFishingDlg.singleton.SetVisible(true, true);
+			Open();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
 			GameHost.Frames();
 			return requests;
@@ -182,15 +195,14 @@ namespace XMainClient.Tests
 			return Ui.GetSysButton(sys).gameObject.transform.Find("OpenAtLevel").GetComponent<XUILabel>();
 		}
 
-		// The player stops fishing (the close button), and the dialog hides.
+		// The player stops fishing (the close button) and goes back to the hall, which takes the dialog.
 		private static void Close()
 		{
 			if (Ui.m_InFishingFrame.activeSelf)
 			{
 				((XUIButton)Ui.m_Close).Click();
 			}
-			GuildFishingDlg.singleton.SetVisible(false, true);
-			GameHost.Frames();
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 
 		[Fact]
@@ -199,7 +211,7 @@ namespace XMainClient.Tests
 			Setup(2u, 5);
 			List<ReqGuildFishArg> requests = ServeFishing();
 
-			GuildFishingDlg.singleton.SetVisible(true, true);
+			Open();
 
 			Assert.True(Ui.m_NotFishingFrame.activeSelf);
 
@@ -344,7 +356,7 @@ namespace XMainClient.Tests
 		{
 			Setup();
 			List<ReqGuildFishArg> requests = ServeFishing();
-			GuildFishingDlg.singleton.SetVisible(true, true);
+			Open();
 			XGuildDocument guild = XDocuments.GetSpecificDocument<XGuildDocument>(XGuildDocument.uuID);
 
 			guild.bInGuild = false;
@@ -379,7 +391,7 @@ namespace XMainClient.Tests
 		{
 			Setup();
 			ServeFishing(ErrorCode.ERR_GUILDFISHLIMIT);
-			GuildFishingDlg.singleton.SetVisible(true, true);
+			Open();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
 			GameHost.Frames();
 
@@ -389,8 +401,9 @@ namespace XMainClient.Tests
 			Close();
 
 			// the player leaves before the pond answers: nothing begins
+			GuildHall();
 			List<ReqGuildFishArg> requests = ServeFishing();
-			GuildFishingDlg.singleton.SetVisible(true, true);
+			Open();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
 			((XUIButton)Ui.m_Close).Click();
 			GameHost.Frames();
@@ -405,8 +418,7 @@ namespace XMainClient.Tests
 		public void ACatchPullsTheLineAndFishingGoesOnWhileThereIsBait()
 		{
 			Setup(2u, 1);
-			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
-			Doc.SetFishingUIState(true);
+			Open();
 			List<ReqGuildFishArg> requests = ServeFishing();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
 			GameHost.Frames(4 * 30 + 1);
@@ -437,8 +449,6 @@ namespace XMainClient.Tests
 			GameHost.Frames(31);
 			Assert.Equal(3, requests.Count);
 			Close();
-			Doc.SetFishingUIState(false);
-			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 
 		[Fact]
@@ -566,19 +576,18 @@ namespace XMainClient.Tests
 		{
 			Setup();
 			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
-			Doc.SetFishingUIState(true);
+			Open();
 			Assert.False(GuildFishingDlg.singleton.IsVisible());
 
-			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
-			Doc.SetFishingUIState(true);
+			GuildHall();
+			Open();
 
 			Assert.True(GuildFishingDlg.singleton.IsVisible());
 			Assert.True(Ui.m_NotFishingFrame.activeSelf);
 			Assert.False(Ui.m_InFishingFrame.activeSelf);
 
-			Doc.SetFishingUIState(false);
+			Close();
 			Assert.False(GuildFishingDlg.singleton.IsVisible());
-			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 
 		[Fact]
@@ -586,7 +595,7 @@ namespace XMainClient.Tests
 		{
 			Setup(2u);
 			StartFishing();
-			XSingleton<XGameSysMgr>.singleton.OpenSystem(XSysDefine.XSys_GuildHall, 0UL);
+			((XUIButton)Ui.GetSysButton(XSysDefine.XSys_GuildHall)).Click();
 
 			Assert.False(((XUIButton)Ui.GetSysButton(XSysDefine.XSys_CrossGVG)).Click());
 			Assert.Equal("The guild must reach level 3 first.", GameHost.LastTip());
@@ -615,6 +624,7 @@ namespace XMainClient.Tests
 			Close();
 
 			XDocuments.GetSpecificDocument<XGuildRedPacketDocument>(XGuildRedPacketDocument.uuID).bHasShowIconRedPacket = 0;
+			GuildHall();
 			StartFishing();
 			Assert.False(Ui.mSysGridHObj.activeSelf);
 			Close();
@@ -624,8 +634,7 @@ namespace XMainClient.Tests
 		public void ARareFishCaughtNearThePondSetsOffFireworks()
 		{
 			Setup();
-			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_GUILD_HALL));
-			Doc.SetFishingUIState(true);
+			Open();
 			ServeFishing();
 			((XUIButton)Ui.m_StartFishingBtn).Click();
 			GameHost.Frames();
@@ -640,8 +649,6 @@ namespace XMainClient.Tests
 			Assert.Same(Ui.m_FxFirework.transform, fireworks.Parent);
 			XBagDocument.BagDoc.RemoveItems(new List<ulong> { fish.uid });
 			Close();
-			Doc.SetFishingUIState(false);
-			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 		}
 	}
 }

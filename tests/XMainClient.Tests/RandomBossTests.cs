@@ -191,14 +191,21 @@ namespace XMainClient.Tests
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandBoss_GuildBoss);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Activity_WorldBoss);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_RandomBossInvited);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.Xsys_RandomBoss);
 			GameHost.EnterScene(Hall);
 		}
 
-		// The random boss view opens; its tab of the world boss's second monster shows it.
+		// The hall HUD's button of a boss system (the random boss's icon, an activity's button).
+		private static XUIButton HudButton(string grid, XSysDefine sys)
+		{
+			return XMainInterface.singleton.uiBehaviour.transform.Find(grid + "/" + sys).GetComponent<XUIButton>();
+		}
+
+		// The random boss view opens from the hall HUD's icon.
 		private static Transform OpenView()
 		{
 			View.SetVisible(false, true);
-			View.SetVisible(true, true);
+			HudButton("SysGrid", XSysDefine.Xsys_RandomBoss).Click();
 			GameHost.Frames();
 			return View.uiBehaviour.transform;
 		}
@@ -369,6 +376,11 @@ namespace XMainClient.Tests
 			Assert.Equal("1/3", Text(guild, "GuildBossInfo/Info/Value"));
 			Assert.Equal("12/30", Text(guild, "GuildBossInfo/Info/Value1"));
 			Assert.False(Shown(guild, "GuildBossInfo1"));
+
+			// the rare bosses' HUD button opens the view at their tab
+			View.SetVisible(false, true);
+			HudButton("H5Grid", XSysDefine.XSys_RandBoss_RareBoss).Click();
+			Assert.True(View.uiBehaviour.transform.Find("Main/RandomRareBossFrame").gameObject.activeSelf);
 			CloseAll();
 		}
 
@@ -762,13 +774,15 @@ namespace XMainClient.Tests
 			Assert.Equal(2, Doc.InvitedCount);
 			Assert.Equal(2, GameHost.ActiveChildren(InvitedView.uiBehaviour.transform.Find("Bg/Panel/WrapContent")).Count);
 
-			// the guild boss's life
+			// the guild boss's life: its HUD button shows while it lives and opens the view at its tab
 			GameHost.Server.Push(new PtcM2C_RandomGuildBossNtf().GetProtoType(), new RandomGuildBossData { isdead = false });
 			GameHost.Frames();
-			Assert.False(Doc.IsDeadGuildBoss);
+			Assert.True(HudButton("H5Grid", XSysDefine.XSys_RandBoss_GuildBoss).gameObject.activeSelf);
+			HudButton("H5Grid", XSysDefine.XSys_RandBoss_GuildBoss).Click();
+			Assert.True(View.uiBehaviour.transform.Find("Main/RandomGuildBossFrame").gameObject.activeSelf);
 			GameHost.Server.Push(new PtcM2C_RandomGuildBossNtf().GetProtoType(), new RandomGuildBossData { isdead = true });
 			GameHost.Frames();
-			Assert.True(Doc.IsDeadGuildBoss);
+			Assert.False(HudButton("H5Grid", XSysDefine.XSys_RandBoss_GuildBoss).gameObject.activeSelf);
 
 			// a role entering or leaving a boss's scene has no handling of its own
 			GameHost.Server.Push(new PtcM2C_RandomBossSceneChangeNtf().GetProtoType(), new RandomBossSceneChangeData { roleID = 61UL, sceneID = RareScene2, isEnter = true });
@@ -1098,13 +1112,15 @@ namespace XMainClient.Tests
 			ServeRanks(RankRpc, new Dictionary<RankeType, RankData[]>(), null);
 			GameHost.EnterScene(GuildScene1);
 
-			Doc.ReqRandomBoss(true, 0, true);
 			GameHost.Frames();
 			Assert.Equal("9", Text(Hud("WorldBossRank"), "GuildCount"));
 			Assert.Equal("2", Text(Hud("WorldBossRank"), "BattleNum"));
+			// asked again each second: another member comes in
+			server.Guild[1].guild_entercnt = 10u;
+			GameHost.Frames(31);
+			Assert.Equal("10", Text(Hud("WorldBossRank"), "GuildCount"));
 
 			GameHost.EnterScene(RareScene2);
-			Doc.ReqRandomBoss(false, 0, true);
 			GameHost.Frames();
 			Assert.Equal("3", Text(Hud("WorldBossRank"), "BattleNum"));
 			CloseAll();

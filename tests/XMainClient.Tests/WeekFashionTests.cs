@@ -175,11 +175,12 @@ namespace XMainClient.Tests
 			return show;
 		}
 
+		// In the hall, the player clicks the HUD's week fashion icon.
 		private static WeekFashionShowBehaviour Open()
 		{
-			WeekFashionVs.singleton.UnLoad();
-			WeekFashionShowDlg.singleton.SetVisible(false, true);
-			WeekFashionShowDlg.singleton.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_WeekFashion);
+			GameHost.EnterScene(1u);
+			XMainInterface.singleton.uiBehaviour.m_SysGrid.Find("XSys_WeekFashion").GetComponent<XUIButton>().Click();
 			GameHost.Frames(2);
 			return WeekFashionShowDlg.singleton.uiBehaviour;
 		}

@@ -33,13 +33,15 @@ namespace XMainClient
 			{ XSysDefine.XSys_Machine, p => DlgBase<XMachineArmorDlg, XMachineArmorDlgBehavior>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_MonsterPet, p => DlgBase<MonsterPetView, MonsterPetBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.Xsys_RandomBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
-			{ XSysDefine.XSys_FashionAllRank, p => DlgBase<FashionAllRankView, FashionAllRankBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_RandBoss_RareBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.ShowRandomBoss(RandomBossType.RandomRareBoss) },
+			{ XSysDefine.XSys_RandBoss_GuildBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.ShowRandomBoss(RandomBossType.RandomGuildBoss) },
+			{ XSysDefine.XSys_FashionAllRank, p => XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).ReqGetRegoinState() },
 			{ XSysDefine.XSys_WeekFashion, p => DlgBase<WeekFashionShowDlg, WeekFashionShowBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_AnniversaryTreasures, p => DlgBase<XAnniversaryTreasureView, XAnniversaryTreasureBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_ContinueChargeTwo, p => DlgBase<ThanksgivingDlg, ThanksgivingBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_SpriteSystem, p => DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_Recruit_Main, p => DlgBase<AssemblyDlg, AssemblyBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
-			{ XSysDefine.XSys_GuildFish_Double, p => DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.SetVisibleWithAnimation(true, null) }
+			{ XSysDefine.XSys_GuildFish_Double, p => XDocuments.GetSpecificDocument<XGuildFishingDocument>(XGuildFishingDocument.uuID).SetFishingUIState(true) }
 		};
 
 		// The systems whose red point the manager works out from the system's document.

@@ -25,6 +25,8 @@ namespace XMainClient
 
 		private IXUILabel m_BattleNum;
 
+		private float m_BossInfoTime;
+
 		protected override void Init()
 		{
 			base.Init();
@@ -35,11 +37,33 @@ namespace XMainClient
 			m_BattleNum = transform.Find("BattleNum").GetComponent<IXUILabel>();
 		}
 
-		// Asks for the list; it shows when the server sends it (RefreshPage).
+		// Asks for the list; it shows when the server sends it (RefreshPage). In a random boss's scene
+		// it asks too, each second as the hall's boss views do, for the bosses' info, whose reply
+		// fills the guild's count and the player's entries (SetGuildMemberCountNew, RefreshBattleNumInfo).
 		protected override void OnShow()
 		{
 			base.OnShow();
 			RankSource.ReqRankData(RankType, true);
+			ReqBossInfo();
+		}
+
+		public override void OnUpdate()
+		{
+			base.OnUpdate();
+			if (Time.realtimeSinceStartup - m_BossInfoTime > 1f)
+			{
+				ReqBossInfo();
+			}
+		}
+
+		private void ReqBossInfo()
+		{
+			XWorldBossDocument world = XDocuments.GetSpecificDocument<XWorldBossDocument>(XWorldBossDocument.uuID);
+			if (world.IsRareBossScene() || world.IsGuildBossScene())
+			{
+				XDocuments.GetSpecificDocument<XRandomBossDocument>(XRandomBossDocument.uuID).ReqRandomBoss(world.IsGuildBossScene(), 0, true);
+			}
+			m_BossInfoTime = Time.realtimeSinceStartup;
 		}
 
 		public void RefreshPage()

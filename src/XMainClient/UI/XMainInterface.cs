@@ -68,8 +68,8 @@ namespace XMainClient.UI
 			return true;
 		}
 
-		// An activity's button shows while its system is open; its red point, when asked for, as the
-		// system's.
+		// An activity's button shows while its system is open (the invitations' while there are some, the
+		// guild boss's while it lives); its red point, when asked for, as the system's.
 		public void RefreshH5ButtonState(XSysDefine sys, bool redpoint = true)
 		{
 			if (!IsLoaded())
@@ -84,6 +84,10 @@ namespace XMainClient.UI
 				bool invited = XDocuments.GetSpecificDocument<XRandomBossDocument>(XRandomBossDocument.uuID).InvitedCount > 0;
 				btn.gameObject.SetActive(btn.gameObject.activeSelf && invited);
 				btn.Find("RedPoint").gameObject.SetActive(redpoint && invited);
+			}
+			if (sys == XSysDefine.XSys_RandBoss_GuildBoss)
+			{
+				btn.gameObject.SetActive(btn.gameObject.activeSelf && !XDocuments.GetSpecificDocument<XRandomBossDocument>(XRandomBossDocument.uuID).IsDeadGuildBoss);
 			}
 		}
 
