@@ -144,15 +144,14 @@ namespace XMainClient.Tests
 			}
 		}
 
-		// The player at a level and profession, in the hall, with the pets the server holds (as the
-		// login sends them) and the pet snacks and feasts given.
+		// The player at a level and profession, with the pets the server holds (as the login sends
+		// them), sent into the hall; the pet snacks and feasts given.
 		private static void SetPlayer(PetServer server, uint level, int snacks, int feasts = 0, int profession = 1)
 		{
 			GameHost.Boot();
 			XPlayerAttributes player = XSingleton<XAttributeMgr>.singleton.XPlayerData;
 			player.Level = level;
 			player.Profession = (RoleType)profession;
-			GameHost.EnterScene(1);
 			PlayerMonsterPet pets = new PlayerMonsterPet();
 			foreach (KeyValuePair<uint, uint> pet in server.Stars)
 			{
@@ -165,7 +164,7 @@ namespace XMainClient.Tests
 			}
 			pets.carry_combo_skill = server.CarriedSkill;
 			XSingleton<XAttributeMgr>.singleton.PlayerMonsterPet = pets;
-			XSingleton<XEntityMgr>.singleton.DestroyEntity(XSingleton<XEntityMgr>.singleton.Player.MonsterPet);
+			GameHost.EnterScene(1);
 			XBagDocument bag = XBagDocument.BagDoc;
 			bag.RemoveItems(new List<ulong> { SnackUID, FeastUID });
 			List<XItem> items = new List<XItem>();
@@ -180,12 +179,23 @@ namespace XMainClient.Tests
 			bag.AddItems(items);
 		}
 
+		// The server opens the pets for the player in the hall, who clicks their icon on the HUD.
 		private static MonsterPetBehaviour Open()
 		{
 			Close();
-			View.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_MonsterPet);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_MonsterPet").Click();
 			GameHost.Frames();
 			return View.uiBehaviour;
+		}
+
+		// The player looks at the pets (the view asks the server which one follows), then the server
+		// sends the player into a scene: the pet carried comes along.
+		private static void EnterWithPet(uint scene)
+		{
+			Open();
+			Close();
+			GameHost.EnterScene(scene);
 		}
 
 		// The player closes the views open in the dialog, then the dialog.
@@ -438,6 +448,9 @@ namespace XMainClient.Tests
 			Assert.Null(PlayerPet);
 			Assert.True(pet.Deprecated);
 			Close();
+			// the next scene brings no pet
+			GameHost.EnterScene(1);
+			Assert.Null(PlayerPet);
 		}
 
 		[Fact]
@@ -514,9 +527,8 @@ namespace XMainClient.Tests
 			server.Carried = 301u;
 			SetPlayer(server, 20u, 0);
 			XEntityMgr mgr = XSingleton<XEntityMgr>.singleton;
-			mgr.CreateClientMonsterForPlayer();
 			// a scene on the server whose pets run on the clients, without skills; another role in it
-			GameHost.EnterScene(401);
+			EnterWithPet(401);
 			XRole role = GameHost.RoleEnters(7001UL, 2u);
 
 			GameHost.Server.Push(new PtcG2C_FollowerMonsterChangeSyn().GetProtoType(), new FollowerMonsterChangePara { roleid = 7001UL, carrymonster_enemyid = 2003u, carrymonster_star = 3u });
@@ -743,7 +755,7 @@ namespace XMainClient.Tests
 			PetServer server = new PetServer(301u, 2u, 302u, 1u);
 			server.Carried = 301u;
 			SetPlayer(server, 20u, 10);
-			XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			EnterWithPet(1);
 			XMonsterPet before = PlayerPet;
 			MonsterPetBehaviour ui = Open();
 
@@ -787,7 +799,7 @@ namespace XMainClient.Tests
 			PetServer server = new PetServer(301u, 2u);
 			server.Carried = 301u;
 			SetPlayer(server, 20u, 0);
-			XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			EnterWithPet(1);
 			XMonsterPet pet = PlayerPet;
 			uint talkNtf = new PtcG2C_FollowerMonsterTalkNtf().GetProtoType();
 
@@ -802,21 +814,23 @@ namespace XMainClient.Tests
 			GameHost.Frames(1, 6f);
 			Assert.Equal("Stay close to me.", Chat(pet));
 
-			// out of the hall the level's talk is not said
+			// where pets run on the server the pet stays behind; out of the hall (in a battle it follows
+			// to) the level's talk is not said
+			GameHost.EnterScene(101);
+			Assert.Null(PlayerPet);
 			FollowerMonsterTalkParam level = new FollowerMonsterTalkParam();
 			level.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Uplevel_Type, talk_index = 0u });
-			GameHost.EnterScene(101);
+			GameHost.EnterScene(401);
 			GameHost.Server.Push(talkNtf, level);
 			GameHost.Frames(1, 3f);
-			Assert.Equal("Stay close to me.", Chat(pet));
+			Assert.Null(Chat(PlayerPet));
 
 			GameHost.EnterScene(1);
 			GameHost.Server.Push(talkNtf, level);
 			GameHost.Frames();
-			Assert.Equal("Stay close to me.", Chat(pet));
+			Assert.Null(Chat(PlayerPet));
 			GameHost.Frames(1, 2f);
-			Assert.Equal("You grew stronger!", Chat(pet));
-			XSingleton<XEntityMgr>.singleton.DestroyEntity(pet);
+			Assert.Equal("You grew stronger!", Chat(PlayerPet));
 			GameHost.EnterScene(1);
 		}
 
@@ -826,7 +840,7 @@ namespace XMainClient.Tests
 			PetServer server = new PetServer(301u, 2u);
 			server.Carried = 301u;
 			SetPlayer(server, 20u, 0);
-			XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			EnterWithPet(1);
 			XMonsterPet pet = PlayerPet;
 			GameMallDlg.singleton.SetVisible(true, true);
 

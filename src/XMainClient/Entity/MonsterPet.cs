@@ -27,11 +27,12 @@ namespace XMainClient
 
 	public partial class XEntityMgr
 	{
-		// Makes, on the client, the monster pet the player carries (XAttributeMgr.PlayerMonsterPet).
+		// Makes, on the client, the monster pet the player carries (XAttributeMgr.PlayerMonsterPet), once
+		// the pet view has asked the server, if it says the pet is carried (unfollowing clears only that).
 		public void CreateClientMonsterForPlayer()
 		{
 			PlayerMonsterPet pet = XSingleton<XAttributeMgr>.singleton.PlayerMonsterPet;
-			if (pet == null || pet.carry_monster == 0u)
+			if (pet == null || pet.carry_monster == 0u || (XMonsterPetDocument.Doc.BaseInfo != null && !XMonsterPetDocument.Doc.IsMonsterBeCarried(pet.carry_monster)))
 			{
 				return;
 			}

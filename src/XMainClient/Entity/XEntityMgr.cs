@@ -127,9 +127,10 @@ namespace XMainClient
 			DestroyEntity(role);
 		}
 
-		// Leaving the scene: the other roles in it go.
+		// Leaving the scene: the other roles in it go, and the player's monster pet.
 		public void LeaveScene()
 		{
+			Player.DestroyMonsterPet(true);
 			foreach (XEntity entity in new List<XEntity>(_entities.Values))
 			{
 				if (entity is XRole)

@@ -40,7 +40,8 @@ namespace XMainClient
 		}
 
 		// The server sent the client into the scene: the documents leave the one before and
-		// take the new one; the main HUD shows in a hall, the battle HUD in a battle (anew each scene).
+		// take the new one; the player's monster pet follows where pets run on the client; the main
+		// HUD shows in a hall, the battle HUD in a battle (anew each scene).
 		public void SceneEnterTo(uint sceneID, bool spectator = false)
 		{
 			if (SceneID != 0u)
@@ -56,6 +57,10 @@ namespace XMainClient
 			bSpectator = spectator;
 			XSingleton<XGame>.singleton.SyncMode = data != null && data.SyncMode;
 			XSingleton<XGame>.singleton.CurrentStage.Stage = (SceneType == SceneType.SCENE_HALL || SceneType == SceneType.SCENE_GUILD_HALL) ? EXStage.Hall : EXStage.World;
+			if (SceneMonsterPetType == SceneMonsterPetType.ClientModeNoSkill || SceneMonsterPetType == SceneMonsterPetType.ClientModeWithSkill)
+			{
+				XSingleton<XEntityMgr>.singleton.CreateClientMonsterForPlayer();
+			}
 			bool hall = XSingleton<XGame>.singleton.CurrentStage.Stage == EXStage.Hall;
 			DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.SetVisible(hall, true);
 			XDocuments.EnterSceneFinally();
