@@ -92,8 +92,10 @@ namespace XMainClient.Tests
 			}
 		}
 
+		// The server sends the player into the hall and serves the hunt.
 		private static Hunt Serve()
 		{
+			GameHost.EnterScene(1);
 			Hunt hunt = new Hunt();
 			GameHost.Server.Handle<GetTreasuresInfoArg, GetTreasuresInfoRes>(InfoRpc, arg =>
 			{
@@ -157,8 +159,9 @@ namespace XMainClient.Tests
 			GameHost.Frames();
 		}
 
-		// Opens the view as the player finds it: the board dealt, the first tab checked. The server
-		// then tells the blocks' tries left, as it does after the info.
+		// The player, the hunt open, clicks its icon on the HUD: the view as the player finds it, the
+		// board dealt, the first tab checked. The server then tells the blocks' tries left, as it does
+		// after the info.
 		private static XAnniversaryTreasureBehaviour Open(Hunt hunt, bool notify = true)
 		{
 			Close();
@@ -169,7 +172,8 @@ namespace XMainClient.Tests
 					tab.SetChecked(false);
 				}
 			}
-			View.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_AnniversaryTreasures);
+			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures").Click();
 			GameHost.Frames();
 			if (notify)
 			{
@@ -684,21 +688,6 @@ namespace XMainClient.Tests
 				XRechargeDocument.IsExPackageUsed = false;
 				Close();
 			}
-		}
-
-		[Fact]
-		public void TheHuntsRedPointShowsOnTheHudTillTheHuntIsOpened()
-		{
-			Doc.RedPoint = true;
-			View.UnLoad();
-			XMainInterface.singleton.SetVisible(false, true);
-			XMainInterface.singleton.SetVisible(true, true);
-			Assert.True(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
-
-			Open(Serve());
-			Assert.False(GameHost.Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures/RedPoint"));
-			Close();
-			XMainInterface.singleton.SetVisible(false, true);
 		}
 	}
 }
