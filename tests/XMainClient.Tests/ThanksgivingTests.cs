@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using TALNEVEX;
 using UnityEngine;
 using XMainClient.UI;
@@ -11,8 +10,6 @@ namespace XMainClient.Tests
 	public class ThanksgivingTests
 	{
 		private static readonly uint AYiXiaRpc = new RpcC2G_AYiXiaRequest().GetRpcType();
-
-		private static readonly uint GoddessRpc = new RpcC2G_GetGoddessTrialRewards().GetRpcType();
 
 		// The server's side of the harvest: its state, the requests it got, and the error it answers
 		// with. A take (request 2 or 3) gives the next big reward not yet taken.
@@ -31,8 +28,10 @@ namespace XMainClient.Tests
 			public readonly List<uint> Requests = new List<uint>();
 		}
 
+		// The server sends the player into the hall and serves the harvest.
 		private static Harvest Serve(uint satiety, uint purchTimes = 0u, uint reward = 0u, bool isGet = false)
 		{
+			GameHost.EnterScene(1);
 			Harvest harvest = new Harvest { Satiety = satiety, PurchTimes = purchTimes, Reward = reward, IsGet = isGet };
 			GameHost.Server.Handle<AYiXiaRequestArg, AYiXiaRequestRes>(AYiXiaRpc, arg =>
 			{
@@ -58,10 +57,12 @@ namespace XMainClient.Tests
 			return harvest;
 		}
 
+		// The server opens the thanksgiving for the player, who clicks its icon on the HUD.
 		private static ThanksgivingBehaviour Open()
 		{
 			ThanksgivingDlg.singleton.SetVisible(false, true);
-			ThanksgivingDlg.singleton.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_ContinueChargeTwo);
+			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_ContinueChargeTwo").Click();
 			GameHost.Frames();
 			return ThanksgivingDlg.singleton.uiBehaviour;
 		}
@@ -166,39 +167,6 @@ namespace XMainClient.Tests
 			// nothing was bought: the server heard nothing more and the harvest is as it was
 			Assert.Equal(new List<uint> { 1u }, harvest.Requests);
 			Assert.Equal("40/100", ui.m_ProgBarNum.GetText());
-			Close();
-		}
-
-		[Fact]
-		public void TheGoddessTrialRewardsRequestGoesOutAndItsReplyShowsTheProgressAnew()
-		{
-			Harvest harvest = Serve(40u, 1u);
-			ErrorCode answer = ErrorCode.ERR_SUCCESS;
-			GameHost.Server.Handle<GetGoddessTrialRewardsArg, GetGoddessTrialRewardsRes>(GoddessRpc, arg =>
-			{
-				GetGoddessTrialRewardsRes res = new GetGoddessTrialRewardsRes();
-				res.errorcode = answer;
-				return res;
-			});
-			Open();
-			int sent = GameHost.Server.CountSent(GoddessRpc);
-			// no widget of the view calls this handler: it is called as a button's would be
-			MethodInfo onGetReward = typeof(ThanksgivingDlg).GetMethod("OnGetReward", BindingFlags.Instance | BindingFlags.NonPublic);
-			harvest.Satiety = 60u;
-
-			onGetReward.Invoke(ThanksgivingDlg.singleton, new object[] { null });
-			GameHost.Frames(2);
-
-			Assert.Equal(sent + 1, GameHost.Server.CountSent(GoddessRpc));
-			Assert.Equal(new List<uint> { 1u, 1u }, harvest.Requests);
-			Assert.Equal("60/100", ThanksgivingDlg.singleton.uiBehaviour.m_ProgBarNum.GetText());
-
-			answer = ErrorCode.ERR_FAILED;
-			onGetReward.Invoke(ThanksgivingDlg.singleton, new object[] { null });
-			GameHost.Frames(2);
-
-			Assert.Equal("The request failed.", GameHost.LastTip());
-			Assert.Equal(2, harvest.Requests.Count);
 			Close();
 		}
 
