@@ -194,10 +194,10 @@ namespace XMainClient.Tests
 			Assert.Equal(1u, Doc.ObtainCurrentSelectSprite().BreakNum);
 			Assert.Equal(1, Doc.IndexForUIFx);
 			Assert.Equal("The sprite advanced.", GameHost.LastTip());
-			// the open page shows the sprite at break 1, what break 2 costs, and the advance's effect on those slots
+			// the open page shows the sprite at break 1, what break 2 costs, and the effect of the slot given up
 			Assert.Equal("pinjie1_", page.Find("SpiritItem/Icon/Pinjie").GetComponent<XUISpriteAnimation>().namePrefix);
 			Assert.True(Shown(page, "CostRoot/NeedTwo"));
-			Assert.True(page.Find("CostRoot/NeedTwo/TwoFx").gameObject.activeInHierarchy);
+			Assert.True(Shown(page, "CostRoot/NeedOne/OneFx"));
 			Close();
 		}
 

@@ -213,14 +213,12 @@ namespace XMainClient
 			int now = GetIndexByUid(selected);
 			CurrentSelectSpriteIndex = now >= 0 ? now : 0;
 			XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("SPRITE_ADVANCE_SUCCESS"), "fece00");
-			// the open advance page shows the sprite anew and plays the effect on the cost slots it now
-			// shows (the next break's group of one, two or three: the group given up is hidden)
+			// the open advance page shows the sprite anew and plays the effect of the slots it gave up
 			SpriteAdvanceHandler page = DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton._SpriteAdvanceHandler;
 			if (DlgBase<SpriteSystemDlg, TabDlgBehaviour>.singleton.IsVisible() && page.IsVisible())
 			{
 				page.RefreshData();
-				UnityEngine.Transform cost = page.transform.Find("CostRoot");
-				page.ShowFx(cost.Find("NeedThree").gameObject.activeSelf ? 3 : (cost.Find("NeedTwo").gameObject.activeSelf ? 2 : 1));
+				page.ShowFx(IndexForUIFx);
 			}
 		}
 	}
