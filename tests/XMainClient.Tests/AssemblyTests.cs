@@ -51,13 +51,14 @@ namespace XMainClient.Tests
 			return requests;
 		}
 
+		// The player comes into the hall (the dialog loads anew, on its first tab) and taps its HUD icon.
 		private static void OpenInviteDialog()
 		{
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Main);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task2);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = 40;
-			// the dialog loads anew, on its first tab
-			AssemblyDlg.singleton.UnLoad();
-			AssemblyDlg.singleton.SetVisible(true, true);
+			GameHost.EnterScene(1u);
+			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_Recruit_Main").Click();
 			GameHost.Frames();
 		}
 
@@ -116,6 +117,7 @@ namespace XMainClient.Tests
 			Assert.True(ui.TaskPanel.gameObject.activeSelf);
 			Assert.False(ui.LetterPanel.gameObject.activeSelf);
 			Assert.Equal(3, GameHost.ActiveChildren(ui.TaskPanel.Find("tab")).Count);
+			Assert.Equal("Day 2", GameHost.Text(GameHost.ActiveChildren(ui.TaskPanel.Find("tab"))[1], "Bg/TextLabel"));
 			List<Transform> tasks = GameHost.ActiveChildren(ui.TaskPanel.Find("RightView"));
 			Assert.Single(tasks);
 			Assert.Equal("Reach level 20", tasks[0].Find("Name").GetComponent<XUILabel>().GetText());
@@ -169,6 +171,7 @@ namespace XMainClient.Tests
 			AssemblyBehaviour ui = AssemblyDlg.singleton.uiBehaviour;
 			Tab(2).SetChecked(true);
 			Assert.True(ui.InputPanel.gameObject.activeSelf);
+			Assert.False(Tab(0).bChecked);
 
 			((XUILabel)ui.InputCode).SetText("FRIEND-42");
 			((XUISprite)ui.InputButton).Click();
@@ -187,6 +190,7 @@ namespace XMainClient.Tests
 			// the dialog goes on to the task tab
 			Assert.True(ui.TaskPanel.gameObject.activeSelf);
 			Assert.Equal(3u, AssemblyDlg.singleton.currentTabID);
+			Assert.Equal(new[] { false, false, false, true }, System.Array.ConvertAll(ui.m_tab, tab => tab.bChecked));
 		}
 
 		[Fact]
@@ -217,9 +221,10 @@ namespace XMainClient.Tests
 		public void TheFriendsDialogListsTheFriendsTheServerSends()
 		{
 			List<RecruitRequestArg> requests = Serve(1);
-			GameHost.Boot();
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task1);
+			OpenInviteDialog();
 
-			AssemblyFriendsDlg.singleton.SetVisible(true, true);
+			((XUISprite)AssemblyDlg.singleton.uiBehaviour.m_Friend).Click();
 			GameHost.Frames();
 
 			Assert.Equal(4u, requests[requests.Count - 1].request);
@@ -239,7 +244,7 @@ namespace XMainClient.Tests
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Name = "Lumi";
 			OpenInviteDialog();
 
-			AssemblyShareDlg.singleton.SetVisible(true, true);
+			((XUISprite)AssemblyDlg.singleton.uiBehaviour.LetterShareImg).Click();
 			AssemblyShareBehaviour ui = AssemblyShareDlg.singleton.uiBehaviour;
 
 			Assert.Equal("Lumi", ui.m_Name.GetText());
@@ -252,16 +257,23 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void TheRecruitMailNotificationOpensTheLetter()
+		public void TheRecruitMailNotificationOpensTheLetterWhoseOkShowsTheCodesInput()
 		{
-			GameHost.Boot();
-			AssemblyLetterlDlg.singleton.SetVisible(false, true);
+			Serve(4);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_Recruit_Task2);
+			GameHost.EnterScene(1u);
 
 			GameHost.Server.Push(new PtcG2C_RecruitMailNtf().GetProtoType(), new RecruitMailData());
 			GameHost.Frames();
 
 			Assert.True(AssemblyLetterlDlg.singleton.IsVisible());
-			AssemblyLetterlDlg.singleton.SetVisible(false, true);
+			// its OK opens the invite dialog on the code's input
+			((XUISprite)AssemblyLetterlDlg.singleton.uiBehaviour.m_OK).Click();
+			GameHost.Frames();
+			Assert.False(AssemblyLetterlDlg.singleton.IsVisible());
+			Assert.True(AssemblyDlg.singleton.uiBehaviour.InputPanel.gameObject.activeSelf);
+			Assert.True(Tab(2).bChecked);
+			AssemblyDlg.singleton.SetVisible(false, true);
 		}
 
 		[Fact]

@@ -154,8 +154,15 @@ namespace XMainClient.Tests
 			Doc.Season = 0;
 			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 			GameHost.Frames();
-			BattlePassDlg.singleton.SetVisible(true, true);
+			TapHudIcon();
 			GameHost.Frames();
+		}
+
+		// The server has opened the pass; the player taps its HUD icon.
+		private static void TapHudIcon()
+		{
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_BattlePass);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_BattlePass").Click();
 		}
 
 		private static XUICheckBox Tab(BattlePassEnum tab)
@@ -200,7 +207,7 @@ namespace XMainClient.Tests
 			Assert.True(Doc.SeasonTaskRedPoint);
 
 			// the book asks again as it opens
-			BattlePassDlg.singleton.SetVisible(true, true);
+			TapHudIcon();
 			GameHost.Frames();
 			Assert.Equal(infos + 2, GameHost.Server.CountSent(InfoType));
 			Assert.True(Book.IsVisible());
@@ -641,7 +648,6 @@ namespace XMainClient.Tests
 			PassServer pass = Serve();
 			pass.Taken.AddRange(new uint[] { 101, 103 });
 			pass.Tasks[3002][0] = 0;
-			XMainInterface.singleton.SetVisible(true, true);
 			EnterHallAndOpen();
 			Transform hud = XMainInterface.singleton.uiBehaviour.m_SysGrid;
 			Assert.True(Shown(hud, "XSys_BattlePass/RedPoint"));
@@ -663,14 +669,14 @@ namespace XMainClient.Tests
 			BattlePassDlg.singleton.SetVisible(false, true);
 			int infos = GameHost.Server.CountSent(InfoType);
 
-			BattlePassDlg.singleton.SetVisible(true, true);
+			TapHudIcon();
 			Assert.True(Book.IsVisible());
 			Assert.False(Tab(BattlePassEnum.Task).bChecked);
 			Assert.Equal(infos + 1, GameHost.Server.CountSent(InfoType));
 
 			BattlePassDlg.singleton.SetVisible(false, true);
 			Doc.fromDailyTaskFollow = true;
-			BattlePassDlg.singleton.SetVisible(true, true);
+			TapHudIcon();
 			Assert.True(BattlePassDlg.singleton._battlePassTaskHandler.IsVisible());
 			Assert.False(Book.IsVisible());
 			BattlePassDlg.singleton.SetVisible(false, true);

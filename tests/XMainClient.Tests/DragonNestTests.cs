@@ -137,15 +137,23 @@ namespace XMainClient.Tests
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.SetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic, power);
 		}
 
-		// Opens the top rune view, new, on its first nest and runs the frames that list its tabs.
+		// The player comes into the hall and taps the top runes' HUD icon: the view opens, new, on its
+		// first nest; runs the frames that list its tabs.
 		private static XDragonNestTopRuneBehaviour OpenTopRune()
 		{
-			TopRune.UnLoad();
+			GameHost.EnterScene(1u);
 			Doc.CurrTopRuneDNType = 1;
 			Doc.SetCurTopRuneDNExpId();
-			TopRune.SetVisible(true, true);
+			TapHudIcon(XSysDefine.XSys_DragonNest_TopRune);
 			GameHost.Frames(10);
 			return TopRune.uiBehaviour;
+		}
+
+		// The server has opened the system; the player taps its HUD icon.
+		private static void TapHudIcon(XSysDefine sys)
+		{
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, sys.ToString()).Click();
 		}
 
 		private static List<Transform> Tabs(Transform root)
@@ -309,6 +317,8 @@ namespace XMainClient.Tests
 			List<TopDragonNestDonateArg> requests = ServeTopRune(Nest(1, 80, 150, true), Nest(2, 90, 40, false), Nest(3, 100, 0, false));
 			ServeRank();
 			XDragonNestTopRuneBehaviour ui = OpenTopRune();
+			// the nest has weakened since the view showed
+			requests = ServeTopRune(Nest(1, 80, 150, true), Nest(2, 70, 40, false), Nest(3, 100, 0, false));
 
 			((XUISprite)ui.m_DonateBtn).Click();
 			GameHost.Frames();
@@ -317,6 +327,7 @@ namespace XMainClient.Tests
 			Assert.Equal(2, requests[requests.Count - 1].type);
 			Assert.Equal(50, Doc.GetInfoByType(2).donatecount);
 			Assert.Equal("Weakness 2: donated 50/300", ui.m_weakLb.GetText());
+			Assert.Equal("70", ui.m_CurDNStrengthLb.GetText());
 			TopRune.SetVisible(false, true);
 		}
 
@@ -419,8 +430,8 @@ namespace XMainClient.Tests
 
 		private static XDragonNestRedBehaviour OpenRedMaster()
 		{
-			RedMaster.SetVisible(false, true);
-			RedMaster.SetVisible(true, true);
+			GameHost.EnterScene(1u);
+			TapHudIcon(XSysDefine.XSys_DragonNest_RedMaster);
 			GameHost.Frames();
 			return RedMaster.uiBehaviour;
 		}
@@ -508,7 +519,7 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void TheTopInfoRequestSentAsACallerWouldReachesTheDocumentAndTheRedMaster()
+		public void TheRedMasterReopenedShowsTheStagesPassedSince()
 		{
 			SetPlayer(60);
 			ServeStages();
@@ -517,33 +528,12 @@ namespace XMainClient.Tests
 			Assert.True(Tabs(ui.transform)[2].Find("BgNormal/Lock").gameObject.activeSelf);
 			ServeStages(7301, 7302);
 
-			XSingleton<XClientNetwork>.singleton.Send(new RpcC2G_GetNewDragonTopInfo());
-			GameHost.Frames();
+			ui = OpenRedMaster();
 
 			Assert.Equal(3u, Doc.CheckWave(3u, 1u));
 			Assert.Equal(2, Doc.GetDragonNestData(3u, 1u).Count);
 			Assert.False(Tabs(ui.transform)[2].Find("BgNormal/Lock").gameObject.activeSelf);
 			RedMaster.SetVisible(false, true);
-		}
-
-		[Fact]
-		public void TheDonateRequestSentAsACallerWouldReachesTheTopRuneView()
-		{
-			SetPlayer(56);
-			ServeTopRune(Nest(1, 80, 150, true), Nest(2, 90, 40, false), Nest(3, 100, 0, false));
-			ServeRank();
-			XDragonNestTopRuneBehaviour ui = OpenTopRune();
-			ServeTopRune(Nest(1, 80, 150, true), Nest(2, 70, 200, false), Nest(3, 100, 0, false));
-
-			RpcC2M_TopDragonNestDonate rpc = new RpcC2M_TopDragonNestDonate();
-			rpc.oArg.type = 2;
-			rpc.oArg.op = (int)XDragonNestDocument.TopRuneReqOp.ReqDonate;
-			XSingleton<XClientNetwork>.singleton.Send(rpc);
-			GameHost.Frames();
-
-			Assert.Equal("70", ui.m_CurDNStrengthLb.GetText());
-			Assert.Equal("Weakness 2: donated 210/300", ui.m_weakLb.GetText());
-			TopRune.SetVisible(false, true);
 		}
 
 		[Fact]
@@ -579,10 +569,9 @@ namespace XMainClient.Tests
 			Assert.False(ui.PassRankObj.activeSelf);
 			TopRune.SetVisible(false, true);
 
-			// the top info: an invalid request is told, another error changes nothing
+			// the red master's stages: an invalid request is told, another error changes nothing
 			ServeStages(7301);
-			XSingleton<XClientNetwork>.singleton.Send(new RpcC2G_GetNewDragonTopInfo());
-			GameHost.Frames();
+			OpenRedMaster();
 			foreach (ErrorCode code in new[] { ErrorCode.ERR_INVALID_REQUEST, ErrorCode.ERR_FAILED })
 			{
 				GameHost.Server.Handle<GetNewDragonTopInfoArg, GetNewDragonTopInfoRes>(TopInfoType, arg =>
@@ -593,11 +582,13 @@ namespace XMainClient.Tests
 					return res;
 				});
 				int tips = XSingleton<UiUtility>.singleton.SystemTips.Count;
-				XSingleton<XClientNetwork>.singleton.Send(new RpcC2G_GetNewDragonTopInfo());
+				((XUIButton)RedMaster.uiBehaviour.m_Close).Click();
+				TapHudIcon(XSysDefine.XSys_DragonNest_RedMaster);
 				GameHost.Frames();
 				Assert.Equal(2u, Doc.CheckWave(3u, 1u));
 				Assert.Equal(code == ErrorCode.ERR_INVALID_REQUEST ? tips + 1 : tips, XSingleton<UiUtility>.singleton.SystemTips.Count);
 			}
+			RedMaster.SetVisible(false, true);
 		}
 	}
 }

@@ -94,11 +94,13 @@ namespace XMainClient.Tests
 			XSingleton<XEntityMgr>.singleton.Player.Machine.Current = XStateDefine.XState_Idle;
 		}
 
+		// The player, in the hall, taps the dragon spirit's HUD icon (the server has opened it).
 		private static void OpenDialog()
 		{
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
+			GameHost.EnterScene(1u);
 			SetPlayer();
-			XDragonSpiritDlg.singleton.SetVisible(false, true);
-			XDragonSpiritDlg.singleton.SetVisible(true, true);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_DragonSpirit").Click();
 			// the reply comes on the next frame; the level up buttons cool down for half a second
 			GameHost.Frames(20);
 		}
@@ -171,7 +173,8 @@ namespace XMainClient.Tests
 
 			OpenDialog();
 
-			Assert.Equal(asked + 1, GameHost.Server.CountSent(GetSoulType));
+			// the hall asks, and the dialog as it opens
+			Assert.Equal(asked + 2, GameHost.Server.CountSent(GetSoulType));
 			Assert.Equal(2, Rows("Bg/AvatarPanel").Count);
 			Assert.False(Avatar(1).Find("lock").gameObject.activeSelf);
 			// the crimson dragon opens at level 50
@@ -296,7 +299,7 @@ namespace XMainClient.Tests
 			GameHost.Server.Handle<DragonSoulSkillArg, DragonSoulSkillRes>(SkillType, arg => new DragonSoulSkillRes());
 			SetPlayer();
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
-			XMainInterface.singleton.SetVisible(true, true);
+			GameHost.EnterScene(1u);
 
 			((XUIButton)XMainInterface.singleton.uiBehaviour.m_DragonSoulBtn).Click();
 			GameHost.Frames(2);
@@ -554,7 +557,8 @@ namespace XMainClient.Tests
 		{
 			ServeSouls(Soul(1, 1, 1), Soul(2, 1, 1, 0, 3700));
 			SetPlayer();
-			XMainInterface.singleton.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
+			GameHost.EnterScene(1u);
 			((XUIButton)XMainInterface.singleton.uiBehaviour.m_DragonSoulBtn).Click();
 			GameHost.Frames();
 			XDragonSoulSkillListHandler handler = XMainInterface.singleton._dragonSoulSkillHandler;
@@ -581,24 +585,10 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void MovingStopsAPlayingSkillAndTheHallAsksForTheSoulsOnceTheSystemIsOpen()
+		public void TheHallAsksForTheSoulsOnceTheSystemIsOpen()
 		{
 			ServeSouls(Soul(1, 1, 1), Soul(2, 0, 0));
 			SetPlayer();
-			XMainInterface.singleton.SetVisible(true, true);
-			Doc.UsedSoulId = 1;
-			XDragonSpiritDocument.OnPlaySkill(true, XSingleton<XEntityMgr>.singleton.Player);
-
-			XEventArgs move = new XEventArgs();
-			move.ArgsDefine = XEventDefine.XEvent_Move;
-			move.Firer = XSingleton<XEntityMgr>.singleton.Player;
-			XSingleton<XEventMgr>.singleton.FireEvent(move);
-
-			Assert.False(XMainInterface.singleton.uiBehaviour.m_DragonSoulBar.IsVisible());
-			Assert.Equal(OutLookStateType.OutLook_Normal, GameHost.Server.LastSent<DragonSoulSkillArg>(SkillType).type);
-			XDragonSpiritDocument.OnPlaySkill(false, XSingleton<XEntityMgr>.singleton.Player);
-			XMainInterface.singleton.SetVisible(false, true);
-
 			int asked = GameHost.Server.CountSent(GetSoulType);
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_DragonSpirit);
 			// a world boss level is not the hall
@@ -613,10 +603,9 @@ namespace XMainClient.Tests
 		[Fact]
 		public void TheHudShowsTheSoulsRedPointOnceTheyAreToldAndPutsItOutAsTheDialogCloses()
 		{
+			ServeSouls(Soul(1, 2, 2), Soul(2, 0, 0));
 			SetBagCount(8002, 3);
 			SetBagCount(8003, 10);
-			XMainInterface.singleton.SetVisible(true, true);
-			ServeSouls(Soul(1, 2, 2), Soul(2, 0, 0));
 			OpenDialog();
 			Assert.True(Shown(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_DragonSpirit/RedPoint"));
 

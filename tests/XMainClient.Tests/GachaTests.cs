@@ -68,13 +68,15 @@ namespace XMainClient.Tests
 			XBagDocument.BagDoc.AddItems(items);
 		}
 
-		// Opens the mall at its gacha tab, past the three seconds a draw waits after the one before.
+		// The player, in the hall, taps the gacha's HUD icon: the mall opens at its gacha tab, past the
+		// three seconds a draw waits after the one before.
 		private static void OpenMall(uint level = 30u)
 		{
 			GameHost.Frames(1, 3f);
 			XSingleton<XAttributeMgr>.singleton.XPlayerData.Level = level;
-			GameMallDlg.singleton.SetVisible(false, true);
-			GameMallDlg.singleton.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_GameMall_Gacha);
+			GameHost.EnterScene(1u);
+			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_GameMall_Gacha").Click();
 			GameHost.Frames();
 		}
 

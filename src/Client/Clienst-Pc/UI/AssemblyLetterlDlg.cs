@@ -68,6 +68,7 @@ namespace XMainClient.UI
         [XID(28021)]
         public void OnOKClick(IXUISprite sp)
         {
+            AssemblyDlg.singleton.Load();
             AssemblyDlg.singleton.currentTabID = 2;
             AssemblyDlg.singleton.SetVisibleWithAnimation(true);
 			singleton.SetVisible(false);

@@ -111,8 +111,8 @@ namespace XMainClient.UI
                 itemBtn.ID = (ulong)((long)i);
                 itemBtn.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnDayClick));
                 clone.transform.localPosition = this.uiBehaviour.DayPool._tpl.transform.localPosition + new Vector3(80 * i, 0, 0);
-                clone.transform.Find("Bg/TextLabel").GetComponent<IXUILabel>().SetText("AssemblyDlgDayDes".Replace("{0}", i.ToString()));
-                clone.transform.Find("Bg/SelectedTextLabel").GetComponent<IXUILabel>().SetText("AssemblyDlgDayDes".Replace("{0}", i.ToString()));
+                clone.transform.Find("Bg/TextLabel").GetComponent<IXUILabel>().SetText(XStringDefineProxy.GetString("AssemblyDlgDayDes").Replace("{0}", i.ToString()));
+                clone.transform.Find("Bg/SelectedTextLabel").GetComponent<IXUILabel>().SetText(XStringDefineProxy.GetString("AssemblyDlgDayDes").Replace("{0}", i.ToString()));
             }
         }
 
@@ -235,6 +235,7 @@ namespace XMainClient.UI
 
         public bool OnTabClick(IXUICheckBox cb)
         {
+            if (!cb.bChecked) return true;
             SetupTabUI((uint)cb.ID);
             return true;
         }
@@ -415,7 +416,7 @@ namespace XMainClient.UI
 
         public void updateTabShow()
         {
-            for (int i = 0; i <3; i++)
+            for (int i = 0; i < 4; i++)
             {
                 uiBehaviour.m_tab[i].bChecked = uiBehaviour.m_tab[i].ID == currentTabID;
             }
