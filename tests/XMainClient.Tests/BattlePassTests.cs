@@ -59,6 +59,8 @@ namespace XMainClient.Tests
 
 			public ErrorCode Error = ErrorCode.ERR_SUCCESS;
 
+			public ErrorCode InfoError = ErrorCode.ERR_SUCCESS;
+
 			public readonly List<uint> Taken = new List<uint>();
 
 			public readonly Dictionary<uint, uint[]> Tasks = new Dictionary<uint, uint[]>
@@ -79,7 +81,7 @@ namespace XMainClient.Tests
 			GameHost.Server.Handle<BattlePassInfoArg, BattlePassInfoRes>(InfoType, arg =>
 			{
 				BattlePassInfoRes res = new BattlePassInfoRes();
-				res.error_code = ErrorCode.ERR_SUCCESS;
+				res.error_code = pass.InfoError;
 				res.level = pass.Level;
 				res.exp = pass.Exp;
 				res.week = pass.Week;
@@ -158,11 +160,12 @@ namespace XMainClient.Tests
 			GameHost.Frames();
 		}
 
-		// The server has opened the pass; the player taps its HUD icon.
+		// The server has opened the pass; the player taps its HUD icon, which asks the server first.
 		private static void TapHudIcon()
 		{
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_BattlePass);
 			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_BattlePass").Click();
+			GameHost.Frames();
 		}
 
 		private static XUICheckBox Tab(BattlePassEnum tab)
@@ -206,10 +209,10 @@ namespace XMainClient.Tests
 			Assert.True(Doc.DailyTaskRedPoint);
 			Assert.True(Doc.SeasonTaskRedPoint);
 
-			// the book asks again as it opens
+			// the icon asks, and the book asks again as it opens
 			TapHudIcon();
 			GameHost.Frames();
-			Assert.Equal(infos + 2, GameHost.Server.CountSent(InfoType));
+			Assert.Equal(infos + 3, GameHost.Server.CountSent(InfoType));
 			Assert.True(Book.IsVisible());
 			Transform top = Book.transform.Find("Right/Top");
 			Assert.Equal("2", Text(top, "lv_num"));
@@ -502,12 +505,8 @@ namespace XMainClient.Tests
 		[Fact]
 		public void ThePassInfosErrorsTipOnlyWhenThePlayerAsked()
 		{
-			GameHost.Server.Handle<BattlePassInfoArg, BattlePassInfoRes>(InfoType, arg =>
-			{
-				BattlePassInfoRes res = new BattlePassInfoRes();
-				res.error_code = ErrorCode.ERR_SYS_NOTOPEN;
-				return res;
-			});
+			PassServer pass = Serve();
+			pass.InfoError = ErrorCode.ERR_SYS_NOTOPEN;
 			GameHost.Server.Handle<BattlePassTaskArg, BattlePassTaskRes>(TaskType, arg =>
 			{
 				BattlePassTaskRes res = new BattlePassTaskRes();
@@ -522,13 +521,20 @@ namespace XMainClient.Tests
 			GameHost.Frames();
 			Assert.Equal(before, tips.Count);
 
-			Doc.FetchBookInfo();
-			Doc.ReqTaskInfo(BattlePassTaskEnum.Daily);
-			Doc.ReqTaskInfo(BattlePassTaskEnum.Week);
+			// the player taps the pass's icon; once it opens, its Task tab (daily) and the Weekly tab
+			TapHudIcon();
+			pass.InfoError = ErrorCode.ERR_SUCCESS;
+			TapHudIcon();
+			GameHost.Frames();
+			Tab(BattlePassEnum.Task).SetChecked(true);
+			GameHost.Frames();
+			Transform weekly = GameHost.ActiveChildren(BattlePassDlg.singleton._battlePassTaskHandler.transform.Find("Right")).Find(t => t.name == "TabTpl(Clone)" && Text(t, "bg/TextLabel") == "Weekly");
+			weekly.Find("bg").GetComponent<XUICheckBox>().SetChecked(true);
 			GameHost.Frames();
 
 			// an invalid request is not told
 			Assert.Equal(new[] { "The battle pass is not open yet.", "The request failed." }, tips.GetRange(before, tips.Count - before));
+			BattlePassDlg.singleton.SetVisible(false, true);
 		}
 
 		[Fact]
@@ -537,16 +543,16 @@ namespace XMainClient.Tests
 			PassServer pass = Serve();
 			BattlePassDlg.singleton.UnLoad();
 			pass.Week = 0;
+			GameHost.EnterScene(XSingleton<XSceneMgr>.singleton.GetSceneIDByType(SceneType.SCENE_HALL));
 
-			Doc.AgainReqInfo();
-			GameHost.Frames();
+			TapHudIcon();
 
 			Assert.False(BattlePassDlg.singleton.IsVisible());
 			Assert.Equal("The battle pass is not open yet.", GameHost.LastTip());
 
 			pass.Week = 1;
-			Doc.AgainReqInfo();
-			GameHost.Frames(2);
+			TapHudIcon();
+			GameHost.Frames();
 
 			Assert.True(BattlePassDlg.singleton.IsVisible());
 			Assert.True(Book.IsVisible());
@@ -672,7 +678,7 @@ namespace XMainClient.Tests
 			TapHudIcon();
 			Assert.True(Book.IsVisible());
 			Assert.False(Tab(BattlePassEnum.Task).bChecked);
-			Assert.Equal(infos + 1, GameHost.Server.CountSent(InfoType));
+			Assert.Equal(infos + 2, GameHost.Server.CountSent(InfoType));
 
 			BattlePassDlg.singleton.SetVisible(false, true);
 			Doc.fromDailyTaskFollow = true;

@@ -348,8 +348,10 @@ namespace XMainClient.Tests
 			Assert.Equal("Draw ten times for " + Cost(1, 61002) + "?", ModalDlg.singleton.uiBehaviour.m_Content.GetText());
 			ModalDlg.singleton.SetVisible(false, true);
 
+			// the tickets are gone: the mall, closed and opened again, asks for coins
 			SetTickets(0, 0);
-			GameMallDlg.singleton._gachaHandler.RefreshUi();
+			W<XUIButton>("Bg/Close").Click();
+			OpenMall();
 			Assert.Equal(Cost(150, 7), W<XUILabelSymbol>("Button/once/price/num").InputText);
 			Assert.Equal(Cost(1350, 7), W<XUILabelSymbol>("Button/ten/price/num").InputText);
 			GameMallDlg.singleton.SetVisible(false, true);

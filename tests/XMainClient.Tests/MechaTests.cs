@@ -421,19 +421,22 @@ namespace XMainClient.Tests
 		{
 			Serve(ErrorCode.ERR_ITEM_NOT_ENOUGH);
 			SetPlayer(40, 0u, new[] { Mecha(101, 0, 1, 1011) }, 5102, 5);
+			XMachineArmorDlgBehavior ui = OpenDialog();
+			((XUIButton)ui.UpgradeBtn).Click();
 
-			Doc.SendMechaOperation(101, MechaOpType.MechaOpType_LevelUp);
+			Click(ChipView(ui), "Bg/levelup/AwakenBtn");
 			GameHost.Frames();
 
 			Assert.Equal("Not enough items.", GameHost.LastTip());
 			Assert.Equal(1u, Doc.GetCurrentChipLevel(101, 0));
 
 			Serve(ErrorCode.ERR_INVALID_REQUEST);
-			Doc.SendMechaOperation(101, MechaOpType.MechaOpType_ChooseInFight);
+			((XUIButton)ui.PlayedBtn).Click();
 			GameHost.Frames();
 
 			Assert.Equal("Invalid request.", GameHost.LastTip());
 			Assert.Equal(0u, Doc.FightingMechaid);
+			CloseAll();
 		}
 
 		[Fact]

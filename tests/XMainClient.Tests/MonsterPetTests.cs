@@ -842,7 +842,8 @@ namespace XMainClient.Tests
 			SetPlayer(server, 20u, 0);
 			EnterWithPet(1);
 			XMonsterPet pet = PlayerPet;
-			GameMallDlg.singleton.SetVisible(true, true);
+			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_GameMall_Gacha);
+			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_GameMall_Gacha").Click();
 
 			FollowerMonsterTalkParam talk = new FollowerMonsterTalkParam();
 			talk.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Consume_Type, talk_index = 1u });
@@ -850,7 +851,7 @@ namespace XMainClient.Tests
 			GameHost.Frames(3);
 			Assert.Null(Chat(pet));
 
-			GameMallDlg.singleton.SetVisible(false, true);
+			Widget<XUIButton>(GameMallDlg.singleton.uiBehaviour.transform, "Bg/Close").Click();
 			GameHost.Frames();
 
 			Assert.Equal("That was tasty.", Chat(pet));

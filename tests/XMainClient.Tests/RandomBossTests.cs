@@ -340,11 +340,14 @@ namespace XMainClient.Tests
 			server.Rare.Add(Boss(RareScene2, 13012u, true, 25f, 2u));
 			server.Guild.Add(Boss(GuildScene1, 13021u, true, 60f, 1u, 0u, false, 12u));
 			Transform view = OpenView();
+			Transform world = view.Find("Main/RandomWorldBossFrame");
 
+			// the icon shows the first world boss's page
+			Assert.True(world.gameObject.activeSelf);
+			Assert.Equal(Text(WorldBossTab(view, 0).transform, "T"), Text(world, "LeftTime/12"));
 			Assert.Equal("Abyss Lord", Text(WorldBossTab(view, 1).transform, "T"));
 			WorldBossTab(view, 1).Click();
 			GameHost.Frames();
-			Transform world = view.Find("Main/RandomWorldBossFrame");
 			Assert.True(world.gameObject.activeSelf);
 			Assert.Equal("Abyss Lord", Text(world, "LeftTime/12"));
 			Assert.Equal("RandomBoss/wb_abysslord", world.Find("BossTexture").GetComponent<XUITexture>().texturePath);

@@ -165,13 +165,6 @@ namespace XMainClient.Tests
 		private static XAnniversaryTreasureBehaviour Open(Hunt hunt, bool notify = true)
 		{
 			Close();
-			if (View.IsLoaded())
-			{
-				foreach (XUICheckBox tab in Tabs(View.uiBehaviour))
-				{
-					tab.SetChecked(false);
-				}
-			}
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_AnniversaryTreasures);
 			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures").Click();
 			GameHost.Frames();

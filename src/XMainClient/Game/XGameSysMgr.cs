@@ -19,7 +19,7 @@ namespace XMainClient
 		// The systems whose dialog this build holds, and how going to each shows it (param: the caller's).
 		private static readonly Dictionary<XSysDefine, Action<ulong>> _sysDialogs = new Dictionary<XSysDefine, Action<ulong>>
 		{
-			{ XSysDefine.XSys_BattlePass, p => DlgBase<BattlePassDlg, BattlePassBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.XSys_BattlePass, p => XBattlePassDocument.Doc.AgainReqInfo() },
 			{ XSysDefine.XSys_GameMall_Gacha, p => DlgBase<GameMallDlg, TabDlgBehaviour>.singleton.SetVisible(true, true) },
 			{ XSysDefine.XSys_Mall_Tear, p => DlgBase<MallSystemDlg, MallSystemBehaviour>.singleton.ShowShopSystem(XSysDefine.XSys_Mall_Tear, p) },
 			{ XSysDefine.XSys_Mall_CharmPK, p => DlgBase<MallSystemDlg, MallSystemBehaviour>.singleton.ShowShopSystem(XSysDefine.XSys_Mall_CharmPK, p) },
@@ -32,7 +32,7 @@ namespace XMainClient
 			{ XSysDefine.XSys_DragonNest_RedMaster, p => DlgBase<XDragonNestRedViewMaster, XDragonNestRedBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_Machine, p => DlgBase<XMachineArmorDlg, XMachineArmorDlgBehavior>.singleton.SetVisibleWithAnimation(true, null) },
 			{ XSysDefine.XSys_MonsterPet, p => DlgBase<MonsterPetView, MonsterPetBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
-			{ XSysDefine.Xsys_RandomBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.SetVisibleWithAnimation(true, null) },
+			{ XSysDefine.Xsys_RandomBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.ShowRandomBoss(RandomBossType.RandomWorldBoss1) },
 			{ XSysDefine.XSys_RandBoss_RareBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.ShowRandomBoss(RandomBossType.RandomRareBoss) },
 			{ XSysDefine.XSys_RandBoss_GuildBoss, p => DlgBase<RandomBossView, RandomBossBehaviour>.singleton.ShowRandomBoss(RandomBossType.RandomGuildBoss) },
 			{ XSysDefine.XSys_FashionAllRank, p => XDocuments.GetSpecificDocument<XFashionAllRankDocument>(XFashionAllRankDocument.uuID).ReqGetRegoinState() },
