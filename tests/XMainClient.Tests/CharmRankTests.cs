@@ -397,7 +397,7 @@ namespace XMainClient.Tests
 		}
 
 		[Fact]
-		public void AChangeOfAreaAsksToPayFirstAndNoChoiceIsTheOtherRegions()
+		public void AChangeOfAreaAsksToPayFirstAndSendsTheRegionPicked()
 		{
 			Close();
 			List<RegionArg> sets = new List<RegionArg>();
@@ -413,6 +413,9 @@ namespace XMainClient.Tests
 			GameHost.Frames();
 			Assert.False(Doc.IsFree);
 			int sent = sets.Count;
+			Transform box = FashionAllSelectAreaDlg.singleton.uiBehaviour.m_Biggo.transform;
+			box.Find("Select/Bg").GetComponent<XUISprite>().Click();
+			GameHost.ActiveChildren(box.Find("Panel/Grid")).Find(a => Text(a, "T") == "North America").GetComponent<XUISprite>().Click();
 
 			((XUIButton)FashionAllSelectAreaDlg.singleton.uiBehaviour.m_BtnOk).Click();
 			GameHost.Frames();
@@ -423,7 +426,7 @@ namespace XMainClient.Tests
 			((XUIButton)ModalDlg.singleton.uiBehaviour.m_OKButton).Click();
 			GameHost.Frames();
 
-			Assert.Equal(3u, sets[sets.Count - 1].regionlargeid);
+			Assert.Equal(1u, sets[sets.Count - 1].regionlargeid);
 			Assert.False(FashionAllSelectAreaDlg.singleton.IsVisible());
 			// refused: the tip, and the rank stays closed
 			Assert.Equal("Not enough items.", GameHost.LastTip());

@@ -19,7 +19,10 @@ namespace XMainClient.Tests
 
 		private const ulong BaitUID = 95010UL;
 
+		// Each test brings in a fisher of its own: the pond's document keeps what it knew of one.
 		private const ulong OtherFisher = 880001UL;
+
+		private const ulong GoneFisher = 880002UL;
 
 		private static XGuildFishingDocument Doc
 		{
@@ -557,10 +560,10 @@ namespace XMainClient.Tests
 		public void AFisherGoneOutOfSightThrowsInAFrameWhichIsLoggedAndTheNextFramesRun()
 		{
 			Setup();
-			GameHost.RoleEnters(OtherFisher, 1u);
+			GameHost.RoleEnters(GoneFisher, 1u);
 			StartFishing();
-			Notify(UpdateGuildFishType.Add, null, 0, OtherFisher);
-			GameHost.RoleLeaves(OtherFisher);
+			Notify(UpdateGuildFishType.Add, null, 0, GoneFisher);
+			GameHost.RoleLeaves(GoneFisher);
 			int logged = Debug.Exceptions.Count;
 
 			GameHost.Frames(31);

@@ -28,6 +28,12 @@ namespace XMainClient.Tests
 
 		private const int LikeItem = 63021;
 
+		// A reply still in flight, a time-out or a timer due from the test before ends before this one starts.
+		public WeekFashionTests()
+		{
+			GameHost.Frames(1, 6f);
+		}
+
 		private static XWeekFashionShowDocument Doc
 		{
 			get
