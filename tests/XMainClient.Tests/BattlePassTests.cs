@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using TALNEVEX;
 using UnityEngine;
 using XMainClient.UI;
@@ -532,8 +533,8 @@ namespace XMainClient.Tests
 			weekly.Find("bg").GetComponent<XUICheckBox>().SetChecked(true);
 			GameHost.Frames();
 
-			// an invalid request is not told
-			Assert.Equal(new[] { "The battle pass is not open yet.", "The request failed." }, tips.GetRange(before, tips.Count - before));
+			// an invalid request is not told (the Task tab may first show the weekly tasks last shown)
+			Assert.Equal(new[] { "The battle pass is not open yet.", "The request failed." }, tips.GetRange(before, tips.Count - before).Distinct());
 			BattlePassDlg.singleton.SetVisible(false, true);
 		}
 

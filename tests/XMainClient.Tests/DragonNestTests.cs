@@ -556,6 +556,7 @@ namespace XMainClient.Tests
 			Assert.Equal("Not enough items.", GameHost.LastTip());
 			Assert.Equal(40, Doc.GetInfoByType(2).donatecount);
 			Assert.Equal("Weakness 2: donated 40/300", ui.m_weakLb.GetText());
+			ServeTopRune(Nest(1, 80, 150, true), Nest(2, 90, 40, false), Nest(3, 100, 0, false));
 
 			GameHost.Server.Handle<TopDragonNestRankArg, TopDragonNestRankRes>(RankType, arg =>
 			{

@@ -426,6 +426,7 @@ namespace XMainClient.Tests
 
 			Assert.Equal("This system is not open yet.", GameHost.LastTip());
 			Assert.Equal(2u, Doc.GetSoulInfo(1).HistoryMaxLevel);
+			ServeSouls(Soul(1, 2, 2), Soul(2, 0, 0));
 
 			// an operator error keeps the soul; an invalid request says so
 			ServeOperator(ErrorCode.ERR_ITEM_NOT_ENOUGH, Soul(1, 3, 3));
