@@ -1,11 +1,10 @@
-using UILib;
 using XMainClient.UI.UICommon;
 
 namespace XMainClient.UI
 {
 	// The game mall. Its gacha tab (GameMallGachaHandler) is the one this build holds: it shows
 	// with the dialog.
-	internal class GameMallDlg : DlgBase<GameMallDlg, TabDlgBehaviour>
+	internal class GameMallDlg : TabDlgBase<GameMallDlg, TabDlgBehaviour>
 	{
 		public GameMallGachaHandler _gachaHandler;
 
@@ -15,17 +14,6 @@ namespace XMainClient.UI
 			{
 				return "GameSystem/GameMallDlg";
 			}
-		}
-
-		public override void RegisterEvent()
-		{
-			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
-		}
-
-		private bool OnCloseClicked(IXUIButton btn)
-		{
-			SetVisible(false, true);
-			return true;
 		}
 
 		protected override void Init()

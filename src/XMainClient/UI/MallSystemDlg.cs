@@ -1,11 +1,10 @@
-using UILib;
 using XMainClient.UI.UICommon;
 using XUtliPoolLib;
 
 namespace XMainClient.UI
 {
 	// The mall, opened at one of its shops.
-	internal class MallSystemDlg : DlgBase<MallSystemDlg, MallSystemBehaviour>
+	internal class MallSystemDlg : TabDlgBase<MallSystemDlg, MallSystemBehaviour>
 	{
 		public XSysDefine CurrentShop { get; private set; }
 
@@ -17,17 +16,6 @@ namespace XMainClient.UI
 			}
 		}
 
-		public override void RegisterEvent()
-		{
-			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
-		}
-
-		private bool OnCloseClicked(IXUIButton btn)
-		{
-			SetVisible(false, true);
-			return true;
-		}
-
 		public void ShowShopSystem(XSysDefine shop, ulong itemID = 0UL)
 		{
 			CurrentShop = shop;
@@ -35,13 +23,7 @@ namespace XMainClient.UI
 		}
 	}
 
-	internal class MallSystemBehaviour : DlgBehaviourBase
+	internal class MallSystemBehaviour : TabDlgBehaviour
 	{
-		public IXUIButton m_Close;
-
-		private void Awake()
-		{
-			m_Close = transform.Find("Bg/Close").GetComponent<IXUIButton>();
-		}
 	}
 }

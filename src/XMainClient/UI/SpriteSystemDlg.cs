@@ -1,10 +1,8 @@
-using UILib;
-
 namespace XMainClient.UI
 {
 	// The sprite system's dialog, in its plainest form: it hosts the advance page, shown with it for
 	// the sprite selected when the player has one; the page's own Close closes the dialog too.
-	public class SpriteSystemDlg : DlgBase<SpriteSystemDlg, TabDlgBehaviour>
+	public class SpriteSystemDlg : TabDlgBase<SpriteSystemDlg, TabDlgBehaviour>
 	{
 		public SpriteAdvanceHandler _SpriteAdvanceHandler;
 
@@ -14,17 +12,6 @@ namespace XMainClient.UI
 			{
 				return "GameSystem/SpriteSystem/SpriteSystemDlg";
 			}
-		}
-
-		public override void RegisterEvent()
-		{
-			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
-		}
-
-		private bool OnCloseClicked(IXUIButton btn)
-		{
-			SetVisible(false, true);
-			return true;
 		}
 
 		protected override void Init()

@@ -58,7 +58,10 @@ namespace XMainClient.UI
 		{
 			uiBehaviour.m_SysGrid.Find(sys.ToString()).gameObject.SetActive(XSingleton<XGameSysMgr>.singleton.IsSystemOpened(sys));
 			RefreshH5ButtonState(sys, true);
-			SetDragonSoulBtn();
+			if (sys == XSysDefine.XSys_DragonSpirit)
+			{
+				SetDragonSoulBtn();
+			}
 		}
 
 		// A system's icon or activity button (its id as the button's ID) takes the player to the system.

@@ -1,11 +1,9 @@
-using UILib;
-
 namespace XMainClient.UI
 {
 	// The smithy's dialog: it shows its equip inherit view ("InheritFrame"). Its equip level-up view,
 	// which the inherit view's profession menu refreshes too when it shows, is not in this build:
 	// the dialog makes none.
-	public class EquipCreateDlg : DlgBase<EquipCreateDlg, TabDlgBehaviour>
+	public class EquipCreateDlg : TabDlgBase<EquipCreateDlg, TabDlgBehaviour>
 	{
 		public XEquipInheritHandler m_equipInheritHandler;
 
@@ -17,17 +15,6 @@ namespace XMainClient.UI
 			{
 				return "ItemNew/EquipCreateDlg";
 			}
-		}
-
-		public override void RegisterEvent()
-		{
-			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
-		}
-
-		private bool OnCloseClicked(IXUIButton btn)
-		{
-			SetVisible(false, true);
-			return true;
 		}
 
 		protected override void Init()

@@ -7,7 +7,7 @@ namespace XMainClient.UI
 {
 	// The character's items: the equips worn on the left, and on the right the view (a pop view such
 	// as reforge or stunt) that works on the equip picked there.
-	public class ItemSystemDlg : DlgBase<ItemSystemDlg, TabDlgBehaviour>
+	public class ItemSystemDlg : TabDlgBase<ItemSystemDlg, TabDlgBehaviour>
 	{
 		public CharacterEquipHandler _equipHandler;
 
@@ -32,17 +32,6 @@ namespace XMainClient.UI
 			{
 				return true;
 			}
-		}
-
-		public override void RegisterEvent()
-		{
-			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
-		}
-
-		private bool OnCloseClicked(IXUIButton btn)
-		{
-			SetVisible(false, true);
-			return true;
 		}
 
 		protected override void Init()
@@ -104,6 +93,21 @@ namespace XMainClient.UI
 			{
 				_popView.StackRefresh();
 			}
+		}
+	}
+
+	// A dialog with tabs: its close button hides it.
+	public abstract class TabDlgBase<TDlgClass, TUIBehaviour> : DlgBase<TDlgClass, TUIBehaviour> where TDlgClass : new() where TUIBehaviour : TabDlgBehaviour
+	{
+		public override void RegisterEvent()
+		{
+			uiBehaviour.m_Close.RegisterClickEventHandler(OnCloseClicked);
+		}
+
+		private bool OnCloseClicked(IXUIButton btn)
+		{
+			SetVisible(false, true);
+			return true;
 		}
 	}
 
