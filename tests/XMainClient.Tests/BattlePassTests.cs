@@ -164,8 +164,7 @@ namespace XMainClient.Tests
 		// The server has opened the pass; the player taps its HUD icon, which asks the server first.
 		private static void TapHudIcon()
 		{
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_BattlePass);
-			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_BattlePass").Click();
+			GameHost.TapSysIcon(XSysDefine.XSys_BattlePass);
 			GameHost.Frames();
 		}
 

@@ -144,16 +144,9 @@ namespace XMainClient.Tests
 			GameHost.EnterScene(1u);
 			Doc.CurrTopRuneDNType = 1;
 			Doc.SetCurTopRuneDNExpId();
-			TapHudIcon(XSysDefine.XSys_DragonNest_TopRune);
+			GameHost.TapSysIcon(XSysDefine.XSys_DragonNest_TopRune);
 			GameHost.Frames(10);
 			return TopRune.uiBehaviour;
-		}
-
-		// The server has opened the system; the player taps its HUD icon.
-		private static void TapHudIcon(XSysDefine sys)
-		{
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
-			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, sys.ToString()).Click();
 		}
 
 		private static List<Transform> Tabs(Transform root)
@@ -431,7 +424,7 @@ namespace XMainClient.Tests
 		private static XDragonNestRedBehaviour OpenRedMaster()
 		{
 			GameHost.EnterScene(1u);
-			TapHudIcon(XSysDefine.XSys_DragonNest_RedMaster);
+			GameHost.TapSysIcon(XSysDefine.XSys_DragonNest_RedMaster);
 			GameHost.Frames();
 			return RedMaster.uiBehaviour;
 		}
@@ -584,7 +577,7 @@ namespace XMainClient.Tests
 				});
 				int tips = XSingleton<UiUtility>.singleton.SystemTips.Count;
 				((XUIButton)RedMaster.uiBehaviour.m_Close).Click();
-				TapHudIcon(XSysDefine.XSys_DragonNest_RedMaster);
+				GameHost.TapSysIcon(XSysDefine.XSys_DragonNest_RedMaster);
 				GameHost.Frames();
 				Assert.Equal(2u, Doc.CheckWave(3u, 1u));
 				Assert.Equal(code == ErrorCode.ERR_INVALID_REQUEST ? tips + 1 : tips, XSingleton<UiUtility>.singleton.SystemTips.Count);

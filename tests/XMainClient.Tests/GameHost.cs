@@ -53,6 +53,12 @@ namespace XMainClient.Tests
 		public static void ClickSysIcon(XSysDefine sys)
 		{
 			EnterScene(1u);
+			TapSysIcon(sys);
+		}
+
+		// The server opens the system; the player taps its HUD icon.
+		public static void TapSysIcon(XSysDefine sys)
+		{
 			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)sys);
 			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, sys.ToString()).Click();
 		}

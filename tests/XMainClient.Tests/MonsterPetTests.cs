@@ -183,8 +183,7 @@ namespace XMainClient.Tests
 		private static MonsterPetBehaviour Open()
 		{
 			Close();
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_MonsterPet);
-			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_MonsterPet").Click();
+			GameHost.TapSysIcon(XSysDefine.XSys_MonsterPet);
 			GameHost.Frames();
 			return View.uiBehaviour;
 		}
@@ -842,8 +841,7 @@ namespace XMainClient.Tests
 			SetPlayer(server, 20u, 0);
 			EnterWithPet(1);
 			XMonsterPet pet = PlayerPet;
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_GameMall_Gacha);
-			Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_GameMall_Gacha").Click();
+			GameHost.TapSysIcon(XSysDefine.XSys_GameMall_Gacha);
 
 			FollowerMonsterTalkParam talk = new FollowerMonsterTalkParam();
 			talk.talk.Add(new FollowerTalkData { talkid = (uint)MonsterTalkType.Consume_Type, talk_index = 1u });

@@ -61,8 +61,7 @@ namespace XMainClient.Tests
 		private static ThanksgivingBehaviour Open()
 		{
 			ThanksgivingDlg.singleton.SetVisible(false, true);
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_ContinueChargeTwo);
-			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_ContinueChargeTwo").Click();
+			GameHost.TapSysIcon(XSysDefine.XSys_ContinueChargeTwo);
 			GameHost.Frames();
 			return ThanksgivingDlg.singleton.uiBehaviour;
 		}

@@ -165,8 +165,7 @@ namespace XMainClient.Tests
 		private static XAnniversaryTreasureBehaviour Open(Hunt hunt, bool notify = true)
 		{
 			Close();
-			XSingleton<XGameSysMgr>.singleton.SetSysOpen((int)XSysDefine.XSys_AnniversaryTreasures);
-			GameHost.Widget<XUIButton>(XMainInterface.singleton.uiBehaviour.m_SysGrid, "XSys_AnniversaryTreasures").Click();
+			GameHost.TapSysIcon(XSysDefine.XSys_AnniversaryTreasures);
 			GameHost.Frames();
 			if (notify)
 			{
