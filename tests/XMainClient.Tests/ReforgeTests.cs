@@ -397,10 +397,11 @@ namespace XMainClient.Tests
 			GameHost.Frames(20);
 
 			List<Transform> right = Rows(ReplaceDlg.uiBehaviour.transform.Find("Right/AttrParent"));
-			Assert.Equal("[c46bff]100[-] [ffffff]+5%[-]", Text(right[0], "Value"));
-			Assert.Equal("[ff9c00]120[-] [ffffff]+5%[-]", Text(right[2], "Value"));
-			// (100 + 110 + 120) x 1.05 x 0.2 = 69.3, with no base attribute to raise
-			Assert.Equal(69ul, Doc.TempPPT);
+			Assert.Equal("[c46bff]100[-] [3fa9ff]+15%[-]", Text(right[0], "Value"));
+			Assert.Equal("[ff9c00]120[-] [3fa9ff]+15%[-]", Text(right[2], "Value"));
+			// the lowest quality of the three (2) picks the percent:
+			// (100 + 110 + 120) x 1.15 x 0.2 = 75.9, with no base attribute to raise
+			Assert.Equal(75ul, Doc.TempPPT);
 			CloseAll();
 		}
 

@@ -455,7 +455,7 @@ namespace XMainClient
                 {
                     if (m_tempAddPercentsDic[data1.num1] > data1.quality)
                         m_tempAddPercentsDic[data1.num1] = data1.quality;
-                    if (m_tempAddPercentsDic[data1.num1] > 0)
+                    if (m_tempAddPercentsDic[data1.num1] == uint.MaxValue)
                         m_tempAddPercentsDic[data1.num1] = 0;
                 }
             }
