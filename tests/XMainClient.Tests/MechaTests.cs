@@ -661,11 +661,14 @@ namespace XMainClient.Tests
 			GiveBuff(player, 1001);
 			button.GetComponent<XUIButton>().Click();
 			Assert.Equal(XMechaFightingState.NotPlayedYet, Doc.MechaFightingState);
-			GameHost.Frames(5, 1f);
+			// past the silence, the buff given back runs out too: this ride puts none aside, so gives none back
+			GameHost.Frames(20, 1f);
+			Assert.Null(player.Buffs.GetBuffByID(3300));
 			button.GetComponent<XUIButton>().Click();
 			Assert.Equal(XMechaFightingState.Fighting, Doc.MechaFightingState);
 			button.GetComponent<XUIButton>().Click();
 			Assert.False(button.gameObject.activeSelf);
+			Assert.Null(player.Buffs.GetBuffByID(3300));
 			GameHost.EnterScene(1);
 		}
 

@@ -1211,6 +1211,7 @@ namespace XMainClient
                         if (this.MechaFightingState == XMechaFightingState.NotPlayedYet)
                         {
                             List<int> intList = XSingleton<XGlobalConfig>.singleton.GetIntList("MechaNeedRemoveBuff");
+                            this._tempRemovedBuff.Clear();
                             for (int i = 0; i < intList.Count; i++)
                             {
                                 XBuff buffByID = XSingleton<XEntityMgr>.singleton.Player.Buffs.GetBuffByID(intList[i]);
