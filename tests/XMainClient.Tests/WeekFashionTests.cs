@@ -564,6 +564,15 @@ namespace XMainClient.Tests
 			GameHost.Frames(2);
 			Assert.Equal(2, show.Changes);
 			Assert.Equal("Aria", Text(ui.left.rolename));
+
+			// closed within the second and shown again, it takes a change at once
+			show.Pairs.Enqueue(new[] { 2003UL, 2004UL });
+			show.Pairs.Enqueue(new[] { 2001UL, 2002UL });
+			((XUIButton)ui.close).Click();
+			((XUIButton)WeekFashionShowDlg.singleton.uiBehaviour.Reviewbtn).Click();
+			GameHost.Frames(2);
+			Assert.True(((XUIButton)WeekFashionVs.singleton.uiBehaviour.changebtn).Click());
+			Assert.Equal(3, show.Changes);
 			Close();
 		}
 

@@ -134,6 +134,7 @@ namespace XMainClient.UI
 			}
 			delaytoken = 0;
 			timeloken = 0;
+			delaytime = false;
 		}
 
 		protected override void OnUnload()
@@ -343,6 +344,11 @@ namespace XMainClient.UI
 							}
 						}
 					}
+					else if (lspritedummy != null)
+					{
+						XSingleton<X3DAvatarMgr>.singleton.DestroyDummy(m_dummPool, lspritedummy);
+						lspritedummy = null;
+					}
 					
 				}
 				else
@@ -365,6 +371,11 @@ namespace XMainClient.UI
 								rspritedummy = null;
 							}
 						}
+					}
+					else if (rspritedummy != null)
+					{
+						XSingleton<X3DAvatarMgr>.singleton.DestroyDummy(m_dummPool, rspritedummy);
+						rspritedummy = null;
 					}
 				}
 			}
