@@ -271,6 +271,14 @@ namespace XMainClient.Tests
 			ui.item.Find("Icon").GetComponent<XUISprite>().Click();
 			Assert.Equal(63012, XSingleton<UiUtility>.singleton.TooltipItemID);
 			Close();
+
+			// a player with no sprite: his look shows, no sprite, and the rest of his data
+			show.Roles[PlayerID] = Look("Me", 1u);
+			show.Rank = 2u;
+			ui = Open();
+			Assert.Null(Shown("WeekFashionShowDlg", ui.spritedummy));
+			Assert.Equal("N2", ((XUISprite)ui.rankspr).spriteName);
+			Close();
 		}
 
 		[Fact]

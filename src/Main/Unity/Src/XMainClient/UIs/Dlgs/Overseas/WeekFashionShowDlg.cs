@@ -253,7 +253,7 @@ namespace XMainClient.UI
             }
             //创建精灵
             var sd = XDocuments.GetSpecificDocument<XSpriteSystemDocument>(XSpriteSystemDocument.uuID);
-            var data1 = data.unit != null ? sd._SpriteTable.GetBySpriteID(data.unit.sprites[0].SpriteID) : null;
+            var data1 = data.unit != null && data.unit.sprites.Count > 0 ? sd._SpriteTable.GetBySpriteID(data.unit.sprites[0].SpriteID) : null;
 
             if (data1!=null)
             {
