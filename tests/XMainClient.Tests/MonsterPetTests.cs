@@ -746,6 +746,16 @@ namespace XMainClient.Tests
 			Assert.Equal("1", Text(Pet(ui, "Goblin Shaman"), "Stars/StarTpl/On/Num"));
 			Assert.True(Doc.MesIsBack);
 			Close();
+
+			// past the first star, what lacks is what the next star costs: 3 snacks for the third
+			server = new PetServer(302u, 2u);
+			SetPlayer(server, 20u, 2);
+			detail = OpenDetail(Open(), "Goblin Shaman");
+			XSingleton<UiUtility>.singleton.ItemAccessID = 0;
+			server.Error = ErrorCode.ERR_ITEM_NOT_ENOUGH;
+			Give(detail);
+			Assert.Equal(Snack, XSingleton<UiUtility>.singleton.ItemAccessID);
+			Close();
 		}
 
 		[Fact]

@@ -440,7 +440,7 @@ namespace XMainClient
                 {
                     tmpStar = monster.monster.star;
                 }
-                FollowerMonster.RowData monsterRowData = GetMonsterDataByStar(CurrentSelectMonsterID, tmpStar == 0 ? 1 : tmpStar);
+                FollowerMonster.RowData monsterRowData = GetMonsterDataByStar(CurrentSelectMonsterID, tmpStar + 1);
                 for (int i = 0; i < monsterRowData.itemcost.Count; i++)
                 {
                     ulong itemcount = XBagDocument.BagDoc.GetItemCount((int)monsterRowData.itemcost[i, 0]);
@@ -981,7 +981,8 @@ namespace XMainClient
                     CanCastSkill = true;
                     for (int i = 0; i < carriedRowData.condition.Count; i++)
                     {
-                        if (m_skillCastConditionDict[(SkillCondition)i] < carriedRowData.condition[i, 2])
+                        SkillCondition condKind = (SkillCondition)carriedRowData.condition[i, 1];
+                        if (!m_skillCastConditionDict.ContainsKey(condKind) || m_skillCastConditionDict[condKind] < carriedRowData.condition[i, 2])
                         {
                             CanCastSkill = false;
                         }
