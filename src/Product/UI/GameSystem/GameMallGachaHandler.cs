@@ -205,6 +205,11 @@ namespace XMainClient
                  m_arrowup.SetVisible(false);
                  m_arrowdown.SetVisible(false);
             }
+            else
+            {
+                 m_arrowup.SetVisible(m_tabstatedown);
+                 m_arrowdown.SetVisible(!m_tabstatedown);
+            }
             for (int i = count; i < m_TabList.Count; i++)
             {
                 m_TabList[i].SetActive(false);
