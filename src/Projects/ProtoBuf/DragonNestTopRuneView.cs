@@ -248,6 +248,7 @@ namespace XMainClient
 			if (flag || flag2)
 			{
                 XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("IS_LOCK"), "fece00");
+				return false;
 			}
 			XDocuments.GetSpecificDocument<XTeamDocument>(XTeamDocument.uuID).SetAndMatch((int)this._doc.CurTopRuneDNExpID);
 			return true;
@@ -833,7 +834,7 @@ namespace XMainClient
 			if (this.cacheType == 0)
 			{
 				num = this._doc.CurrTopRuneDNType + 1;
-				this.cacheType = num + 1;
+				this.cacheType = num;
 			}
 			else
 			{
