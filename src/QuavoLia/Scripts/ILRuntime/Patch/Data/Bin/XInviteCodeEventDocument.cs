@@ -27,7 +27,7 @@ namespace XMainClient
 
 		public void CopyText()
 		{
-			XSingleton<XUpdater.XUpdater>.singleton.XPlatform.SendGameExData("set_string_copy", "1s");
+			XSingleton<XUpdater.XUpdater>.singleton.XPlatform.SendGameExData("set_string_copy", this.recruitCode);
 			XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("OPTION_COPY_SUCCESS"), "fece00");
 		}
 
