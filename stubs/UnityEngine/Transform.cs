@@ -105,6 +105,14 @@ namespace UnityEngine
 			return this.m_parent == null ? inParent : this.m_parent.TransformPoint(inParent);
 		}
 
+		public Vector3 InverseTransformPoint(Vector3 point)
+		{
+			Vector3 inParent = this.m_parent == null ? point : this.m_parent.InverseTransformPoint(point);
+			Quaternion r = this.localRotation;
+			Vector3 unrotated = new Quaternion(-r.x, -r.y, -r.z, r.w) * (inParent - this.localPosition);
+			return new Vector3(unrotated.x / this.localScale.x, unrotated.y / this.localScale.y, unrotated.z / this.localScale.z);
+		}
+
 		public void Rotate(Vector3 axis, float angle)
 		{
 			this.localRotation = this.localRotation * Quaternion.AngleAxis(angle, axis);

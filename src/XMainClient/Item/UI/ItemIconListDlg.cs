@@ -37,7 +37,7 @@ namespace XMainClient.UI
 		public void SetGlobalPosition(Vector3 position)
 		{
 			Transform bg = uiBehaviour.m_Bg;
-			bg.localPosition = bg.parent != null ? position - bg.parent.position : position;
+			bg.localPosition = bg.parent != null ? bg.parent.InverseTransformPoint(position) : position;
 		}
 
 		protected override void Init()
