@@ -380,7 +380,7 @@ namespace XMainClient
                     rankFrame.SetActive(false);
                     return;
                 }
-                myRankFrame.SetActive(myRank.rank == XRankDocument.INVALID_RANK);
+                myRankFrame.SetActive(myRank == null || myRank.rank == XRankDocument.INVALID_RANK);
                 if (myRank == null ||
                     myRank.rank == XRankDocument.INVALID_RANK)
                 {
@@ -390,7 +390,7 @@ namespace XMainClient
             }
             else
             {
-                myRankFrame.SetActive(myRank.rank == XRankDocument.INVALID_RANK);
+                myRankFrame.SetActive(myRank == null || myRank.rank == XRankDocument.INVALID_RANK);
                 if (myRank == null ||
                     myRank.id == 0)
                 {
