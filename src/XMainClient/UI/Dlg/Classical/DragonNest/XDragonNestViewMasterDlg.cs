@@ -262,7 +262,7 @@ namespace XMainClient
 
         private void SetupEnterCost(ExpeditionTable.RowData expData)
         {
-            costItemNum = (uint)expData.CostItem[0, 1];
+            costItemNum = (expData.CostItem.Count > 0) ? (uint)expData.CostItem[0, 1] : 0u;
             if (expData.CostItem.Count > 0)
             {
                 uiBehaviour.m_CostItem.SetActive(true);
@@ -303,7 +303,7 @@ namespace XMainClient
             {
                 return null;
             }
-            if(expeditionDataByID.CostItem[0,0] == 0)
+            if(expeditionDataByID.CostItem.Count == 0 || expeditionDataByID.CostItem[0,0] == 0)
             {
                 return null;
             }
