@@ -89,6 +89,7 @@ namespace XMainClient.UI.UICommon
 			{
 				dlg.UnLoad(false);
 			}
+			_hiddenWithOutCall.Clear();
 		}
 
 		public void Update(float deltaTime)
