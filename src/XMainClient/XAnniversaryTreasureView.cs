@@ -515,6 +515,7 @@ namespace XMainClient
             else
             {
                 rank3.SetText("");
+                rank1to3.SetVisible(true);
                 rank1to3.SetSprite(string.Format("N{0}", data.rank));
             }
 
