@@ -181,7 +181,7 @@ namespace XMainClient
 
                 List<EquipInheritSuit> itemType2ndList = data.Get(m_curProf);
                 
-                for (int j = 0; j < itemType2ndList.Count; j++)
+                for (int j = 0; itemType2ndList != null && j < itemType2ndList.Count; j++)
                 {
                     EquipInheritSuit suitData = itemType2ndList[j];
 
