@@ -3,8 +3,8 @@ namespace XUtliPoolLib
 	// Table/FollowerCombo: the groups of monster pets. A group has a quality (its page: the
 	// setting MonsterPageOpenLevel opens each quality's page at a player level), its pets
 	// (Table/FollowerMonster ids), and the skill (a Table/SkillList script) that its stars raise.
-	// condition: star=kind=value, a kind being a SkillCondition; condcombo 1: any one condition is
-	// enough, else all. requirement: what casting asks for, a line per star.
+	// condition: star=kind=value, a kind being a SkillCondition; condcombo 1: all conditions are
+	// needed, else any one is enough. requirement: what casting asks for, a line per star.
 	public class FollowerCombo : CVSReader
 	{
 		public class RowData
