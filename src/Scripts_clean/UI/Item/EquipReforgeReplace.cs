@@ -66,8 +66,7 @@ namespace XMainClient
 		protected override void OnUnload()
 		{
 			base.OnUnload();
-			bool flag = this.m_fx != null;
-			if (flag)
+			if (this.m_fx != null)
 			{
 				XSingleton<XFxMgr>.singleton.DestroyFx(this.m_fx, true);
 				this.m_fx = null;
@@ -90,8 +89,7 @@ namespace XMainClient
 		{
 			base.OnShow();
 			this.DeActiveFx();
-			bool flag = DlgBase<TitanbarView, TitanBarBehaviour>.singleton.IsVisible();
-			if (flag)
+			if (DlgBase<TitanbarView, TitanBarBehaviour>.singleton.IsVisible())
 			{
 				DlgBase<TitanbarView, TitanBarBehaviour>.singleton.SetVisible(false, true);
 			}
@@ -107,8 +105,7 @@ namespace XMainClient
 
 		private void DeActiveFx()
 		{
-			bool flag = this.m_fx != null;
-			if (flag)
+			if (this.m_fx != null)
 			{
 				this.m_fx.SetActive(false);
 			}
@@ -116,8 +113,7 @@ namespace XMainClient
 
 		public void PlayLeftFx()
 		{
-			bool flag = this.m_fx == null;
-			if (flag)
+			if (this.m_fx == null)
 			{
 				this.m_fx = XSingleton<XFxMgr>.singleton.CreateFx(this.m_effectPath, null, true);
 			}
@@ -132,8 +128,7 @@ namespace XMainClient
 
 		public void PlayRightFx()
 		{
-			bool flag = this.m_fx == null;
-			if (flag)
+			if (this.m_fx == null)
 			{
 				this.m_fx = XSingleton<XFxMgr>.singleton.CreateFx(this.m_effectPath, null, true);
 			}
@@ -149,8 +144,7 @@ namespace XMainClient
 		private void FillContent()
 		{
 			XItem itemByUID = XBagDocument.BagDoc.GetItemByUID(this.m_doc.SelectUid);
-			bool flag = itemByUID == null || itemByUID.Type != ItemType.EQUIP;
-			if (flag)
+			if (itemByUID == null || itemByUID.Type != ItemType.EQUIP)
 			{
 				this.m_ppt = 0UL;
 			}
@@ -173,20 +167,19 @@ namespace XMainClient
 		private void FillLeft()
 		{
 			this.uiBehaviour.m_attrLeftTplPool.ReturnAll(false);
-			bool flag = this.m_doc.ReforgeDataList.Count == 0;
-			if (!flag)
+			bool noAttrs = this.m_doc.ReforgeDataList.Count == 0;
+			if (!noAttrs)
 			{
-				int num = (this.m_doc.ReforgeDataList.Count - 1) * this.uiBehaviour.m_attrLeftTplPool.TplHeight / 2;
+				int firstRowY = (this.m_doc.ReforgeDataList.Count - 1) * this.uiBehaviour.m_attrLeftTplPool.TplHeight / 2;
 				for (int i = 0; i < this.m_doc.ReforgeDataList.Count; i++)
 				{
 					GameObject gameObject = this.uiBehaviour.m_attrLeftTplPool.FetchGameObject(false);
-					gameObject.transform.localPosition = new Vector3(0f, (float)(num - this.uiBehaviour.m_attrLeftTplPool.TplHeight * i), 0f);
+					gameObject.transform.localPosition = new Vector3(0f, (float)(firstRowY - this.uiBehaviour.m_attrLeftTplPool.TplHeight * i), 0f);
 					EquipReforgeData equipReforgeData = this.m_doc.ReforgeDataList[i];
-					IXUILabel ixuilabel = gameObject.transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
+					IXUILabel nameLabel = gameObject.transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
 					string text = string.Format("{0}", XAttributeCommon.GetAttrStr((int)equipReforgeData.AttrId));
-					ixuilabel.SetText(text);
-					bool flag2 = equipReforgeData.AddPercent > 0f;
-					if (flag2)
+					nameLabel.SetText(text);
+					if (equipReforgeData.AddPercent > 0f)
 					{
 						text = string.Format("[{0}]{1}[-] [{2}]+{3}%[-]", new object[]
 						{
@@ -204,14 +197,14 @@ namespace XMainClient
 					text = string.Format("{0}/{1}", equipReforgeData.AttrValue, equipReforgeData.MaxValue);
 					(gameObject.transform.Find("MaxValue").GetComponent("XUILabel") as IXUILabel).SetText(text);
 					gameObject.transform.Find("Progress").GetComponent<IXUIProgress>().value = (float)equipReforgeData.AttrValue / (float)equipReforgeData.MaxValue;
-					IXUISprite ixuisprite = gameObject.transform.Find("Lock/Lock").GetComponent<IXUISprite>();
-					ixuisprite.ID = (ulong)((long)i);
-					ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnClickLock));
-					ixuisprite.SetVisible(equipReforgeData.IsLock);
-					IXUISprite ixuisprite2 = gameObject.transform.Find("Lock/UnLock").GetComponent<IXUISprite>();
-					ixuisprite2.ID = (ulong)((long)i);
-					ixuisprite2.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnClickUnLock));
-					ixuisprite2.SetVisible(!equipReforgeData.IsLock);
+					IXUISprite lockSprite = gameObject.transform.Find("Lock/Lock").GetComponent<IXUISprite>();
+					lockSprite.ID = (ulong)((long)i);
+					lockSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnClickLock));
+					lockSprite.SetVisible(equipReforgeData.IsLock);
+					IXUISprite unlockSprite = gameObject.transform.Find("Lock/UnLock").GetComponent<IXUISprite>();
+					unlockSprite.ID = (ulong)((long)i);
+					unlockSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnClickUnLock));
+					unlockSprite.SetVisible(!equipReforgeData.IsLock);
 				}
 				this.uiBehaviour.m_leftPPT.transform.Find("Att").GetComponent<IXUILabel>().SetText(string.Format("{0}{1}", XSingleton<XStringTable>.singleton.GetString("AllPowerPoint"), this.m_ppt));
 			}
@@ -220,17 +213,16 @@ namespace XMainClient
 		private void FillRight()
 		{
 			this.uiBehaviour.m_attrRightTplPool.ReturnAll(false);
-			int num = (this.m_doc.ReforgeTempDataList.Count - 1) * this.uiBehaviour.m_attrRightTplPool.TplHeight / 2;
+			int firstRowY = (this.m_doc.ReforgeTempDataList.Count - 1) * this.uiBehaviour.m_attrRightTplPool.TplHeight / 2;
 			for (int i = 0; i < this.m_doc.ReforgeTempDataList.Count; i++)
 			{
 				GameObject gameObject = this.uiBehaviour.m_attrRightTplPool.FetchGameObject(false);
-				gameObject.transform.localPosition = new Vector3(0f, (float)(num - this.uiBehaviour.m_attrRightTplPool.TplHeight * i), 0f);
+				gameObject.transform.localPosition = new Vector3(0f, (float)(firstRowY - this.uiBehaviour.m_attrRightTplPool.TplHeight * i), 0f);
 				EquipReforgeData equipReforgeData = this.m_doc.ReforgeTempDataList[i];
-				IXUILabel ixuilabel = gameObject.transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
+				IXUILabel nameLabel = gameObject.transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
 				string text = string.Format("{0}", XAttributeCommon.GetAttrStr((int)equipReforgeData.AttrId));
-				ixuilabel.SetText(text);
-				bool flag = equipReforgeData.AddPercent > 0f;
-				if (flag)
+				nameLabel.SetText(text);
+				if (equipReforgeData.AddPercent > 0f)
 				{
 					text = string.Format("[{0}]{1}[-] [{2}]+{3}%[-]", new object[]
 					{
@@ -250,18 +242,17 @@ namespace XMainClient
 				gameObject.transform.Find("Progress").GetComponent<IXUIProgress>().value = (float)equipReforgeData.AttrValue / (float)equipReforgeData.MaxValue;
 				gameObject.transform.Find("Lock").gameObject.SetActive(equipReforgeData.IsLock);
 			}
-			IXUILabel ixuilabel2 = this.uiBehaviour.m_rightPPT.transform.Find("Att").GetComponent<IXUILabel>();
-			bool flag2 = XSingleton<XAttributeMgr>.singleton.XPlayerData != null;
-			if (flag2)
+			IXUILabel pptLabel = this.uiBehaviour.m_rightPPT.transform.Find("Att").GetComponent<IXUILabel>();
+			if (XSingleton<XAttributeMgr>.singleton.XPlayerData != null)
 			{
 				ulong tempPPT = this.m_doc.TempPPT;
-				ixuilabel2.SetText(string.Format("{0}{1}", XSingleton<XStringTable>.singleton.GetString("AllPowerPoint"), tempPPT));
+				pptLabel.SetText(string.Format("{0}{1}", XSingleton<XStringTable>.singleton.GetString("AllPowerPoint"), tempPPT));
 				this.uiBehaviour.m_rightPPT.transform.Find("Up").gameObject.SetActive(tempPPT > this.m_ppt);
 				this.uiBehaviour.m_rightPPT.transform.Find("Down").gameObject.SetActive(tempPPT < this.m_ppt);
 			}
 			else
 			{
-				ixuilabel2.SetText(string.Format("{0}{1}", XSingleton<XStringTable>.singleton.GetString("AllPowerPoint"), 0));
+				pptLabel.SetText(string.Format("{0}{1}", XSingleton<XStringTable>.singleton.GetString("AllPowerPoint"), 0));
 			}
 		}
 
@@ -270,15 +261,13 @@ namespace XMainClient
 			this.m_isLackItem = false;
 			SeqListRef<uint> needItem = this.m_doc.GetNeedItem(0UL);
 			ulong itemCount = XBagDocument.BagDoc.GetItemCount((int)needItem[0, 0]);
-			bool flag = needItem[0, 1] > itemCount;
-			if (flag)
+			if (needItem[0, 1] > itemCount)
 			{
 				this.m_isLackItem = true;
 				this.m_lackedItemId = (int)needItem[0, 0];
 			}
 			ItemList.RowData itemConf = XBagDocument.GetItemConf((int)needItem[0, 0]);
-			bool flag2 = itemConf != null;
-			if (flag2)
+			if (itemConf != null)
 			{
 				this.uiBehaviour.m_goldIcon.SetSprite(itemConf.ItemIcon1[0], itemConf.ItemAtlas1[0], false, false);
 			}
@@ -289,72 +278,67 @@ namespace XMainClient
 			this.uiBehaviour.m_needGoldLab.SetText(needItem[0, 1].ToString());
 			for (int i = 0; i < this.uiBehaviour.m_itemGoList.Count; i++)
 			{
-				int num = i + 1;
+				int itemRow = i + 1;
 				GameObject gameObject = this.uiBehaviour.m_itemGoList[i];
-				bool flag3 = gameObject == null;
-				if (!flag3)
+				bool slotMissing = gameObject == null;
+				if (!slotMissing)
 				{
-					bool flag4 = num >= needItem.Count;
-					if (flag4)
+					if (itemRow >= needItem.Count)
 					{
 						XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, (ItemList.RowData)null, 0, false);
 					}
 					else
 					{
-						int num2 = (int)needItem[num, 0];
-						uint num3 = needItem[num, 1];
-						XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, num2, (int)num3, false);
-						itemCount = XBagDocument.BagDoc.GetItemCount(num2);
-						bool flag5 = itemCount >= num3;
-						bool flag6 = !flag5;
-						if (flag6)
+						int itemId = (int)needItem[itemRow, 0];
+						uint needCount = needItem[itemRow, 1];
+						XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, itemId, (int)needCount, false);
+						itemCount = XBagDocument.BagDoc.GetItemCount(itemId);
+						bool enough = itemCount >= needCount;
+						if (!enough)
 						{
-							bool flag7 = !this.m_isLackItem;
-							if (flag7)
+							if (!this.m_isLackItem)
 							{
-								this.m_lackedItemId = (int)needItem[num, 0];
+								this.m_lackedItemId = (int)needItem[itemRow, 0];
 							}
 							this.m_isLackItem = true;
 						}
-						IXUILabel ixuilabel = gameObject.transform.Find("Num").GetComponent("XUILabel") as IXUILabel;
-						ixuilabel.gameObject.gameObject.SetActive(true);
-						bool flag8 = flag5;
-						if (flag8)
+						IXUILabel countLabel = gameObject.transform.Find("Num").GetComponent("XUILabel") as IXUILabel;
+						countLabel.gameObject.gameObject.SetActive(true);
+						if (enough)
 						{
-							ixuilabel.SetText(string.Format(XStringDefineProxy.GetString("COMMON_COUNT_TOTAL_ENOUGH_FMT"), itemCount, needItem[num, 1]));
+							countLabel.SetText(string.Format(XStringDefineProxy.GetString("COMMON_COUNT_TOTAL_ENOUGH_FMT"), itemCount, needItem[itemRow, 1]));
 						}
 						else
 						{
-							ixuilabel.SetText(string.Format(XStringDefineProxy.GetString("COMMON_COUNT_TOTAL_NOTENOUGH_FMT"), itemCount, needItem[num, 1]));
+							countLabel.SetText(string.Format(XStringDefineProxy.GetString("COMMON_COUNT_TOTAL_NOTENOUGH_FMT"), itemCount, needItem[itemRow, 1]));
 						}
-						IXUISprite ixuisprite = gameObject.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-						ixuisprite.ID = (ulong)needItem[num, 0];
-						bool flag9 = flag5;
-						if (flag9)
+						IXUISprite iconSprite = gameObject.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+						iconSprite.ID = (ulong)needItem[itemRow, 0];
+						if (enough)
 						{
-							ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick));
+							iconSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick));
 						}
 						else
 						{
-							ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnGetItemAccess));
+							iconSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnGetItemAccess));
 						}
 					}
 				}
 			}
-			int num4;
-			int num5;
-			this.m_doc.GetTheSameAttrInfo(out num4, out num5);
-			string text = string.Format(XSingleton<XStringTable>.singleton.GetString("EquipReforgeTips2"), num4, num5);
+			int sameAttrCount;
+			int addPercent;
+			this.m_doc.GetTheSameAttrInfo(out sameAttrCount, out addPercent);
+			string text = string.Format(XSingleton<XStringTable>.singleton.GetString("EquipReforgeTips2"), sameAttrCount, addPercent);
 			text = string.Format("{0}    {1}", text, XSingleton<XStringTable>.singleton.GetString("EquipReforgeTips1"));
 			this.uiBehaviour.m_tips2Lab.SetText(text);
 		}
 
 		private void SetGameObjectStatus()
 		{
-			bool flag = this.m_doc.ReforgeTempDataList.Count == 0;
-			this.uiBehaviour.m_rightPPT.SetActive(!flag);
-			this.uiBehaviour.m_leftTitleGo.SetActive(!flag);
-			this.uiBehaviour.m_rightTitleGo.SetActive(!flag);
+			bool noTempAttrs = this.m_doc.ReforgeTempDataList.Count == 0;
+			this.uiBehaviour.m_rightPPT.SetActive(!noTempAttrs);
+			this.uiBehaviour.m_leftTitleGo.SetActive(!noTempAttrs);
+			this.uiBehaviour.m_rightTitleGo.SetActive(!noTempAttrs);
 		}
 
 		private void FillMaybeCanReforgeAttrs()
@@ -365,8 +349,7 @@ namespace XMainClient
 
 		private bool OnCloseClicked(IXUIButton btn)
 		{
-			bool flag = this.m_doc.ReforgeTempDataList.Count > 0;
-			if (flag)
+			if (this.m_doc.ReforgeTempDataList.Count > 0)
 			{
 				XSingleton<UiUtility>.singleton.ShowModalDialog(XSingleton<UiUtility>.singleton.ReplaceReturn(XSingleton<XStringTable>.singleton.GetString("EquipReforgeReplaceTip2")), XStringDefineProxy.GetString("COMMON_OK"), XStringDefineProxy.GetString("COMMON_CANCEL"), new ButtonClickEventHandler(this.OnSetVisible));
 			}
@@ -386,9 +369,9 @@ namespace XMainClient
 
 		private bool OnClickReforge(IXUIButton btn)
 		{
-			bool flag = this.SetButtonCool(this.m_delayTime);
+			bool coolingDown = this.SetButtonCool(this.m_delayTime);
 			bool result;
-			if (flag)
+			if (coolingDown)
 			{
 				result = true;
 			}
@@ -402,15 +385,13 @@ namespace XMainClient
 				}
 				else
 				{
-					bool flag2 = this.m_doc.ReforgeTempDataList.Count == 0;
-					if (flag2)
+					if (this.m_doc.ReforgeTempDataList.Count == 0)
 					{
 						this.m_doc.ReqEquipReforge(this.m_doc.SelectUid, EquipReforgeReqType.Reforge);
 					}
 					else
 					{
-						bool flag3 = XDocuments.GetSpecificDocument<XOptionsDocument>(XOptionsDocument.uuID).GetValue(XOptionsDefine.OD_NO_REFORGE_CONFIRM) == 1;
-						if (flag3)
+						if (XDocuments.GetSpecificDocument<XOptionsDocument>(XOptionsDocument.uuID).GetValue(XOptionsDefine.OD_NO_REFORGE_CONFIRM) == 1)
 						{
 							this.m_doc.ReqEquipReforge(this.m_doc.SelectUid, EquipReforgeReqType.Reforge);
 						}
@@ -435,8 +416,7 @@ namespace XMainClient
 		private bool DoOK(IXUIButton btn)
 		{
 			this.m_doc.ReqEquipReforge(this.m_doc.SelectUid, EquipReforgeReqType.Reforge);
-			bool flag = DlgBase<ModalDlg, ModalDlgBehaviour>.singleton.IsVisible();
-			if (flag)
+			if (DlgBase<ModalDlg, ModalDlgBehaviour>.singleton.IsVisible())
 			{
 				XDocuments.GetSpecificDocument<XOptionsDocument>(XOptionsDocument.uuID).SetValue(XOptionsDefine.OD_NO_REFORGE_CONFIRM, DlgBase<ModalDlg, ModalDlgBehaviour>.singleton.GetTempTip(XTempTipDefine.OD_REFORGE_COMFIRM) ? 1 : 0, false);
 			}
@@ -446,24 +426,22 @@ namespace XMainClient
 
 		private bool OnClickReplace(IXUIButton btn)
 		{
-			bool flag = this.SetButtonCool(this.m_delayTime);
+			bool coolingDown = this.SetButtonCool(this.m_delayTime);
 			bool result;
-			if (flag)
+			if (coolingDown)
 			{
 				result = true;
 			}
 			else
 			{
-				bool flag2 = this.m_doc.ReforgeTempDataList.Count == 0;
-				if (flag2)
+				if (this.m_doc.ReforgeTempDataList.Count == 0)
 				{
 					XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("EquipReforgeNoCanReplaceAttrs"), "fece00");
 					result = false;
 				}
 				else
 				{
-					bool flag3 = this.m_doc.TempPPT >= this.m_ppt;
-					if (flag3)
+					if (this.m_doc.TempPPT >= this.m_ppt)
 					{
 						this.m_doc.ReqEquipReforge(this.m_doc.SelectUid, EquipReforgeReqType.Replace);
 						result = true;
@@ -493,11 +471,10 @@ namespace XMainClient
 
 		private void OnClickLock(IXUISprite spr)
 		{
-			int num = (int)spr.ID;
-			bool flag = num < this.m_doc.ReforgeDataList.Count;
-			if (flag)
+			int attrIndex = (int)spr.ID;
+			if (attrIndex < this.m_doc.ReforgeDataList.Count)
 			{
-				this.m_doc.ReforgeDataList[num].IsLock = false;
+				this.m_doc.ReforgeDataList[attrIndex].IsLock = false;
 				spr.transform.parent.Find("UnLock").gameObject.SetActive(true);
 				spr.SetVisible(false);
 				this.FillBottom();
@@ -508,19 +485,17 @@ namespace XMainClient
 		{
 			int lockSlotsCount = this.m_doc.GetLockSlotsCount();
 			int canMaxLockNum = this.m_doc.CanMaxLockNum;
-			bool flag = lockSlotsCount + 1 > canMaxLockNum;
-			if (flag)
+			if (lockSlotsCount + 1 > canMaxLockNum)
 			{
 				XSingleton<UiUtility>.singleton.ShowSystemTip(string.Format(XStringDefineProxy.GetString("EquipReforgeMaxCanLockedTips"), canMaxLockNum), "fece00");
 			}
 			else
 			{
-				int num = (int)spr.ID;
-				bool flag2 = num < this.m_doc.ReforgeDataList.Count;
-				if (flag2)
+				int attrIndex = (int)spr.ID;
+				if (attrIndex < this.m_doc.ReforgeDataList.Count)
 				{
 					XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("EquipReforgeLockTips"), "fece00");
-					this.m_doc.ReforgeDataList[num].IsLock = true;
+					this.m_doc.ReforgeDataList[attrIndex].IsLock = true;
 					spr.transform.parent.Find("Lock").gameObject.SetActive(true);
 					spr.SetVisible(false);
 					this.FillBottom();
@@ -531,8 +506,7 @@ namespace XMainClient
 		private bool SetButtonCool(float time)
 		{
 			bool result;
-			bool flag = Time.realtimeSinceStartup - this.m_fLastClickBtnTime < time;
-			if (flag)
+			if (Time.realtimeSinceStartup - this.m_fLastClickBtnTime < time)
 			{
 				result = true;
 			}
