@@ -288,8 +288,8 @@ namespace XMainClient
                 XSingleton<XDebug>.singleton.AddErrorLog("not find uid : ", uid.ToString());
                 return new SeqListRef<uint>();
             }
-            int num = GetLockSlotsCount();
-            EquipReforge.RowData row = GetEquipReforgeRow(item.itemID, num);
+            int lockCount = GetLockSlotsCount();
+            EquipReforge.RowData row = GetEquipReforgeRow(item.itemID, lockCount);
             if (row != null)
             {
                 return row.CostInfo;
@@ -450,13 +450,13 @@ namespace XMainClient
             }
             for (int i = 0; i < data.attrs.Count; i++)
             {
-                TALNEVEX.AuthenticAttr data1 = data.attrs[i];
-                if (m_tempAddPercentsDic.ContainsKey(data1.num1))
+                TALNEVEX.AuthenticAttr attr = data.attrs[i];
+                if (m_tempAddPercentsDic.ContainsKey(attr.num1))
                 {
-                    if (m_tempAddPercentsDic[data1.num1] > data1.quality)
-                        m_tempAddPercentsDic[data1.num1] = data1.quality;
-                    if (m_tempAddPercentsDic[data1.num1] == uint.MaxValue)
-                        m_tempAddPercentsDic[data1.num1] = 0;
+                    if (m_tempAddPercentsDic[attr.num1] > attr.quality)
+                        m_tempAddPercentsDic[attr.num1] = attr.quality;
+                    if (m_tempAddPercentsDic[attr.num1] == uint.MaxValue)
+                        m_tempAddPercentsDic[attr.num1] = 0;
                 }
             }
             m_theSameAttrAddPencentTempDic.Clear();
@@ -600,7 +600,7 @@ namespace XMainClient
             if (IFix.WrappersManagerImpl.IsPatched(1355)) {IFix.WrappersManagerImpl.GetPatch(1355).__Gen_Wrap_4(this, equip);return;}
             if (equip == null)
                 return;
-            int num = 0;
+            int slot = 0;
             m_reforgeDataList.Clear();
             EquipReforge.RowData row = GetEquipReforgeRow(equip.itemID, 0);
             for (int i = 0; i <equip.authenticInfo.RandAttr.Count; i++)
@@ -619,9 +619,9 @@ namespace XMainClient
                         AddQuality=tuple.AddQuality,
                     };
                     info.MaxValue = GetMaxValue((int)tuple.AttrId, row);
-                    info.IsLock = LockIsEffected(num);
+                    info.IsLock = LockIsEffected(slot);
                     m_reforgeDataList.Add(info);
-                    num++;
+                    slot++;
                 }             
             }
         }
@@ -632,11 +632,11 @@ namespace XMainClient
         {
             if (IFix.WrappersManagerImpl.IsPatched(7081)) {return IFix.WrappersManagerImpl.GetPatch(7081).__Gen_Wrap_347(this, theSameNum, quality);}
             int percent = 0;
-            int num = TheSameNum;
+            int requiredSameNum = TheSameNum;
             SeqList<int> table = TheSameAttrAddPercentTab;
             for (int i = 0; i < table.Count; i++)
             {
-                if (theSameNum == num && quality == table[i, 0])
+                if (theSameNum == requiredSameNum && quality == table[i, 0])
                 {
                     percent = table[i, 1];
                     break;
