@@ -24,27 +24,27 @@ namespace XMainClient
 			base.Init();
 			this.m_doc = XEquipStuntDoc.Doc;
 			this.m_doc.Handler = this;
-			Transform transform = base.PanelObject.transform.Find("Bg");
-			this.m_parent = transform.Find("Parent");
-			this.m_closedBtn = transform.Find("Close").GetComponent<IXUIButton>();
-			this.m_helpBtn = transform.Find("Help").GetComponent<IXUIButton>();
-			this.m_activeStuntBtn = transform.Find("BtnActivation").GetComponent<IXUISprite>();
-			this.m_reforgeStuntBtn = transform.Find("BtnOK").GetComponent<IXUIButton>();
-			this.m_selectSpr = transform.Find("SelectFrame/Select").GetComponent<IXUISprite>();
-			this.m_previewSpr = transform.Find("Preview").GetComponent<IXUISprite>();
-			this.m_needCurrencyLab = transform.Find("Cost").GetComponent<IXUILabel>();
-			this.m_needCurrencySpr = transform.Find("Cost/Icon").GetComponent<IXUISprite>();
-			this.m_tips1Lab = transform.Find("Enchant/NoBeforeAttr").GetComponent<IXUILabel>();
-			this.m_tips2Lab = transform.Find("AttrTip/T2").GetComponent<IXUILabel>();
-			this.m_equipItemSpr = transform.Find("EquipItem/Icon").GetComponent<IXUISprite>();
-			this.m_selectLabGo = transform.Find("SelectFrame/T").gameObject;
-			this.m_equipItem = transform.Find("EquipItem").gameObject;
-			this.m_materialItem = transform.Find("MaterialItem").gameObject;
-			Transform transform2 = transform.Find("Enchant/StuntList");
-			this.m_poolParent = transform2.gameObject;
-			this.m_attrTplPool.SetupPool(transform2.gameObject, transform2.Find("Tpl").gameObject, 3U, false);
+			Transform bg = base.PanelObject.transform.Find("Bg");
+			this.m_parent = bg.Find("Parent");
+			this.m_closedBtn = bg.Find("Close").GetComponent<IXUIButton>();
+			this.m_helpBtn = bg.Find("Help").GetComponent<IXUIButton>();
+			this.m_activeStuntBtn = bg.Find("BtnActivation").GetComponent<IXUISprite>();
+			this.m_reforgeStuntBtn = bg.Find("BtnOK").GetComponent<IXUIButton>();
+			this.m_selectSpr = bg.Find("SelectFrame/Select").GetComponent<IXUISprite>();
+			this.m_previewSpr = bg.Find("Preview").GetComponent<IXUISprite>();
+			this.m_needCurrencyLab = bg.Find("Cost").GetComponent<IXUILabel>();
+			this.m_needCurrencySpr = bg.Find("Cost/Icon").GetComponent<IXUISprite>();
+			this.m_tips1Lab = bg.Find("Enchant/NoBeforeAttr").GetComponent<IXUILabel>();
+			this.m_tips2Lab = bg.Find("AttrTip/T2").GetComponent<IXUILabel>();
+			this.m_equipItemSpr = bg.Find("EquipItem/Icon").GetComponent<IXUISprite>();
+			this.m_selectLabGo = bg.Find("SelectFrame/T").gameObject;
+			this.m_equipItem = bg.Find("EquipItem").gameObject;
+			this.m_materialItem = bg.Find("MaterialItem").gameObject;
+			Transform stuntList = bg.Find("Enchant/StuntList");
+			this.m_poolParent = stuntList.gameObject;
+			this.m_attrTplPool.SetupPool(stuntList.gameObject, stuntList.Find("Tpl").gameObject, 3U, false);
 			EnsureCreate<XEquipStuntBagHandler>(ref this.m_bagHandler, this.m_parent, false, this);
-			EnsureCreate<XEquipStuntPreviewHandler>(ref this.m_previewHandler, transform.Find("AttrPanel").gameObject, this, false);
+			EnsureCreate<XEquipStuntPreviewHandler>(ref this.m_previewHandler, bg.Find("AttrPanel").gameObject, this, false);
 			EnsureCreate<XEquipStuntActiveHandler>(ref this.m_activeHandler, this.m_parent, false, this);
 			EnsureCreate<XEquipStuntResultHandler>(ref this.m_resultHandler, this.m_parent, false, this);
 			this.m_tips1Lab.SetText(XSingleton<UiUtility>.singleton.ReplaceReturn(XSingleton<XStringTable>.singleton.GetString("EquipStuntTips1")));
@@ -172,17 +172,17 @@ namespace XMainClient
 			for (int i = 0; i < equip.stuntInfo.Tuples.Count; i++)
 			{
 				GameObject gameObject = this.m_attrTplPool.FetchGameObject(false);
-				gameObject.transform.localPosition = this.m_attrTplPool.TplPos + new Vector3(0f, (float)(-(float)this.m_attrTplPool.TplHeight * i));
+				gameObject.transform.localPosition = this.m_attrTplPool.TplPos + new Vector3(0f, -(float)this.m_attrTplPool.TplHeight * i);
 				XEquipStuntTuple xequipStuntTuple = equip.stuntInfo.Tuples[i];
-				IXUILabel component = gameObject.transform.Find("BeforeAttr").GetComponent<IXUILabel>();
+				IXUILabel attrLabel = gameObject.transform.Find("BeforeAttr").GetComponent<IXUILabel>();
 				BuffTable.RowData buffData = XSingleton<XBuffTemplateManager>.singleton.GetBuffData((int)xequipStuntTuple.BuffId, (int)xequipStuntTuple.BuffLevel);
 				if (buffData != null)
 				{
-					component.SetText(buffData.BuffName);
+					attrLabel.SetText(buffData.BuffName);
 				}
 				else
 				{
-					component.SetText(string.Empty);
+					attrLabel.SetText(string.Empty);
 				}
 				gameObject.transform.Find("Sprite").gameObject.SetActive(equip.stuntInfo.ActiveIndex == i);
 			}
@@ -205,19 +205,19 @@ namespace XMainClient
 				else
 				{
 					this.m_needCurrencyLab.SetVisible(true);
-					int num = (int)equipStuntRow.NeedCurrency[0];
-					uint num2 = equipStuntRow.NeedCurrency[1];
-					ulong itemCount = XBagDocument.BagDoc.GetItemCount(num);
-					if ((ulong)num2 > itemCount)
+					int currencyId = (int)equipStuntRow.NeedCurrency[0];
+					uint needCount = equipStuntRow.NeedCurrency[1];
+					ulong itemCount = XBagDocument.BagDoc.GetItemCount(currencyId);
+					if ((ulong)needCount > itemCount)
 					{
-						this.m_lackCurrencyId = num;
-						this.m_needCurrencyLab.SetText(string.Format("[ff0000]{0}[-]", num2));
+						this.m_lackCurrencyId = currencyId;
+						this.m_needCurrencyLab.SetText(string.Format("[ff0000]{0}[-]", needCount));
 					}
 					else
 					{
-						this.m_needCurrencyLab.SetText(string.Format("[00ff00]{0}[-]", num2));
+						this.m_needCurrencyLab.SetText(string.Format("[00ff00]{0}[-]", needCount));
 					}
-					ItemList.RowData itemConf = XBagDocument.GetItemConf(num);
+					ItemList.RowData itemConf = XBagDocument.GetItemConf(currencyId);
 					if (itemConf != null)
 					{
 						this.m_needCurrencySpr.SetSprite(itemConf.ItemIcon1[0], itemConf.ItemAtlas1[0], false, false);
@@ -230,23 +230,23 @@ namespace XMainClient
 			}
 			if (selectItem != null)
 			{
-				EquipStunt.RowData equipStuntRow2 = this.m_doc.GetEquipStuntRow((uint)selectItem.itemID);
-				IXUILabel component = this.m_materialItem.transform.Find("Num").GetComponent<IXUILabel>();
-				component.SetVisible(true);
-				if (equipStuntRow2 == null)
+				EquipStunt.RowData stuntRow = this.m_doc.GetEquipStuntRow((uint)selectItem.itemID);
+				IXUILabel countLabel = this.m_materialItem.transform.Find("Num").GetComponent<IXUILabel>();
+				countLabel.SetVisible(true);
+				if (stuntRow == null)
 				{
-					component.SetText(string.Empty);
+					countLabel.SetText(string.Empty);
 					return;
 				}
 				ulong itemCount = XBagDocument.BagDoc.GetItemCount(selectItem.itemID);
-				uint needStontCount = equipStuntRow2.NeedStontCount;
+				uint needStontCount = stuntRow.NeedStontCount;
 				if ((ulong)needStontCount > itemCount)
 				{
 					this.m_lackCurrencyId = selectItem.itemID;
-					component.SetText(string.Format("[ff0000]{0}[-]/{1}", itemCount, needStontCount));
+					countLabel.SetText(string.Format("[ff0000]{0}[-]/{1}", itemCount, needStontCount));
 					return;
 				}
-				component.SetText(string.Format("[00ff00]{0}[-]/{1}", itemCount, needStontCount));
+				countLabel.SetText(string.Format("[00ff00]{0}[-]/{1}", itemCount, needStontCount));
 			}
 		}
 
@@ -285,8 +285,8 @@ namespace XMainClient
 
 		private void OnSelectedItemClicked(IXUISprite iSp)
 		{
-			ulong iD = iSp.ID;
-			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemByUID(iD), null, iSp, false, 0U, false);
+			ulong uid = iSp.ID;
+			XSingleton<UiUtility>.singleton.ShowTooltipDialog(XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemByUID(uid), null, iSp, false, 0U, false);
 		}
 
 		private void OnEquipClicked(IXUISprite iSp)
