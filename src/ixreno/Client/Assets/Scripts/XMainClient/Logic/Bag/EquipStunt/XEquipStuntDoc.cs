@@ -108,7 +108,7 @@ namespace XMainClient
             if (type == (uint)EquipStuntReqType.TYPE_RAND)
             {
                 m_bagDataIsDirty = true;
-                NewStuntType = (uint)oRes.stuntType;
+                NewStuntType = oRes.stuntType;
                 if (Handler != null && Handler.IsVisible())
                 {
                     Handler.RefreshResultHandler();
@@ -218,12 +218,12 @@ namespace XMainClient
             XEquipItem equipItem = equip as XEquipItem;
 
             //保持不优于 已洗炼的逻辑
-            XEquipStuntTuple tuerse;
+            XEquipStuntTuple stuntTuple;
             List<XTuple<uint, uint>> tempPriorityLevels = new List<XTuple<uint, uint>>();
             for(int i=0;i< equipItem.stuntInfo.Tuples.Count;i++)
             {
-                tuerse = equipItem.stuntInfo.Tuples[i];
-                XTuple<uint, uint> priorityLevel = GetPriorityLevel(tuerse.BuffId, tuerse.BuffLevel);
+                stuntTuple = equipItem.stuntInfo.Tuples[i];
+                XTuple<uint, uint> priorityLevel = GetPriorityLevel(stuntTuple.BuffId, stuntTuple.BuffLevel);
                 if(priorityLevel.Item1 != 0)
                 {
                     tempPriorityLevels.Add(priorityLevel);
@@ -232,7 +232,7 @@ namespace XMainClient
 
             ulong type = 1UL << (int)ItemType.EquipStuntStone;
             XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemsByType(type, ref m_equipStuntStoneList);
-            bool flag = false;
+            bool fitsSlot = false;
             EquipStunt.RowData row;
             List<XTuple<uint, uint>> formularPriorityLevels;
             int pos = equipRow.EquipPos;
@@ -245,16 +245,16 @@ namespace XMainClient
                     m_equipStuntStoneList.RemoveAt(i);
                     continue;
                 }
-                flag = false;
+                fitsSlot = false;
                 for (int j = 0; j < row.Slots.Length; j++)
                 {
                     if (row.Slots[j] == pos)
                     {
-                        flag = true;
+                        fitsSlot = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!fitsSlot)
                 {
                     m_equipStuntStoneList.RemoveAt(i);
                     continue;
@@ -327,17 +327,17 @@ namespace XMainClient
             {
                 return false;
             }
-            bool flag = false;
+            bool fitsSlot = false;
             int pos = equipRow.EquipPos;
             for (int i = 0; i < newStuntRow.Slots.Length; i++)
             {
                 if (newStuntRow.Slots[i] == pos)
                 {
-                    flag = true;
+                    fitsSlot = true;
                     break;
                 }
             }
-            if (!flag)
+            if (!fitsSlot)
             {
                 return false;
             }
@@ -346,13 +346,13 @@ namespace XMainClient
             {
                 return false;
             }
-            XEquipStuntTuple tuerse;
+            XEquipStuntTuple stuntTuple;
             XEquipItem equipItem = item as XEquipItem;
             List<XTuple<uint, uint>> tempPriorityLevels = new List<XTuple<uint, uint>>();
             for (int i = 0; i < equipItem.stuntInfo.Tuples.Count; i++)
             {
-                tuerse = equipItem.stuntInfo.Tuples[i];
-                XTuple<uint, uint> priorityLevel = GetPriorityLevel(tuerse.BuffId, tuerse.BuffLevel);
+                stuntTuple = equipItem.stuntInfo.Tuples[i];
+                XTuple<uint, uint> priorityLevel = GetPriorityLevel(stuntTuple.BuffId, stuntTuple.BuffLevel);
                 if (priorityLevel.Item1 != 0)
                 {
                     tempPriorityLevels.Add(priorityLevel);
@@ -402,19 +402,19 @@ namespace XMainClient
         private List<XTuple<uint, uint>> GetItemPriorityLevels(EquipStunt.RowData row)
         {
             m_tempStuntTypes.Clear();
-            bool flag = false;
+            bool alreadyListed = false;
             for (int j = 0; j < row.StuntType.Length; j++)
             {
-                flag = false;
+                alreadyListed = false;
                 for (int p = 0; p < m_tempStuntTypes.Count; p++)
                 {
                     if (row.StuntType[j] == m_tempStuntTypes[p].Type)
                     {
-                        flag = true;
+                        alreadyListed = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!alreadyListed)
                 {
                     EquipStuntType.RowData sTypeRow = GetEquipStuntTypeRow(row.StuntType[j]);
                     if (sTypeRow != null)
