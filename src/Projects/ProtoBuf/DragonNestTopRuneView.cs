@@ -170,38 +170,38 @@ namespace XMainClient
 
         private void OnDonateBtnClickedEvent(IXUISprite sp)
         {
-            bool flag = true;
+            bool canDonate = true;
             if (XSingleton<XGameSysMgr>.singleton.GetSystemOpenLevel(XSysDefine.XSys_DragonNest_TopRune) > (long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level))
             {
-                flag = false;
+                canDonate = false;
             }
             else
             {
-                bool flag2 = false;
-                bool flag3 = false;
+                bool openLimitLocked = false;
+                bool belowRequiredLevel = false;
                 TopDragonNestList.RowData curSelectTopDNListRowData = this._doc.GetCurSelectTopDNListRowData();
                 if (curSelectTopDNListRowData != null && curSelectTopDNListRowData.OpenLimit.bufferRef != null)
                 {
-                    int num = (int)curSelectTopDNListRowData.OpenLimit[0];
-                    int num2 = (int)curSelectTopDNListRowData.OpenLimit[1];
-                    if (num != 1)
+                    int limitKind = (int)curSelectTopDNListRowData.OpenLimit[0];
+                    int limitValue = (int)curSelectTopDNListRowData.OpenLimit[1];
+                    if (limitKind != 1)
                     {
-                        if (num == 2)
+                        if (limitKind == 2)
                         {
-                            flag2 = !this._doc.IsPass(num2);
+                            openLimitLocked = !this._doc.IsPass(limitValue);
                         }
                     }
                     else
                     {
-                        flag2 = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < num2);
+                        openLimitLocked = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < limitValue);
                     }
                 }
                 ExpeditionTable.RowData expeditionDataByID = this._expDoc.GetExpeditionDataByID(curSelectTopDNListRowData.DragonNestID);
-                flag3 = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < (long)((ulong)expeditionDataByID.RequiredLevel));
-                flag = (!flag2 && !flag3);
+                belowRequiredLevel = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < (long)((ulong)expeditionDataByID.RequiredLevel));
+                canDonate = (!openLimitLocked && !belowRequiredLevel);
             }
 
-            if (flag)
+            if (canDonate)
             {
                 this._doc.SendTopRuneDN(this._doc.CurrTopRuneDNType, XDragonNestDocument.TopRuneReqOp.ReqDonate);
             }
@@ -224,28 +224,28 @@ namespace XMainClient
 				XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("ERR_INVFIGHT_ME_LEVEL"), "fece00");
 				return false;
 			}
-			bool flag = false;
-			bool flag2 = false;
+			bool openLimitLocked = false;
+			bool belowRequiredLevel = false;
 			TopDragonNestList.RowData curSelectTopDNListRowData = this._doc.GetCurSelectTopDNListRowData();
 			if (curSelectTopDNListRowData != null && curSelectTopDNListRowData.OpenLimit.bufferRef != null)
 			{
-				int num = (int)curSelectTopDNListRowData.OpenLimit[0];
-				int num2 = (int)curSelectTopDNListRowData.OpenLimit[1];
-				if (num != 1)
+				int limitKind = (int)curSelectTopDNListRowData.OpenLimit[0];
+				int limitValue = (int)curSelectTopDNListRowData.OpenLimit[1];
+				if (limitKind != 1)
 				{
-					if (num == 2)
+					if (limitKind == 2)
 					{
-						flag = !this._doc.IsPass(num2);
+						openLimitLocked = !this._doc.IsPass(limitValue);
 					}
 				}
 				else
 				{
-					flag = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < num2);
+					openLimitLocked = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < limitValue);
 				}
 			}
 			ExpeditionTable.RowData expeditionDataByID = this._expDoc.GetExpeditionDataByID(curSelectTopDNListRowData.DragonNestID);
-			flag2 = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < (long)((ulong)expeditionDataByID.RequiredLevel));
-			if (flag || flag2)
+			belowRequiredLevel = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < (long)((ulong)expeditionDataByID.RequiredLevel));
+			if (openLimitLocked || belowRequiredLevel)
 			{
                 XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("IS_LOCK"), "fece00");
 				return false;
@@ -276,13 +276,13 @@ namespace XMainClient
 			TopDragonNestList.RowData topDNListRowData = this._doc.GetTopDNListRowData((int)sp.ID);
 			if (topDNListRowData != null)
 			{
-				int num = 0;
+				int limitKind = 0;
 				int index = 0;
 				if (topDNListRowData.OpenLimit.bufferRef != null)
 				{
-					num = (int)topDNListRowData.OpenLimit[0];
+					limitKind = (int)topDNListRowData.OpenLimit[0];
 					index = (int)topDNListRowData.OpenLimit[1];
-					if (num == 2)
+					if (limitKind == 2)
 					{
 						TopDragonNestList.RowData topDNListRowData2 = this._doc.GetTopDNListRowData(index);
 						if (topDNListRowData2 != null)
@@ -296,7 +296,7 @@ namespace XMainClient
 					}
 					else
 					{
-						XSingleton<XDebug>.singleton.AddWarningLog("the openLimit key is: " + num, null, null, null, null, null);
+						XSingleton<XDebug>.singleton.AddWarningLog("the openLimit key is: " + limitKind, null, null, null, null, null);
 					}
 				}
 			}
@@ -411,8 +411,7 @@ namespace XMainClient
 						obj.transform.localPosition = this.uiBehaviour.m_TabTplPool.TplPos - new Vector3(0f, (float)(i * this.uiBehaviour.m_TabTplPool.TplHeight));
 						yield return null;
 					}
-					int num = i;
-					i = num + 1;
+					i++;
 				}
 			}
 			yield return null;
@@ -432,68 +431,68 @@ namespace XMainClient
 
 		private void SetupTabTpl(int idnex, GameObject go, TopDragonNestList.RowData data)
 		{
-			bool flag = false;
-			int num = 0;
-			int num2 = 0;
+			bool openLimitLocked = false;
+			int limitKind = 0;
+			int limitValue = 0;
 			if (data.OpenLimit.bufferRef != null)
 			{
-				num = (int)data.OpenLimit[0];
-				num2 = (int)data.OpenLimit[1];
-				if (num != 1)
+				limitKind = (int)data.OpenLimit[0];
+				limitValue = (int)data.OpenLimit[1];
+				if (limitKind != 1)
 				{
-					if (num == 2)
+					if (limitKind == 2)
 					{
-						flag = !this._doc.IsPass(num2);
+						openLimitLocked = !this._doc.IsPass(limitValue);
 					}
 				}
 				else
 				{
-					flag = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < num2);
+					openLimitLocked = ((long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < limitValue);
 				}
 			}
 			ExpeditionTable.RowData expeditionDataByID = this._expDoc.GetExpeditionDataByID(data.DragonNestID);
-			bool flag2 = (long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < (long)((ulong)expeditionDataByID.RequiredLevel);
-			bool flag3 = flag || flag2;
+			bool belowRequiredLevel = (long)((ulong)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level) < (long)((ulong)expeditionDataByID.RequiredLevel);
+			bool locked = openLimitLocked || belowRequiredLevel;
 			Transform transform = go.transform.Find("BgNormal");
 			go.transform.Find("BgSelected").gameObject.SetActive(false);
-			transform.Find("Lock").gameObject.SetActive(flag3);
+			transform.Find("Lock").gameObject.SetActive(locked);
 			transform.gameObject.SetActive(true);
-			IXUISprite component = go.GetComponent<IXUISprite>();
-			IXUILabel component2 = transform.Find("Label").GetComponent<IXUILabel>();
-			IXUILabel component3 = transform.Find("NUM").GetComponent<IXUILabel>();
-			IXUISprite component4 = transform.Find("Icon").GetComponent<IXUISprite>();
-			component2.SetText(expeditionDataByID.DNExpeditionName);
-			component4.SetSprite(data.Icon, data.BossAtlas, false, false);
-			component3.SetText(expeditionDataByID.RequiredLevel.ToString());
-			component.ID = (ulong)((long)data.Type);
-			IXUILabel component5 = go.transform.Find("BgSelected/NUM").GetComponent<IXUILabel>();
-			IXUILabel component6 = go.transform.Find("BgSelected/Label").GetComponent<IXUILabel>();
-			IXUISprite component7 = go.transform.Find("BgSelected/Icon").GetComponent<IXUISprite>();
-			component6.SetText(expeditionDataByID.DNExpeditionName);
-			component5.SetText(expeditionDataByID.RequiredLevel.ToString());
-			component7.SetSprite(data.Icon, data.BossAtlas, false, false);
-			if (flag3)
+			IXUISprite tabSprite = go.GetComponent<IXUISprite>();
+			IXUILabel nameLabel = transform.Find("Label").GetComponent<IXUILabel>();
+			IXUILabel levelLabel = transform.Find("NUM").GetComponent<IXUILabel>();
+			IXUISprite iconSprite = transform.Find("Icon").GetComponent<IXUISprite>();
+			nameLabel.SetText(expeditionDataByID.DNExpeditionName);
+			iconSprite.SetSprite(data.Icon, data.BossAtlas, false, false);
+			levelLabel.SetText(expeditionDataByID.RequiredLevel.ToString());
+			tabSprite.ID = (ulong)((long)data.Type);
+			IXUILabel selectedLevelLabel = go.transform.Find("BgSelected/NUM").GetComponent<IXUILabel>();
+			IXUILabel selectedNameLabel = go.transform.Find("BgSelected/Label").GetComponent<IXUILabel>();
+			IXUISprite selectedIconSprite = go.transform.Find("BgSelected/Icon").GetComponent<IXUISprite>();
+			selectedNameLabel.SetText(expeditionDataByID.DNExpeditionName);
+			selectedLevelLabel.SetText(expeditionDataByID.RequiredLevel.ToString());
+			selectedIconSprite.SetSprite(data.Icon, data.BossAtlas, false, false);
+			if (locked)
 			{
-				if (flag)
+				if (openLimitLocked)
 				{
-					if (num == 1)
+					if (limitKind == 1)
 					{
-						component.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabLockClicked));
+						tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabLockClicked));
 					}
-					else if (num == 2)
+					else if (limitKind == 2)
 					{
-						component.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnNestLockClicked));
+						tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnNestLockClicked));
 					}
 				}
-				else if (flag2)
+				else if (belowRequiredLevel)
 				{
-					component.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabLockClicked));
+					tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabLockClicked));
 				}
 			}
 			else
 			{
-				component.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabClicked));
-				this.currCanFightTab = component;
+				tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabClicked));
+				this.currCanFightTab = tabSprite;
 			}
 		}
 
@@ -508,8 +507,8 @@ namespace XMainClient
 			TopDragonNestInfo infoByType = this._doc.GetInfoByType(this._doc.CurrTopRuneDNType);
 			if (infoByType != null && infoByType.strengthSpecified)
 			{
-				double num = (double)expeditionDataByID.DisplayPPT * infoByType.strength * 0.01;
-				this.uiBehaviour.m_SugPPT.SetText(string.Format("[{0}]{1}[-]", (num <= (double)XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic)) ? this.m_PPTEnoughColor : this.m_PPTNotEnoughColor, num.ToString()));
+				double suggestedPPT = (double)expeditionDataByID.DisplayPPT * infoByType.strength * 0.01;
+				this.uiBehaviour.m_SugPPT.SetText(string.Format("[{0}]{1}[-]", (suggestedPPT <= XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic)) ? this.m_PPTEnoughColor : this.m_PPTNotEnoughColor, suggestedPPT.ToString()));
 			}
 			else
 			{
@@ -536,8 +535,8 @@ namespace XMainClient
 			TopDragonNestInfo infoByType = this._doc.GetInfoByType(this._doc.CurrTopRuneDNType);
 			if (infoByType != null && infoByType.strengthSpecified)
 			{
-				double num = (double)expeditionDataByID.DisplayPPT * infoByType.strength * 0.01;
-				this.uiBehaviour.m_SugPPT.SetText(string.Format("[{0}]{1}[-]", (num <= (double)XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic)) ? this.m_PPTEnoughColor : this.m_PPTNotEnoughColor, num.ToString()));
+				double suggestedPPT = (double)expeditionDataByID.DisplayPPT * infoByType.strength * 0.01;
+				this.uiBehaviour.m_SugPPT.SetText(string.Format("[{0}]{1}[-]", (suggestedPPT <= XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic)) ? this.m_PPTEnoughColor : this.m_PPTNotEnoughColor, suggestedPPT.ToString()));
 				return;
 			}
 			this.uiBehaviour.m_SugPPT.SetText(string.Format("[{0}]{1}[-]", (expeditionDataByID.DisplayPPT <= XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic)) ? this.m_PPTEnoughColor : this.m_PPTNotEnoughColor, expeditionDataByID.DisplayPPT.ToString()));
@@ -549,37 +548,37 @@ namespace XMainClient
 			if (infoByType != null)
 			{
 				this.uiBehaviour.m_CurDNStrengthLb.SetText(infoByType.strength.ToString());
-				int num = infoByType.donatecount;
+				int donateCount = infoByType.donatecount;
                 TopDragonNestList.RowData curSelectTopDNListRowData = this._doc.GetCurSelectTopDNListRowData();
-				int num2 = curSelectTopDNListRowData.Donate.count - 1;
-				int num3 = curSelectTopDNListRowData.Donate[num2, 0];
+				int lastDonateRow = curSelectTopDNListRowData.Donate.count - 1;
+				int donateTarget = curSelectTopDNListRowData.Donate[lastDonateRow, 0];
 				int maxweak = infoByType.maxweak;
-                string @string = XStringDefineProxy.GetString("topRuneProgress", new object[]
+                string progressText = XStringDefineProxy.GetString("topRuneProgress", new object[]
                 {
                     maxweak,
-                    num,
-                    num3
+                    donateCount,
+                    donateTarget
                 });
-                uiBehaviour.m_weakLb.SetText(@string);
+                uiBehaviour.m_weakLb.SetText(progressText);
 				if (this.uiBehaviour.ProgressBarBg != null)
 				{
-					float num4 = (float)num / (float)num3;
-					int num5 = Mathf.FloorToInt((float)this.uiBehaviour.ProgressBarBg.spriteWidth * num4);
-					this.uiBehaviour.ProgressBar1.spriteWidth = num5;
+					float progress = (float)donateCount / (float)donateTarget;
+					int progressWidth = Mathf.FloorToInt((float)this.uiBehaviour.ProgressBarBg.spriteWidth * progress);
+					this.uiBehaviour.ProgressBar1.spriteWidth = progressWidth;
 				}
-				int @int = XSingleton<XGlobalConfig>.singleton.GetInt("TopDragonDonateItemID");
-				if (@int == 0)
+				int donateItemId = XSingleton<XGlobalConfig>.singleton.GetInt("TopDragonDonateItemID");
+				if (donateItemId == 0)
 				{
-					@int = 1300;
+					donateItemId = 1300;
 				}
-				ItemList.RowData itemConf = XBagDocument.GetItemConf(@int);
+				ItemList.RowData itemConf = XBagDocument.GetItemConf(donateItemId);
 				if (itemConf != null)
 				{
-					int int2 = XSingleton<XGlobalConfig>.singleton.GetInt("TopRuneDNDonateCostNum");
-					this.uiBehaviour.m_DonateCostLb.SetText("x" + int2);
+					int donateCost = XSingleton<XGlobalConfig>.singleton.GetInt("TopRuneDNDonateCostNum");
+					this.uiBehaviour.m_DonateCostLb.SetText("x" + donateCost);
 					this.uiBehaviour.m_DonateCostIcon.SetSprite(itemConf.ItemIcon[0], itemConf.ItemAtlas[0], false, false);
-					int num6 = (int)XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemCount(@int);
-					this.uiBehaviour.weakBtnRedPoint.SetActive(num6 >= int2);
+					int ownedCount = (int)XSingleton<XGame>.singleton.Doc.XBagDoc.GetItemCount(donateItemId);
+					this.uiBehaviour.weakBtnRedPoint.SetActive(ownedCount >= donateCost);
 				}
 			}
 		}
@@ -592,51 +591,51 @@ namespace XMainClient
 				return;
 			}
 			this.uiBehaviour.m_ItemTplPool.FakeReturnAll();
-			int num = 0;
-			List<TopDragonNestRankReward.RowData> list;
-			if (XDragonNestDocument.topDNRankDic.TryGetValue(curSelectTopDNListRowData.Type, out list))
+			int rankRewardCount = 0;
+			List<TopDragonNestRankReward.RowData> rankRewards;
+			if (XDragonNestDocument.topDNRankDic.TryGetValue(curSelectTopDNListRowData.Type, out rankRewards))
 			{
-				TopDragonNestRankReward.RowData rowData = list[0];
-				int count = rowData.Reward.Count;
-				num = count;
+				TopDragonNestRankReward.RowData topRankReward = rankRewards[0];
+				int count = topRankReward.Reward.Count;
+				rankRewardCount = count;
 				for (int i = 0; i < count; i++)
 				{
-					int num2 = (int)rowData.Reward[i, 0];
-					int num3 = (int)rowData.Reward[i, 1];
-					if (num2 != 0 && num3 != 0)
+					int rewardItemId = (int)topRankReward.Reward[i, 0];
+					int rewardItemCount = (int)topRankReward.Reward[i, 1];
+					if (rewardItemId != 0 && rewardItemCount != 0)
 					{
 						GameObject gameObject = this.uiBehaviour.m_ItemTplPool.FetchGameObject(false);
-                        XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, num2, num3, false);
+                        XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, rewardItemId, rewardItemCount, false);
 						gameObject.transform.localPosition = new Vector3(this.uiBehaviour.m_ItemTplPool.TplPos.x + (float)i * this.uiBehaviour.m_ItemTplPool.TplWidth, this.uiBehaviour.m_ItemTplPool.TplPos.y);
-						IXUISprite component = gameObject.transform.Find("Icon").GetComponent<IXUISprite>();
-						component.ID = (ulong)((long)num2);
-						component.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnShowTips));
+						IXUISprite rewardIcon = gameObject.transform.Find("Icon").GetComponent<IXUISprite>();
+						rewardIcon.ID = (ulong)((long)rewardItemId);
+						rewardIcon.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnShowTips));
 					}
 				}
 			}
 			SceneTable.RowData sceneData = XSingleton<XSceneMgr>.singleton.GetSceneData(curSelectTopDNListRowData.DragonNestID);
 			if (sceneData != null && sceneData.FirstDownDrop != null)
 			{
-				List<DropList.RowData> list2 = new List<DropList.RowData>();
-				uint[] array = new uint[sceneData.FirstDownDrop.Length];
-				for (int j = 0; j < array.Length; j++)
+				List<DropList.RowData> firstPassDrops = new List<DropList.RowData>();
+				uint[] dropIds = new uint[sceneData.FirstDownDrop.Length];
+				for (int j = 0; j < dropIds.Length; j++)
 				{
-					array[j] = (uint)sceneData.FirstDownDrop[j];
+					dropIds[j] = (uint)sceneData.FirstDownDrop[j];
 				}
-				XBagDocument.TryGetDropConf(array, ref list2);
-				int num5 = 0;
-				while (num5 < list2.Count)
+				XBagDocument.TryGetDropConf(dropIds, ref firstPassDrops);
+				int dropIndex = 0;
+				while (dropIndex < firstPassDrops.Count)
 				{
-					int itemID = list2[num5].ItemID;
-					int itemCount = list2[num5].ItemCount;
-					GameObject gameObject2 = this.uiBehaviour.m_ItemTplPool.FetchGameObject(false);
-                    XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject2, itemID, itemCount, false);
-					int num6 = num + num5;
-					gameObject2.transform.localPosition = new Vector3(this.uiBehaviour.m_ItemTplPool.TplPos.x + (float)num6 * this.uiBehaviour.m_ItemTplPool.TplWidth, this.uiBehaviour.m_ItemTplPool.TplPos.y);
-					IXUISprite component2 = gameObject2.transform.Find("Icon").GetComponent<IXUISprite>();
-					component2.ID = (ulong)((long)itemID);
-					component2.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnShowTips));
-					num5++;
+					int itemID = firstPassDrops[dropIndex].ItemID;
+					int itemCount = firstPassDrops[dropIndex].ItemCount;
+					GameObject dropItem = this.uiBehaviour.m_ItemTplPool.FetchGameObject(false);
+                    XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(dropItem, itemID, itemCount, false);
+					int slot = rankRewardCount + dropIndex;
+					dropItem.transform.localPosition = new Vector3(this.uiBehaviour.m_ItemTplPool.TplPos.x + (float)slot * this.uiBehaviour.m_ItemTplPool.TplWidth, this.uiBehaviour.m_ItemTplPool.TplPos.y);
+					IXUISprite dropIcon = dropItem.transform.Find("Icon").GetComponent<IXUISprite>();
+					dropIcon.ID = (ulong)((long)itemID);
+					dropIcon.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnShowTips));
+					dropIndex++;
 				}
 			}
 			this.uiBehaviour.m_ItemTplPool.ActualReturnAll(false);
@@ -656,16 +655,16 @@ namespace XMainClient
 			{
 				return;
 			}
-			uint bossID = (uint)curSelectTopDNListRowData.DragonNestAvatar;
+			uint bossID = curSelectTopDNListRowData.DragonNestAvatar;
 			this.CreateAvatar(this.uiBehaviour.m_BossPostion, bossID);
 		}
 
 		private void CreateAvatar(IUIDummy snapShot, uint bossID)
 		{
-            XEntityStatistics.RowData byID = XSingleton<XEntityMgr>.singleton.EntityStatistics.GetByID(bossID);
-			XEntityPresentation.RowData byPresentID = XSingleton<XEntityMgr>.singleton.EntityInfo.GetByPresentID(byID.PresentID);
-            this.m_Dummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(this.m_dummPool, byID.PresentID, snapShot, this.m_Dummy, 1f);
-			this.m_Dummy.Scale = byPresentID.UIAvatarScale;
+            XEntityStatistics.RowData bossStatistics = XSingleton<XEntityMgr>.singleton.EntityStatistics.GetByID(bossID);
+			XEntityPresentation.RowData bossPresentation = XSingleton<XEntityMgr>.singleton.EntityInfo.GetByPresentID(bossStatistics.PresentID);
+            this.m_Dummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(this.m_dummPool, bossStatistics.PresentID, snapShot, this.m_Dummy, 1f);
+			this.m_Dummy.Scale = bossPresentation.UIAvatarScale;
 			this.m_Dummy.EngineObject.SetLocalPRS(Vector3.zero, true, Quaternion.identity, true, Vector3.one * this.m_Dummy.Scale, true);
 		}
 
@@ -693,97 +692,97 @@ namespace XMainClient
 					gameObject.transform.localScale = Vector3.one;
 					gameObject.transform.localPosition = new Vector3(0f, -83f * (float)i, 0f);
 					RankData rankData = this._doc.RankListData[i];
-					IXUISprite ixuisprite = gameObject.transform.Find("RankImage").GetComponent<IXUISprite>();
-					IXUILabel ixuilabel = gameObject.transform.Find("Rank").GetComponent<IXUILabel>();
-					if (ixuisprite != null && ixuilabel != null)
+					IXUISprite rankSprite = gameObject.transform.Find("RankImage").GetComponent<IXUISprite>();
+					IXUILabel rankLabel = gameObject.transform.Find("Rank").GetComponent<IXUILabel>();
+					if (rankSprite != null && rankLabel != null)
 					{
-						ixuisprite.SetVisible(true);
-						ixuilabel.SetVisible(false);
+						rankSprite.SetVisible(true);
+						rankLabel.SetVisible(false);
 						uint rank = rankData.Rank;
 						switch (rank)
 						{
 						case 0u:
-							ixuisprite.SetSprite("N1");
+							rankSprite.SetSprite("N1");
 							break;
 						case 1u:
-							ixuisprite.SetSprite("N2");
+							rankSprite.SetSprite("N2");
 							break;
 						case 2u:
-							ixuisprite.SetSprite("N3");
+							rankSprite.SetSprite("N3");
 							break;
 						default:
-							ixuisprite.SetVisible(false);
-							ixuilabel.SetVisible(true);
-							string value = string.Format("No.{0}", rankData.Rank + 1u);
-							ixuilabel.SetText(value.ToString());
+							rankSprite.SetVisible(false);
+							rankLabel.SetVisible(true);
+							string rankText = string.Format("No.{0}", rankData.Rank + 1u);
+							rankLabel.SetText(rankText.ToString());
 							break;
 						}
 					}
 					int childCount = gameObject.transform.Find("Labs").childCount;
 					for (int j = 0; j < childCount; j++)
 					{
-						GameObject gameObject2 = gameObject.transform.Find("Labs/" + j).gameObject;
+						GameObject roleNameObj = gameObject.transform.Find("Labs/" + j).gameObject;
 						if (j < rankData.RoleNames.Count)
 						{
-							gameObject2.SetActive(true);
-							IXUILabelSymbol component = gameObject2.GetComponent<IXUILabelSymbol>();
-							if (component != null)
+							roleNameObj.SetActive(true);
+							IXUILabelSymbol roleNameLabel = roleNameObj.GetComponent<IXUILabelSymbol>();
+							if (roleNameLabel != null)
 							{
-								component.InputText = rankData.RoleNames[j];
+								roleNameLabel.InputText = rankData.RoleNames[j];
 							}
 						}
 						else
 						{
-							gameObject2.SetActive(false);
+							roleNameObj.SetActive(false);
 						}
 					}
-					string value2 = XSingleton<UiUtility>.singleton.TimeFormatSince1970((int)rankData.time, XStringDefineProxy.GetString("TimeFormate"), true);
-					IXUILabel ixuilabel2 = gameObject.transform.Find("Time").GetComponent<IXUILabel>();
-					if (ixuilabel2 != null)
+					string timeText = XSingleton<UiUtility>.singleton.TimeFormatSince1970((int)rankData.time, XStringDefineProxy.GetString("TimeFormate"), true);
+					IXUILabel timeLabel = gameObject.transform.Find("Time").GetComponent<IXUILabel>();
+					if (timeLabel != null)
 					{
-						ixuilabel2.SetText(value2.Replace("/n", "\n"));
+						timeLabel.SetText(timeText.Replace("/n", "\n"));
 					}
-					GameObject gameObject3 = gameObject.transform.Find("Item").gameObject;
-					List<TopDragonNestRankReward.RowData> list;
-					if (XDragonNestDocument.topDNRankDic.TryGetValue(this._doc.CurrTopRuneDNType, out list))
+					GameObject rewardItem = gameObject.transform.Find("Item").gameObject;
+					List<TopDragonNestRankReward.RowData> rankRewards;
+					if (XDragonNestDocument.topDNRankDic.TryGetValue(this._doc.CurrTopRuneDNType, out rankRewards))
 					{
-						if (!gameObject3.activeSelf)
+						if (!rewardItem.activeSelf)
 						{
-							gameObject3.SetActive(true);
+							rewardItem.SetActive(true);
 						}
-						bool flag = false;
-						for (int k = 0; k < list.Count; k++)
+						bool rewardFound = false;
+						for (int k = 0; k < rankRewards.Count; k++)
 						{
-							TopDragonNestRankReward.RowData rowData = list[k];
-							int num = rowData.Rank[0];
-							int num2 = rowData.Rank[1];
-							uint num3 = rankData.Rank + 1u;
-							if ((long)num3 >= (long)num && (long)num3 <= (long)num2)
+							TopDragonNestRankReward.RowData rankReward = rankRewards[k];
+							int minRank = rankReward.Rank[0];
+							int maxRank = rankReward.Rank[1];
+							uint rankNumber = rankData.Rank + 1u;
+							if ((long)rankNumber >= (long)minRank && (long)rankNumber <= (long)maxRank)
 							{
-								flag = true;
-								int num4 = (int)rowData.Reward[0, 0];
-								int num5 = (int)rowData.Reward[0, 1];
-								if (XBagDocument.GetItemConf(num4) == null)
+								rewardFound = true;
+								int rewardItemId = (int)rankReward.Reward[0, 0];
+								int rewardItemCount = (int)rankReward.Reward[0, 1];
+								if (XBagDocument.GetItemConf(rewardItemId) == null)
 								{
 									break;
 								}
-                                XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject3, num4, num5, false);
-								IXUISprite component2 = gameObject3.transform.Find("Icon").GetComponent<IXUISprite>();
-								if (component2 == null)
+                                XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(rewardItem, rewardItemId, rewardItemCount, false);
+								IXUISprite rewardIcon = rewardItem.transform.Find("Icon").GetComponent<IXUISprite>();
+								if (rewardIcon == null)
 								{
 									break;
 								}
-								component2.ID = (ulong)((long)num4);
-                                component2.RegisterSpriteClickEventHandler(delegate(IXUISprite spr)
+								rewardIcon.ID = (ulong)((long)rewardItemId);
+                                rewardIcon.RegisterSpriteClickEventHandler(delegate(IXUISprite spr)
 								{
                                     XSingleton<UiUtility>.singleton.ShowDetailTooltip((int)spr.ID, spr.gameObject);
 								});
 								break;
 							}
 						}
-						if (!flag)
+						if (!rewardFound)
 						{
-							gameObject3.SetActive(false);
+							rewardItem.SetActive(false);
 						}
 					}
 				}
@@ -801,18 +800,18 @@ namespace XMainClient
 
 		private void OnLeftSprClicked(IXUISprite sp)
 		{
-			int num = 0;
+			int nestType = 0;
 			if (this.cacheType == 0)
 			{
-				num = this._doc.CurrTopRuneDNType - 1;
-				this.cacheType = num;
+				nestType = this._doc.CurrTopRuneDNType - 1;
+				this.cacheType = nestType;
 			}
 			else
 			{
 				this.cacheType--;
-				num = this.cacheType;
+				nestType = this.cacheType;
 			}
-			if (num == 1)
+			if (nestType == 1)
 			{
 				this.uiBehaviour.leftSpr.SetVisible(false);
 				this.uiBehaviour.rightSpr.SetVisible(true);
@@ -821,27 +820,27 @@ namespace XMainClient
 			{
 				this.uiBehaviour.rightSpr.SetVisible(true);
 			}
-			if (this._doc.GetTopDNListRowData(num) == null)
+			if (this._doc.GetTopDNListRowData(nestType) == null)
 			{
 				return;
 			}
-			this._doc.SendTopRuneDN(num, XDragonNestDocument.TopRuneReqOp.TopFirstPass);
+			this._doc.SendTopRuneDN(nestType, XDragonNestDocument.TopRuneReqOp.TopFirstPass);
 		}
 
 		private void OnRightSprClicked(IXUISprite sp)
 		{
-			int num = 0;
+			int nestType = 0;
 			if (this.cacheType == 0)
 			{
-				num = this._doc.CurrTopRuneDNType + 1;
-				this.cacheType = num;
+				nestType = this._doc.CurrTopRuneDNType + 1;
+				this.cacheType = nestType;
 			}
 			else
 			{
 				this.cacheType++;
-				num = this.cacheType;
+				nestType = this.cacheType;
 			}
-			if (XDragonNestDocument.topDNList != null && num >= XDragonNestDocument.topDNList.Count)
+			if (XDragonNestDocument.topDNList != null && nestType >= XDragonNestDocument.topDNList.Count)
 			{
 				this.uiBehaviour.leftSpr.SetVisible(true);
 				this.uiBehaviour.rightSpr.SetVisible(false);
@@ -850,11 +849,11 @@ namespace XMainClient
 			{
 				this.uiBehaviour.leftSpr.SetVisible(true);
 			}
-			if (this._doc.GetTopDNListRowData(num) == null)
+			if (this._doc.GetTopDNListRowData(nestType) == null)
 			{
 				return;
 			}
-			this._doc.SendTopRuneDN(num, XDragonNestDocument.TopRuneReqOp.TopFirstPass);
+			this._doc.SendTopRuneDN(nestType, XDragonNestDocument.TopRuneReqOp.TopFirstPass);
 		}
 
 		private void OpenFirstPassPanel(IXUISprite sp)
@@ -882,21 +881,21 @@ namespace XMainClient
 				return;
 			}
 			this.FillTopLab();
-			List<GameObject> list = null;
+			List<GameObject> positions = null;
 			this.uiBehaviour.emptyLb.SetVisible(false);
 			if (this._doc.heroInfos.Count <= 4)
 			{
 				this.uiBehaviour.m_fourPos.SetActive(true);
 				this.uiBehaviour.m_sixPos.SetActive(false);
-				list = this.uiBehaviour.m_fourList;
+				positions = this.uiBehaviour.m_fourList;
 			}
 			else if (this._doc.heroInfos.Count <= 6)
 			{
 				this.uiBehaviour.m_fourPos.SetActive(false);
 				this.uiBehaviour.m_sixPos.SetActive(true);
-				list = this.uiBehaviour.m_sixList;
+				positions = this.uiBehaviour.m_sixList;
 			}
-			if (list == null)
+			if (positions == null)
 			{
 				return;
 			}
@@ -905,27 +904,27 @@ namespace XMainClient
 			{
 				UnitAppearance unitAppearance = this._doc.heroInfos[i];
 				GameObject gameObject = this.uiBehaviour.m_ItemPool.FetchGameObject(false);
-				gameObject.transform.parent = list[i].transform;
+				gameObject.transform.parent = positions[i].transform;
 				if (this._doc.heroInfos.Count == 1)
 				{
-					list[i].transform.localPosition = new Vector3(90f, 0f, 0f);
+					positions[i].transform.localPosition = new Vector3(90f, 0f, 0f);
 				}
 				gameObject.transform.localScale = Vector3.one;
 				gameObject.transform.localPosition = Vector3.zero;
 				gameObject.transform.Find("Name/Lab").GetComponent<IXUILabel>().SetText(unitAppearance.unitName);
-				IXUISprite ixuisprite = gameObject.transform.Find("Name/Icon").GetComponent<IXUISprite>();
-				ProfSkillTable.RowData byProfID = XSingleton<XProfessionSkillMgr>.singleton.GetByProfID((int)(unitAppearance.unitType % 10u));
-				if (byProfID != null)
+				IXUISprite sprite = gameObject.transform.Find("Name/Icon").GetComponent<IXUISprite>();
+				ProfSkillTable.RowData profSkill = XSingleton<XProfessionSkillMgr>.singleton.GetByProfID((int)(unitAppearance.unitType % 10u));
+				if (profSkill != null)
 				{
-					ixuisprite.SetSprite(byProfID.ProfIcon, byProfID.ProIconAtlas, false, false);
+					sprite.SetSprite(profSkill.ProfIcon, profSkill.ProIconAtlas, false, false);
 				}
 				gameObject.transform.Find("GuildName/Lab").GetComponent<IXUILabel>().SetText((unitAppearance.outlook != null && unitAppearance.outlook.guild != null) ? unitAppearance.outlook.guild.name : string.Empty);
-				ixuisprite = gameObject.transform.Find("GuildName/Icon").GetComponent<IXUISprite>();
-				ixuisprite.SetSprite((unitAppearance.outlook != null && unitAppearance.outlook.guild != null) ? XSingleton<XCommon>.singleton.StringCombine("ghicon_", unitAppearance.outlook.guild.icon.ToString()) : string.Empty);
+				sprite = gameObject.transform.Find("GuildName/Icon").GetComponent<IXUISprite>();
+				sprite.SetSprite((unitAppearance.outlook != null && unitAppearance.outlook.guild != null) ? XSingleton<XCommon>.singleton.StringCombine("ghicon_", unitAppearance.outlook.guild.icon.ToString()) : string.Empty);
 				this.uiBehaviour.m_Snapshots[i] = gameObject.transform.Find("Snapshot").GetComponent<IUIDummy>();
-				ixuisprite = gameObject.transform.Find("Box").GetComponent<IXUISprite>();
-				ixuisprite.ID = unitAppearance.uID;
-				ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnClickavata));
+				sprite = gameObject.transform.Find("Box").GetComponent<IXUISprite>();
+				sprite.ID = unitAppearance.uID;
+				sprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnClickavata));
 			}
 			for (int j = this._doc.heroInfos.Count; j < this.uiBehaviour.m_Snapshots.Length; j++)
 			{
