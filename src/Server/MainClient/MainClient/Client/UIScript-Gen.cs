@@ -77,10 +77,10 @@ namespace XMainClient
 			this.m_DonateCostLb = base.transform.Find("Btn/T1").GetComponent<IXUILabel>();
 			this.m_DonateCostIcon = base.transform.Find("Btn/Icon").GetComponent<IXUISprite>();
 			this.m_RankBtn = base.transform.Find("RankBtn").GetComponent<IXUISprite>();
-			Transform transform2 = base.transform.Find("FirstPassRankBtn");
-			if (transform2 != null)
+			Transform firstPassRankBtn = base.transform.Find("FirstPassRankBtn");
+			if (firstPassRankBtn != null)
 			{
-				this.m_FirstPassRankBtn = transform2.GetComponent<IXUISprite>();
+				this.m_FirstPassRankBtn = firstPassRankBtn.GetComponent<IXUISprite>();
 			}
 			this.m_CurDNStrengthLb = base.transform.Find("P/Num").GetComponent<IXUILabel>();
 			this.m_weakLb = base.transform.Find("ProgressBar/T").GetComponent<IXUILabel>();
@@ -97,30 +97,30 @@ namespace XMainClient
 				this.PassRankObj.SetActive(false);
 			}
 			this.FirstPassBtn = base.transform.Find("FirstPassBtn").GetComponent<IXUISprite>();
-			Transform transform3 = base.transform.Find("FirstPassTeamInfo");
-			this.FirstPassObj = transform3.gameObject;
-			this.CloseFirstPassBtn = transform3.Find("Btns/BackBtn").GetComponent<IXUISprite>();
-			this.firstPassTeamTitleLb = transform3.Find("Tittles/Tittle2").GetComponent<IXUILabel>();
-			this.emptyLb = transform3.Find("Tips").GetComponent<IXUILabel>();
-			this.leftSpr = transform3.Find("Left").GetComponent<IXUISprite>();
+			Transform firstPassTeamInfo = base.transform.Find("FirstPassTeamInfo");
+			this.FirstPassObj = firstPassTeamInfo.gameObject;
+			this.CloseFirstPassBtn = firstPassTeamInfo.Find("Btns/BackBtn").GetComponent<IXUISprite>();
+			this.firstPassTeamTitleLb = firstPassTeamInfo.Find("Tittles/Tittle2").GetComponent<IXUILabel>();
+			this.emptyLb = firstPassTeamInfo.Find("Tips").GetComponent<IXUILabel>();
+			this.leftSpr = firstPassTeamInfo.Find("Left").GetComponent<IXUISprite>();
 			this.leftSpr.transform.Find("RedPoint").gameObject.SetActive(false);
-			this.rightSpr = transform3.Find("Right").GetComponent<IXUISprite>();
+			this.rightSpr = firstPassTeamInfo.Find("Right").GetComponent<IXUISprite>();
 			this.rightSpr.transform.Find("RedPoint").gameObject.SetActive(false);
-			GameObject gameObject = transform3.Find("Item").gameObject;
-			this.m_ItemPool.SetupPool(this.FirstPassObj, gameObject, 2u, false);
+			GameObject itemTpl = firstPassTeamInfo.Find("Item").gameObject;
+			this.m_ItemPool.SetupPool(this.FirstPassObj, itemTpl, 2u, false);
 			this.m_fourList = new List<GameObject>();
-			Transform transform4 = transform3.Find("FourPos");
-			this.m_fourPos = transform4.gameObject;
-			for (int i = 0; i < transform4.childCount; i++)
+			Transform fourPos = firstPassTeamInfo.Find("FourPos");
+			this.m_fourPos = fourPos.gameObject;
+			for (int i = 0; i < fourPos.childCount; i++)
 			{
-				this.m_fourList.Add(transform4.GetChild(i).gameObject);
+				this.m_fourList.Add(fourPos.GetChild(i).gameObject);
 			}
 			this.m_sixList = new List<GameObject>();
-			Transform transform5 = transform3.Find("SixPos");
-			this.m_sixPos = transform5.gameObject;
-			for (int j = 0; j < transform5.childCount; j++)
+			Transform sixPos = firstPassTeamInfo.Find("SixPos");
+			this.m_sixPos = sixPos.gameObject;
+			for (int j = 0; j < sixPos.childCount; j++)
 			{
-				this.m_sixList.Add(transform5.GetChild(j).gameObject);
+				this.m_sixList.Add(sixPos.GetChild(j).gameObject);
 			}
 			if (this.FirstPassObj != null && this.FirstPassObj.activeInHierarchy)
 			{
@@ -161,27 +161,27 @@ namespace XMainClient
 			this.m_bossNameLab = transform.Find("Right/Name").GetComponent<IXUILabel>();
 			this.m_levelLab = transform.Find("Right/Text/Level").GetComponent<IXUILabel>();
 			this.m_skillScrollView = transform.Find("Panel").GetComponent<IXUIScrollView>();
-			Transform transform2 = transform.Find("CharacterFrame");
-			this.m_dragSpr = transform2.Find("SnapDrag").GetComponent<IXUISprite>();
-			this.m_snapshot = transform2.Find("Snapshot").GetComponent<IUIDummy>();
-			this.m_sayLab = transform2.Find("say").GetComponent<IXUILabel>();
-			transform2 = transform.Find("Btn2");
-			this.m_levelUpBtn = transform2.Find("LevelUpBtn").GetComponent<IXUIButton>();
-			this.m_activeBtn = transform2.Find("ActivationBtn").GetComponent<IXUIButton>();
-			this.m_usedBtn = transform2.Find("UsedBtn").GetComponent<IXUIButton>();
-			this.m_needItemParentGo = transform2.Find("Need").gameObject;
-			this.m_activeRedPointGo = transform2.Find("ActivationBtn/RedPoint").gameObject;
-			this.m_levelUpRedPointGo = transform2.Find("LevelUpBtn/RedPoint").gameObject;
-			transform2 = transform2.Find("Need/ItemTpl");
-			this.m_costItemPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 2u, false);
-			transform2 = transform.Find("Total/AllAttributes/AttTpl");
-			this.m_totalAttrPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 3u, false);
-			transform2 = transform.Find("Right/AllAttributes/AttTpl");
-			this.m_singleAttrPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 3u, false);
-			transform2 = transform.Find("AvatarPanel/Tpl");
-			this.m_avatraItemPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 3u, false);
-			transform2 = transform.Find("Panel/Tpl");
-			this.m_skillItemPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 3u, false);
+			Transform node = transform.Find("CharacterFrame");
+			this.m_dragSpr = node.Find("SnapDrag").GetComponent<IXUISprite>();
+			this.m_snapshot = node.Find("Snapshot").GetComponent<IUIDummy>();
+			this.m_sayLab = node.Find("say").GetComponent<IXUILabel>();
+			node = transform.Find("Btn2");
+			this.m_levelUpBtn = node.Find("LevelUpBtn").GetComponent<IXUIButton>();
+			this.m_activeBtn = node.Find("ActivationBtn").GetComponent<IXUIButton>();
+			this.m_usedBtn = node.Find("UsedBtn").GetComponent<IXUIButton>();
+			this.m_needItemParentGo = node.Find("Need").gameObject;
+			this.m_activeRedPointGo = node.Find("ActivationBtn/RedPoint").gameObject;
+			this.m_levelUpRedPointGo = node.Find("LevelUpBtn/RedPoint").gameObject;
+			node = node.Find("Need/ItemTpl");
+			this.m_costItemPool.SetupPool(node.parent.gameObject, node.gameObject, 2u, false);
+			node = transform.Find("Total/AllAttributes/AttTpl");
+			this.m_totalAttrPool.SetupPool(node.parent.gameObject, node.gameObject, 3u, false);
+			node = transform.Find("Right/AllAttributes/AttTpl");
+			this.m_singleAttrPool.SetupPool(node.parent.gameObject, node.gameObject, 3u, false);
+			node = transform.Find("AvatarPanel/Tpl");
+			this.m_avatraItemPool.SetupPool(node.parent.gameObject, node.gameObject, 3u, false);
+			node = transform.Find("Panel/Tpl");
+			this.m_skillItemPool.SetupPool(node.parent.gameObject, node.gameObject, 3u, false);
 			this.m_maxLevelGo = transform.Find("Right/Highest").gameObject;
 		}
 	}
