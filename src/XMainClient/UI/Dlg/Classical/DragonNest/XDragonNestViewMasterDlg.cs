@@ -123,10 +123,10 @@ namespace XMainClient
         public void RefreshUI()
         {
             Alloc3DAvatarPool("ReddragonDlg");
-            DragonNestTable.RowData bySeqId = _doc.GetDragonNestByID(_doc.CurrentRDNExpID);
-            if (bySeqId != null)
+            DragonNestTable.RowData currentNest = _doc.GetDragonNestByID(_doc.CurrentRDNExpID);
+            if (currentNest != null)
             {
-                this.curSelectWave = bySeqId.DragonNestWave;
+                this.curSelectWave = currentNest.DragonNestWave;
             }
             else
             {
@@ -144,7 +144,7 @@ namespace XMainClient
             DragonNestType.RowData[] dragonNestTypeList = this._doc.GetDragonNestTypeList();
             this.uiBehaviour.m_TabTplPool.FakeReturnAll();
             int i = 0;
-            int num = 0;
+            int skippedTypes = 0;
             while (i < dragonNestTypeList.Length)
             {
                 if (dragonNestTypeList[i].DragonNestGroup == 3u)
@@ -159,7 +159,7 @@ namespace XMainClient
                     }
                     break;
                 }
-                num++;
+                skippedTypes++;
                 i++;
             }
             this.uiBehaviour.m_TabTplPool.ActualReturnAll(false);
@@ -170,62 +170,62 @@ namespace XMainClient
             this.curProcessWave = this._doc.CheckWave(this._doc.CurrentRDNType, this._doc.CurrentRDNDiff);
             this.curProcessWave = ((this.curProcessWave == 7u) ? 6u : this.curProcessWave);
             this.curProcessWave = ((this.curProcessWave == 0u) ? 1u : this.curProcessWave);
-            bool flag = this.curSelectWave == data.DragonNestWave;
+            bool selected = this.curSelectWave == data.DragonNestWave;
             ExpeditionTable.RowData expeditionDataByID = this._expDoc.GetExpeditionDataByID((int)data.DragonNestID);
-            bool flag2 = this.curProcessWave < data.DragonNestWave || (long)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level < expeditionDataByID.RequiredLevel;
+            bool locked = this.curProcessWave < data.DragonNestWave || (long)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level < expeditionDataByID.RequiredLevel;
             Transform transform = null;
-            if (flag)
+            if (selected)
             {
                 transform = go.transform.Find("BgSelected");
                 go.transform.Find("BgNormal").gameObject.SetActive(false);
-                Transform transform2 = transform.Find("Labellv");
-                transform2.GetComponent("XUILabel");
+                Transform levelLabelNode = transform.Find("Labellv");
+                levelLabelNode.GetComponent("XUILabel");
             }
             else
             {
                 transform = go.transform.Find("BgNormal");
                 go.transform.Find("BgSelected").gameObject.SetActive(false);
-                transform.Find("Lock").gameObject.SetActive(flag2);
+                transform.Find("Lock").gameObject.SetActive(locked);
             }
             transform.gameObject.SetActive(true);
-            IXUISprite ixuisprite = go.GetComponent("XUISprite") as IXUISprite;
-            IXUILabel ixuilabel = transform.Find("Label").GetComponent("XUILabel") as IXUILabel;
-            IXUILabel ixuilabel2 = transform.Find("NUM").GetComponent("XUILabel") as IXUILabel;
-            IXUISprite ixuisprite2 = transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-            ixuilabel.SetText(expeditionDataByID.DNExpeditionName);
-            ixuisprite2.SetSprite(data.DragonNestIcon, data.DragonNestAtlas, false, false);
-            ixuilabel2.SetText(expeditionDataByID.RequiredLevel.ToString());
-            ixuisprite.ID = (ulong)data.DragonNestID;
-            if (flag2)
+            IXUISprite tabSprite = go.GetComponent("XUISprite") as IXUISprite;
+            IXUILabel nameLabel = transform.Find("Label").GetComponent("XUILabel") as IXUILabel;
+            IXUILabel levelLabel = transform.Find("NUM").GetComponent("XUILabel") as IXUILabel;
+            IXUISprite iconSprite = transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+            nameLabel.SetText(expeditionDataByID.DNExpeditionName);
+            iconSprite.SetSprite(data.DragonNestIcon, data.DragonNestAtlas, false, false);
+            levelLabel.SetText(expeditionDataByID.RequiredLevel.ToString());
+            tabSprite.ID = (ulong)data.DragonNestID;
+            if (locked)
             {
                 if (this.curProcessWave < data.DragonNestWave)
                 {
-                    ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnNestLockClicked));
+                    tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnNestLockClicked));
                     return;
                 }
                 if ((long)XSingleton<XAttributeMgr>.singleton.XPlayerData.Level < expeditionDataByID.RequiredLevel)
                 {
-                    ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabLockClicked));
+                    tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabLockClicked));
                     return;
                 }
             }
             else
             {
-                ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabClicked));
+                tabSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnTabClicked));
             }
         }
 
         private void SetupDetailFrame()
         {
             ExpeditionTable.RowData expeditionDataByID = this._expDoc.GetExpeditionDataByID((int)this._doc.CurrentRDNExpID);
-            DragonNestTable.RowData byID = this._doc.GetDragonNestByID(this._doc.CurrentRDNExpID);
-            if (expeditionDataByID == null || byID == null)
+            DragonNestTable.RowData dragonNest = this._doc.GetDragonNestByID(this._doc.CurrentRDNExpID);
+            if (expeditionDataByID == null || dragonNest == null)
             {
                 return;
             }
             this.uiBehaviour.m_SugPPT.SetText(string.Format("[{0}]{1}[-]", (expeditionDataByID.DisplayPPT > XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic)) ? this.m_PPTNotEnoughColor : this.m_PPTEnoughColor, expeditionDataByID.DisplayPPT.ToString()));
             this.uiBehaviour.m_MyPPT.SetText(XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_POWER_POINT_Basic).ToString("0"));
-            this.uiBehaviour.m_SugAttr.SetText(byID.SuggestAttr);
+            this.uiBehaviour.m_SugAttr.SetText(dragonNest.SuggestAttr);
             this.uiBehaviour.m_SugMember.SetText(expeditionDataByID.PlayerNumber.ToString());
             this.uiBehaviour.m_NestName.SetText(expeditionDataByID.DNExpeditionName);
             this.SetupItemList(expeditionDataByID);
@@ -247,9 +247,9 @@ namespace XMainClient
                 GameObject gameObject = this.uiBehaviour.m_ItemTplPool.FetchGameObject(false);
                 XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, (int)expData.ViewableDropList[i], 0, false);
                 gameObject.transform.localPosition = new UnityEngine.Vector3(this.uiBehaviour.m_ItemTplPool.TplPos.x + (float)i * this.uiBehaviour.m_ItemTplPool.TplWidth, this.uiBehaviour.m_ItemTplPool.TplPos.y);
-                IXUISprite ixuisprite = gameObject.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-                ixuisprite.ID = (ulong)expData.ViewableDropList[i];
-                ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnShowTips));
+                IXUISprite iconSprite = gameObject.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+                iconSprite.ID = (ulong)expData.ViewableDropList[i];
+                iconSprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnShowTips));
             }
             this.uiBehaviour.m_ItemTplPool.ActualReturnAll(false);
         }
@@ -315,12 +315,12 @@ namespace XMainClient
         private void SetupBossStandNode()
         {
             ExpeditionTable.RowData expeditionDataByID = this._expDoc.GetExpeditionDataByID((int)this._doc.CurrentRDNExpID);
-            DragonNestTable.RowData byID = this._doc.GetDragonNestByID(this._doc.CurrentRDNExpID);
-            if (expeditionDataByID == null || byID == null)
+            DragonNestTable.RowData dragonNest = this._doc.GetDragonNestByID(this._doc.CurrentRDNExpID);
+            if (expeditionDataByID == null || dragonNest == null)
             {
                 return;
             }
-            if ((long)byID.DragonNestWave == this._doc.DragonNestBOSSWave)
+            if ((long)dragonNest.DragonNestWave == this._doc.DragonNestBOSSWave)
             {
                 this.uiBehaviour.m_BossPostion.transform.localScale = new UnityEngine.Vector3(100f, 100f, 100f);
             }
@@ -328,16 +328,16 @@ namespace XMainClient
             {
                 this.uiBehaviour.m_BossPostion.transform.localScale = new UnityEngine.Vector3(200f, 200f, 200f);
             }
-            uint bossID = byID.DragonNestAvatar;
+            uint bossID = dragonNest.DragonNestAvatar;
             this.CreateAvatar(this.uiBehaviour.m_BossPostion, bossID);
         }
 
         private void CreateAvatar(IUIDummy snapShot, uint bossID)
         {
-            XEntityStatistics.RowData byID = XSingleton<XEntityMgr>.singleton.EntityStatistics.GetByID(bossID);
-            XEntityPresentation.RowData byPresentID = XSingleton<XEntityMgr>.singleton.EntityInfo.GetByPresentID(byID.PresentID);
-            this.m_Dummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(this.m_dummPool, byID.PresentID, snapShot, this.m_Dummy, 1f);
-            this.m_Dummy.Scale = byPresentID.UIAvatarScale;
+            XEntityStatistics.RowData bossStatistics = XSingleton<XEntityMgr>.singleton.EntityStatistics.GetByID(bossID);
+            XEntityPresentation.RowData bossPresentation = XSingleton<XEntityMgr>.singleton.EntityInfo.GetByPresentID(bossStatistics.PresentID);
+            this.m_Dummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(this.m_dummPool, bossStatistics.PresentID, snapShot, this.m_Dummy, 1f);
+            this.m_Dummy.Scale = bossPresentation.UIAvatarScale;
             this.m_Dummy.EngineObject.SetLocalPRS(Vector3.zero, true, Quaternion.identity, true, Vector3.one * this.m_Dummy.Scale, true);
         }
 
@@ -385,8 +385,8 @@ namespace XMainClient
 
         private void OnNestLockClicked(IXUISprite sp)
         {
-            DragonNestTable.RowData byID = this._doc.GetDragonNestByID((uint)sp.ID);
-            uint dragonNestID = this._doc.GetDragonNestByTypeAndDiffAndWave(byID.DragonNestType, byID.DragonNestDifficulty, byID.DragonNestWave - 1u).DragonNestID;
+            DragonNestTable.RowData dragonNest = this._doc.GetDragonNestByID((uint)sp.ID);
+            uint dragonNestID = this._doc.GetDragonNestByTypeAndDiffAndWave(dragonNest.DragonNestType, dragonNest.DragonNestDifficulty, dragonNest.DragonNestWave - 1u).DragonNestID;
             string dnexpeditionName = this._expDoc.GetExpeditionDataByID((int)dragonNestID).DNExpeditionName;
             XSingleton<UiUtility>.singleton.ShowSystemTip(XStringDefineProxy.GetString("UnlockByFinishPreStage", new object[]
             {
