@@ -10,8 +10,7 @@ namespace XMainClient
 	{
         public static void OnReply(GetNewDragonTopInfoArg oArg, GetNewDragonTopInfoRes oRes)
 		{
-			bool flag = oRes.ret == ErrorCode.ERR_INVALID_REQUEST;
-			if (flag)
+			if (oRes.ret == ErrorCode.ERR_INVALID_REQUEST)
 			{
 				string fullName = MethodBase.GetCurrentMethod().ReflectedType.FullName;
 				XSingleton<UiUtility>.singleton.OnGetInvalidRequest(fullName);
@@ -19,8 +18,7 @@ namespace XMainClient
 			else
 			{
 				XDragonNestDocument specificDocument = XDocuments.GetSpecificDocument<XDragonNestDocument>(XDragonNestDocument.uuID);
-				bool flag2 = oRes.ret == ErrorCode.ERR_SUCCESS;
-				if (flag2)
+				if (oRes.ret == ErrorCode.ERR_SUCCESS)
 				{
 					specificDocument.SetDragonNestNewInfo(oRes.dragoninfo);
 				}
