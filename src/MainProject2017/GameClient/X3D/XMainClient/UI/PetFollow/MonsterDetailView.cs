@@ -81,10 +81,10 @@ namespace XMainClient
 			this.m_scroll = (base.transform.Find("Right/IntroScroll").GetComponent("XUIScrollView") as IXUIScrollView);
 			this.m_processValue = (base.transform.Find("Right/Process/ProcessValue").GetComponent("XUILabel") as IXUILabel);
 			this.m_petName = (base.transform.Find("Left/Name").GetComponent("XUILabel") as IXUILabel);
-			Transform transform = base.transform.Find("Left/StarTpl");
-			this.m_starPool.SetupPool(transform.parent.gameObject, transform.gameObject, 3u, true);
-			Transform transform2 = base.transform.Find("Right/AttrTpl");
-			this.m_attrPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 4u, true);
+			Transform starTpl = base.transform.Find("Left/StarTpl");
+			this.m_starPool.SetupPool(starTpl.parent.gameObject, starTpl.gameObject, 3u, true);
+			Transform attrTpl = base.transform.Find("Right/AttrTpl");
+			this.m_attrPool.SetupPool(attrTpl.parent.gameObject, attrTpl.gameObject, 4u, true);
 			this.m_itemPool.SetupPool(this.m_costItem.transform.parent.gameObject, this.m_costItem, 2u, true);
 			this.m_starFxRoot = base.transform.Find("Left/StarPos");
 			this.m_expBarRoot = base.transform.Find("Right/Process");
@@ -207,8 +207,8 @@ namespace XMainClient
 		private void OnFollowBtnClicked(IXUISprite sp)
 		{
 			this.m_bStatus = false;
-			bool flag = this.m_doc.IsMonsterBeCarried(XMonsterPetDocument.Doc.CurrentSelectMonsterID);
-			this.m_doc.SendCarryMonster(flag ? 0u : XMonsterPetDocument.Doc.CurrentSelectMonsterID);
+			bool isCarried = this.m_doc.IsMonsterBeCarried(XMonsterPetDocument.Doc.CurrentSelectMonsterID);
+			this.m_doc.SendCarryMonster(isCarried ? 0u : XMonsterPetDocument.Doc.CurrentSelectMonsterID);
 		}
 
 		public void PlayFx()
@@ -238,25 +238,25 @@ namespace XMainClient
 		{
 			this.m_doc.CurrentSelectMonsterID = memberMonsterID;
 			TALNEVEX.FollowerMonsterClient monsterClinetInfo = this.m_doc.GetMonsterClinetInfo(memberMonsterID);
-			uint num = 0u;
-			float num2 = 0f;
+			uint star = 0u;
+			float percent = 0f;
 			if (monsterClinetInfo != null)
 			{
-				num = monsterClinetInfo.monster.star;
-				num2 = (float)monsterClinetInfo.percent;
+				star = monsterClinetInfo.monster.star;
+				percent = (float)monsterClinetInfo.percent;
 			}
-			XUtliPoolLib.FollowerMonster.RowData monsterDataByStar = this.m_doc.GetMonsterDataByStar(memberMonsterID, (uint)Mathf.Clamp((float)num, 1f, 6f));
+			XUtliPoolLib.FollowerMonster.RowData monsterDataByStar = this.m_doc.GetMonsterDataByStar(memberMonsterID, (uint)Mathf.Clamp((float)star, 1f, 6f));
 			if (monsterDataByStar == null)
 			{
 				return;
 			}
-			XUtliPoolLib.FollowerMonster.RowData monsterDataByStar2 = this.m_doc.GetMonsterDataByStar(memberMonsterID, (uint)Mathf.Clamp((float)(num + 1u), 1f, 6f));
-			if (monsterDataByStar2 == null)
+			XUtliPoolLib.FollowerMonster.RowData nextStarData = this.m_doc.GetMonsterDataByStar(memberMonsterID, (uint)Mathf.Clamp((float)(star + 1u), 1f, 6f));
+			if (nextStarData == null)
 			{
 				return;
 			}
-			SeqListRef<uint> itemcost = monsterDataByStar2.itemcost;
-			bool active = monsterDataByStar2.starlevel > num && this.m_doc.CheckPetUpdateRedPoint(monsterDataByStar2);
+			SeqListRef<uint> itemcost = nextStarData.itemcost;
+			bool active = nextStarData.starlevel > star && this.m_doc.CheckPetUpdateRedPoint(nextStarData);
 			this.m_redPoint.SetActive(active);
 			this.m_petName.SetText(monsterDataByStar.name);
 			if (this.m_doc.IsMonsterBeCarried(memberMonsterID))
@@ -267,40 +267,40 @@ namespace XMainClient
 			{
 				this.m_followBtnLbl.SetText(XStringDefineProxy.GetString("MonsterPetCarry"));
 			}
-			this.m_emotionProcess.Value = num2;
-			this.m_processValue.SetText(Math.Round((double)(num2 * 100f), 1) + "%");
+			this.m_emotionProcess.Value = percent;
+			this.m_processValue.SetText(Math.Round((double)(percent * 100f), 1) + "%");
 			this.m_dummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(this.m_dummPool, monsterDataByStar.enemyid, this.m_snapshot, this.m_dummy, 1f);
 			this.m_itemPool.ReturnAll(false);
 			for (int i = 0; i < itemcost.Count; i++)
 			{
-				GameObject gameObject = this.m_itemPool.FetchGameObject(false);
-				gameObject.transform.localPosition = new Vector3((float)(-160 + i * this.m_itemPool.TplWidth), -222f, 0f);
-				XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject, (int)itemcost[i, 0], (int)itemcost[i, 1], true);
-				IXUISprite iconSp = gameObject.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+				GameObject itemObj = this.m_itemPool.FetchGameObject(false);
+				itemObj.transform.localPosition = new Vector3((float)(-160 + i * this.m_itemPool.TplWidth), -222f, 0f);
+				XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(itemObj, (int)itemcost[i, 0], (int)itemcost[i, 1], true);
+				IXUISprite iconSp = itemObj.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
 				iconSp.ID = (ulong)itemcost[i, 0];
 				iconSp.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnIconClicked));
-				IXUILabel ixuilabel = gameObject.transform.Find("Num").GetComponent("XUILabel") as IXUILabel;
+				IXUILabel numLbl = itemObj.transform.Find("Num").GetComponent("XUILabel") as IXUILabel;
 				if ((long)XBagDocument.BagDoc.GetItemCount((int)itemcost[i, 0]) < (long)((ulong)itemcost[i, 1]))
 				{
-					string text = "[ff0000]" + itemcost[i, 1] + "[-]";
-					ixuilabel.SetText(text);
+					string redCount = "[ff0000]" + itemcost[i, 1] + "[-]";
+					numLbl.SetText(redCount);
 				}
 			}
 			this.m_briefLbl.SetText(XSingleton<UiUtility>.singleton.ReplaceReturn(monsterDataByStar.brief));
 			this.m_starPool.ReturnAll(false);
 			uint monsterMaxLevelByMonsterID = this.m_doc.GetMonsterMaxLevelByMonsterID(memberMonsterID);
-			int num3 = (monsterMaxLevelByMonsterID % 2u != 0u) ? 22 : 35;
-			Vector3 vector = new Vector3((float)num3 - monsterMaxLevelByMonsterID / 2u * 30u + (num - 1u) * 30u, 168f, 1600f);
+			int baseX = (monsterMaxLevelByMonsterID % 2u != 0u) ? 22 : 35;
+			Vector3 litStarPos = new Vector3((float)baseX - monsterMaxLevelByMonsterID / 2u * 30u + (star - 1u) * 30u, 168f, 1600f);
 			for (int j = 0; j < monsterMaxLevelByMonsterID; j++)
 			{
-				GameObject gameObject2 = this.m_starPool.FetchGameObject(false);
-				gameObject2.transform.localScale = new Vector3(1.6f, 1.6f, 1f);
-				gameObject2.transform.localPosition = new Vector3((float)num3 - monsterMaxLevelByMonsterID / 2u * 30u + j * 30, 168f, 1600f);
-				gameObject2.transform.Find("On").gameObject.SetActive((long)j < (long)((ulong)num));
+				GameObject starObj = this.m_starPool.FetchGameObject(false);
+				starObj.transform.localScale = new Vector3(1.6f, 1.6f, 1f);
+				starObj.transform.localPosition = new Vector3((float)baseX - monsterMaxLevelByMonsterID / 2u * 30u + j * 30, 168f, 1600f);
+				starObj.transform.Find("On").gameObject.SetActive((long)j < (long)((ulong)star));
 			}
-			if (this.m_expBarFx != null && this.m_expStarFx != null && this.costItem && this.m_currentStar != (int)num && num != 0u)
+			if (this.m_expBarFx != null && this.m_expStarFx != null && this.costItem && this.m_currentStar != (int)star && star != 0u)
 			{
-				this.m_starTween.SetPositionTweenPos(12, new Vector3(623f, -183f, 0f), vector);
+				this.m_starTween.SetPositionTweenPos(12, new Vector3(623f, -183f, 0f), litStarPos);
 				this.m_starTween.ResetTween(true);
 				this.m_starTween.PlayTween(true, -1f);
 				this.m_expStarFx.SetActive(true);
@@ -308,63 +308,63 @@ namespace XMainClient
 				this.m_expBarFx.SetActive(true);
 				this.m_expBarFx.Play();
 			}
-			this.m_currentStar = (int)num;
+			this.m_currentStar = (int)star;
 			this.m_attrPool.ReturnAll(false);
 			if (monsterClinetInfo != null)
 			{
 				for (int k = 0; k < monsterClinetInfo.monster.starattr.Count; k++)
 				{
-					GameObject gameObject5 = this.m_attrPool.FetchGameObject(false);
-					gameObject5.SetActive(true);
-					gameObject5.transform.localPosition = new Vector3(81f, (float)(94 - k * this.m_attrPool.TplHeight), 0f);
-					IXUILabel ixuilabel2 = gameObject5.transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
-					uint num4 = (uint)XFastEnumIntEqualityComparer<TALNEVEX.RoleType>.ToInt(XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession);
-					AttackType attackType = (AttackType)XSingleton<XEntityMgr>.singleton.RoleInfo.GetByProfID(num4).AttackType;
-					ixuilabel2.SetText(XAttributeCommon.GetAttrStr((int)monsterClinetInfo.monster.starattr[k].id));
-					uint num5 = monsterClinetInfo.monster.starattr[k].id;
-					if (num5 == 21u && attackType == AttackType.MagicAttack)
+					GameObject attrObj = this.m_attrPool.FetchGameObject(false);
+					attrObj.SetActive(true);
+					attrObj.transform.localPosition = new Vector3(81f, (float)(94 - k * this.m_attrPool.TplHeight), 0f);
+					IXUILabel nameLbl = attrObj.transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
+					uint profID = (uint)XFastEnumIntEqualityComparer<TALNEVEX.RoleType>.ToInt(XSingleton<XAttributeMgr>.singleton.XPlayerData.Profession);
+					AttackType attackType = (AttackType)XSingleton<XEntityMgr>.singleton.RoleInfo.GetByProfID(profID).AttackType;
+					nameLbl.SetText(XAttributeCommon.GetAttrStr((int)monsterClinetInfo.monster.starattr[k].id));
+					uint attrID = monsterClinetInfo.monster.starattr[k].id;
+					if (attrID == 21u && attackType == AttackType.MagicAttack)
 					{
-						num5 = 11u;
+						attrID = 11u;
 					}
-					uint num6 = 0u;
-					uint num7 = (num == monsterMaxLevelByMonsterID) ? num : (num + 1u);
-					for (int i2 = 1; i2 <= (int)num7; i2++)
+					uint targetValue = 0u;
+					uint targetStar = (star == monsterMaxLevelByMonsterID) ? star : (star + 1u);
+					for (int starLevel = 1; starLevel <= (int)targetStar; starLevel++)
 					{
-						XUtliPoolLib.FollowerMonster.RowData monsterDataByStar3 = this.m_doc.GetMonsterDataByStar(memberMonsterID, (uint)i2);
-						if (monsterDataByStar3 != null)
+						XUtliPoolLib.FollowerMonster.RowData starData = this.m_doc.GetMonsterDataByStar(memberMonsterID, (uint)starLevel);
+						if (starData != null)
 						{
-							for (int j2 = 0; j2 < monsterDataByStar3.attr.Count; j2++)
+							for (int j2 = 0; j2 < starData.attr.Count; j2++)
 							{
-								if (monsterDataByStar3.attr[j2, 0] == num5)
+								if (starData.attr[j2, 0] == attrID)
 								{
-									num6 += monsterDataByStar3.attr[j2, 2];
+									targetValue += starData.attr[j2, 2];
 									break;
 								}
 							}
 						}
 					}
-					IXUILabel ixuilabel3 = gameObject5.transform.Find("Name/Value").GetComponent("XUILabel") as IXUILabel;
+					IXUILabel valueLbl = attrObj.transform.Find("Name/Value").GetComponent("XUILabel") as IXUILabel;
 					if (this.m_fxList.Count > k)
 					{
 						if (this.m_fxList[k] == null)
 						{
-							XFx xFx = XSingleton<XFxMgr>.singleton.CreateUIFx("Effects/FX_Particle/UIfx/UI_mpd_01", gameObject5.transform, false);
-							xFx.SetActive(false);
+							XFx fx = XSingleton<XFxMgr>.singleton.CreateUIFx("Effects/FX_Particle/UIfx/UI_mpd_01", attrObj.transform, false);
+							fx.SetActive(false);
 						}
 					}
 					else
 					{
-						XFx xFx2 = XSingleton<XFxMgr>.singleton.CreateUIFx("Effects/FX_Particle/UIfx/UI_mpd_01", gameObject5.transform, false);
-						this.m_fxList.Add(xFx2);
-						xFx2.SetActive(false);
+						XFx newFx = XSingleton<XFxMgr>.singleton.CreateUIFx("Effects/FX_Particle/UIfx/UI_mpd_01", attrObj.transform, false);
+						this.m_fxList.Add(newFx);
+						newFx.SetActive(false);
 					}
-					string text2 = ixuilabel3.GetText();
-					ixuilabel3.SetText(string.Format("{0}/{1}", monsterClinetInfo.monster.starattr[k].value, num6));
-					if (this.costItem && text2 != ixuilabel3.GetText())
+					string oldValueText = valueLbl.GetText();
+					valueLbl.SetText(string.Format("{0}/{1}", monsterClinetInfo.monster.starattr[k].value, targetValue));
+					if (this.costItem && oldValueText != valueLbl.GetText())
 					{
-						XFx xFx3 = this.m_fxList[k];
-						xFx3.SetActive(true);
-						xFx3.Play(gameObject5.transform, Vector3.one, Vector3.one, 1f, true, false);
+						XFx attrFx = this.m_fxList[k];
+						attrFx.SetActive(true);
+						attrFx.Play(attrObj.transform, Vector3.one, Vector3.one, 1f, true, false);
 					}
 				}
 			}
