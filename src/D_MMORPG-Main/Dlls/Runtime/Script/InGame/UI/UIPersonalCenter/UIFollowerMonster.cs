@@ -29,8 +29,8 @@ namespace XMainClient
             this.m_doc = XMonsterPetDocument.Doc;
             this.m_activeBtn = (this.transform.Find("Bg1/ActiveBtn").GetComponent("XUISprite") as IXUISprite);
             this.m_activeBtn.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.ActiveBtnClicked));
-            Transform transform = this.transform.Find("Bg1/PetTpl");
-            this.m_petPool.SetupPool(transform.parent.gameObject, transform.gameObject, 6u, true);
+            Transform petTpl = this.transform.Find("Bg1/PetTpl");
+            this.m_petPool.SetupPool(petTpl.parent.gameObject, petTpl.gameObject, 6u, true);
             this.m_skill = (this.transform.Find("Bg1/SkillTpl").GetComponent("XUISprite") as IXUISprite);
             this.m_skillIcon = (this.transform.Find("Bg1/SkillTpl/Icon").GetComponent("XUISprite") as IXUISprite);
             this.m_skill.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnSkillClicked));
@@ -74,15 +74,15 @@ namespace XMainClient
             this.m_skill.gameObject.SetActive(group != null);
             this.m_activeBtn.gameObject.SetActive(group != null);
             this.m_ConditionLbl.SetText(XStringDefineProxy.GetString("MonsterSkillActiveTip"));
-            bool flag = this.m_doc.IsSkillCarried();
-            IXUILabel ixuilabel = this.m_activeBtn.transform.Find("T").GetComponent("XUILabel") as IXUILabel;
-            if (!flag)
+            bool skillCarried = this.m_doc.IsSkillCarried();
+            IXUILabel activeBtnLbl = this.m_activeBtn.transform.Find("T").GetComponent("XUILabel") as IXUILabel;
+            if (!skillCarried)
             {
-                ixuilabel.SetText(XStringDefineProxy.GetString("MonsterPetSkillCarry"));
+                activeBtnLbl.SetText(XStringDefineProxy.GetString("MonsterPetSkillCarry"));
             }
             else
             {
-                ixuilabel.SetText(XStringDefineProxy.GetString("MonsterPetSkillCancel"));
+                activeBtnLbl.SetText(XStringDefineProxy.GetString("MonsterPetSkillCancel"));
             }
             if (group == null)
             {
@@ -99,55 +99,55 @@ namespace XMainClient
                 if (skillConfig != null)
                 { 
                     this.m_skillIcon.SetSprite(skillConfig.Icon, skillConfig.Atlas, false, false);
-                    this.m_equiped.gameObject.SetActive(flag);
+                    this.m_equiped.gameObject.SetActive(skillCarried);
                     this.m_Lock.gameObject.SetActive(groupStar == 0u);
                 }
 
             }
             uint[] monster = group.monster;
-            Transform transform = base.transform.Find("Bg1/Icons/" + monster.Length);
-            if (transform == null)
+            Transform memberLayout = base.transform.Find("Bg1/Icons/" + monster.Length);
+            if (memberLayout == null)
             {
                 return;
             }
-            transform.gameObject.SetActive(transform != null);
-            transform.gameObject.SetActive(true);
+            memberLayout.gameObject.SetActive(memberLayout != null);
+            memberLayout.gameObject.SetActive(true);
             this.m_petPool.ReturnAll(false);
             for (int i = 2; i <= 6; i++)
             {
-                Transform transform2 = base.transform.Find("Bg1/Icons/" + i);
-                if (transform2 != null)
+                Transform layout = base.transform.Find("Bg1/Icons/" + i);
+                if (layout != null)
                 {
-                    transform2.gameObject.SetActive(i == monster.Length);
+                    layout.gameObject.SetActive(i == monster.Length);
                 }
             }
             for (int j = 1; j <= monster.Length; j++)
             {
-                uint num = monster[j - 1];
-                GameObject gameObject = this.m_petPool.FetchGameObject(false);
-                gameObject.transform.parent = transform.Find(j.ToString());
-                uint num2 = 0u;
-                TALNEVEX.FollowerMonsterClient monsterClinetInfo = this.m_doc.GetMonsterClinetInfo(num);
+                uint monsterID = monster[j - 1];
+                GameObject petObj = this.m_petPool.FetchGameObject(false);
+                petObj.transform.parent = memberLayout.Find(j.ToString());
+                uint star = 0u;
+                TALNEVEX.FollowerMonsterClient monsterClinetInfo = this.m_doc.GetMonsterClinetInfo(monsterID);
                 if (monsterClinetInfo != null && monsterClinetInfo.monster != null)
                 {
-                    num2 = monsterClinetInfo.monster.star;
+                    star = monsterClinetInfo.monster.star;
                 }
-                IXUISprite ixuisprite = gameObject.transform.Find("Item/PetIcon").GetComponent("XUISprite") as IXUISprite;
-                FollowerMonster.RowData monsterDataByStar = this.m_doc.GetMonsterDataByStar(num, (uint)Mathf.Clamp((float)num2, 1f, (float)num2));
-                FollowerMonster.RowData monsterDataByStar2 = this.m_doc.GetMonsterDataByStar(num, num2 + 1u);
-                XEntityPresentation.RowData byPresentID = XSingleton<XEntityMgr>.singleton.EntityInfo.GetByPresentID(monsterDataByStar.enemyid);
-                ixuisprite.SetSprite(byPresentID.Avatar, byPresentID.Atlas, false, false);
-                (gameObject.transform.Find("Item/Quality").GetComponent("XUISprite") as IXUISprite).SetSprite("kuang_dj_" + monsterDataByStar.quality);
-                ixuisprite.ID = (ulong)num;
-                ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnMemberMonsterIconClicked));
-                gameObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-                IXUISprite ixuisprite2 = gameObject.transform.Find("Carry").GetComponent("XUISprite") as IXUISprite;
-                bool flag2 = this.m_doc.BaseInfo != null && monsterClinetInfo != null && monsterClinetInfo.monster.id == this.m_doc.BaseInfo.carry_monster;
-                ixuisprite2.gameObject.SetActive(flag2);
-                gameObject.transform.Find("RedPoint").gameObject.SetActive(this.m_doc.CheckPetUpdateRedPoint(monsterDataByStar2));
-                (gameObject.transform.Find("Name").GetComponent("XUILabel") as IXUILabel).SetText(monsterDataByStar.name);
-                Transform transform3 = gameObject.transform.Find("Stars/StarTpl");
-                (gameObject.transform.Find("Stars/StarTpl/On/Num").GetComponent("XUILabel") as IXUILabel).SetText(num2.ToString());
+                IXUISprite petIcon = petObj.transform.Find("Item/PetIcon").GetComponent("XUISprite") as IXUISprite;
+                FollowerMonster.RowData monsterDataByStar = this.m_doc.GetMonsterDataByStar(monsterID, (uint)Mathf.Clamp((float)star, 1f, (float)star));
+                FollowerMonster.RowData nextStarData = this.m_doc.GetMonsterDataByStar(monsterID, star + 1u);
+                XEntityPresentation.RowData presentation = XSingleton<XEntityMgr>.singleton.EntityInfo.GetByPresentID(monsterDataByStar.enemyid);
+                petIcon.SetSprite(presentation.Avatar, presentation.Atlas, false, false);
+                (petObj.transform.Find("Item/Quality").GetComponent("XUISprite") as IXUISprite).SetSprite("kuang_dj_" + monsterDataByStar.quality);
+                petIcon.ID = (ulong)monsterID;
+                petIcon.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnMemberMonsterIconClicked));
+                petObj.transform.localPosition = new Vector3(0f, 0f, 0f);
+                IXUISprite carrySp = petObj.transform.Find("Carry").GetComponent("XUISprite") as IXUISprite;
+                bool isCarried = this.m_doc.BaseInfo != null && monsterClinetInfo != null && monsterClinetInfo.monster.id == this.m_doc.BaseInfo.carry_monster;
+                carrySp.gameObject.SetActive(isCarried);
+                petObj.transform.Find("RedPoint").gameObject.SetActive(this.m_doc.CheckPetUpdateRedPoint(nextStarData));
+                (petObj.transform.Find("Name").GetComponent("XUILabel") as IXUILabel).SetText(monsterDataByStar.name);
+                Transform starTpl = petObj.transform.Find("Stars/StarTpl");
+                (petObj.transform.Find("Stars/StarTpl/On/Num").GetComponent("XUILabel") as IXUILabel).SetText(star.ToString());
             }
         }
 
@@ -188,10 +188,10 @@ namespace XMainClient
         {
             base.Init();
             this.m_doc = XMonsterPetDocument.Doc;
-            Transform transform = base.transform.Find("Bg/Bg/ScrollView/RewardTpl");
-            this.m_rewardPool.SetupPool(transform.parent.gameObject, transform.gameObject, 5u, false);
-            Transform transform2 = base.transform.Find("Bg/Bg/ScrollView/Item");
-            this.m_itemPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 4u, false);
+            Transform rewardTpl = base.transform.Find("Bg/Bg/ScrollView/RewardTpl");
+            this.m_rewardPool.SetupPool(rewardTpl.parent.gameObject, rewardTpl.gameObject, 5u, false);
+            Transform itemTpl = base.transform.Find("Bg/Bg/ScrollView/Item");
+            this.m_itemPool.SetupPool(itemTpl.parent.gameObject, itemTpl.gameObject, 4u, false);
             (base.transform.Find("Bg/Close").GetComponent("XUISprite") as IXUISprite).RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnCloseBtnClicked));
         }
 
@@ -234,29 +234,29 @@ namespace XMainClient
             FollowerMaster.RowData[] masterTable = this.m_doc.GetMasterTable();
             for (int i = 0; i < masterTable.Length; i++)
             {
-                GameObject gameObject = this.m_rewardPool.FetchGameObject(false);
-                gameObject.transform.localPosition = new Vector3(0f, (float)(-(float)this.m_rewardPool.TplHeight * i), 0f);
-                (gameObject.transform.Find("Bg/Point/Level").GetComponent("XUILabel") as IXUILabel).SetText(masterTable[i].needstar.ToString());
-                IXUISprite ixuisprite = gameObject.transform.Find("Bg/Button").GetComponent("XUISprite") as IXUISprite;
-                ixuisprite.ID = (ulong)masterTable[i].level;
-                ixuisprite.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnGetRewardBtnClicked));
-                ixuisprite.SetVisible(!masterItemGiveLevel.Contains(masterTable[i].level) && masterTable[i].needstar <= allstarcount);
-                ixuisprite.transform.Find("RedPoint").gameObject.SetActive(this.m_doc.CheckRewardRedPoint());
-                gameObject.transform.Find("Bg/UnReach").gameObject.SetActive(masterTable[i].needstar > allstarcount);
-                gameObject.transform.Find("Bg/Reach").gameObject.SetActive(masterItemGiveLevel.Contains(masterTable[i].level));
-                int num = 0;
-                List<DropList.RowData> list = new List<DropList.RowData>();
-                XBagDocument.TryGetDropConfLimitByLevel(masterTable[i].giveitem, ref list);
-                for (int j = 0; j < list.Count; j++)
+                GameObject rewardObj = this.m_rewardPool.FetchGameObject(false);
+                rewardObj.transform.localPosition = new Vector3(0f, -(float)this.m_rewardPool.TplHeight * i, 0f);
+                (rewardObj.transform.Find("Bg/Point/Level").GetComponent("XUILabel") as IXUILabel).SetText(masterTable[i].needstar.ToString());
+                IXUISprite getBtn = rewardObj.transform.Find("Bg/Button").GetComponent("XUISprite") as IXUISprite;
+                getBtn.ID = (ulong)masterTable[i].level;
+                getBtn.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnGetRewardBtnClicked));
+                getBtn.SetVisible(!masterItemGiveLevel.Contains(masterTable[i].level) && masterTable[i].needstar <= allstarcount);
+                getBtn.transform.Find("RedPoint").gameObject.SetActive(this.m_doc.CheckRewardRedPoint());
+                rewardObj.transform.Find("Bg/UnReach").gameObject.SetActive(masterTable[i].needstar > allstarcount);
+                rewardObj.transform.Find("Bg/Reach").gameObject.SetActive(masterItemGiveLevel.Contains(masterTable[i].level));
+                int itemOffset = 0;
+                List<DropList.RowData> drops = new List<DropList.RowData>();
+                XBagDocument.TryGetDropConfLimitByLevel(masterTable[i].giveitem, ref drops);
+                for (int j = 0; j < drops.Count; j++)
                 {
-                    GameObject gameObject2 = this.m_itemPool.FetchGameObject(false);
-                    IXUISprite ixuisprite2 = gameObject2.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-                    ixuisprite2.ID = (ulong)list[j].ItemID;
-                    ixuisprite2.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnIconClicked));
-                    gameObject2.transform.localPosition = new Vector3((float)(-176 + (num + j) * this.m_itemPool.TplWidth), (float)(191 - this.m_rewardPool.TplHeight * i), 0f);
-                    XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(gameObject2.gameObject, list[j].ItemID, list[j].ItemCount, true);
+                    GameObject itemObj = this.m_itemPool.FetchGameObject(false);
+                    IXUISprite iconSp = itemObj.transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+                    iconSp.ID = (ulong)drops[j].ItemID;
+                    iconSp.RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnIconClicked));
+                    itemObj.transform.localPosition = new Vector3((float)(-176 + (itemOffset + j) * this.m_itemPool.TplWidth), (float)(191 - this.m_rewardPool.TplHeight * i), 0f);
+                    XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(itemObj.gameObject, drops[j].ItemID, drops[j].ItemCount, true);
                 }
-                num += list.Count;
+                itemOffset += drops.Count;
             }
         }
 
@@ -279,8 +279,8 @@ namespace XMainClient
         {
             base.Init();
             this.pptLbl = (this.transform.Find("power/PowerPoint").GetComponent("XUILabel") as IXUILabel);
-            Transform transform = base.transform.Find("Panel/AttrTpl");
-            this.m_attrPool.SetupPool(transform.parent.gameObject, transform.gameObject, 5u, true);
+            Transform attrTpl = base.transform.Find("Panel/AttrTpl");
+            this.m_attrPool.SetupPool(attrTpl.parent.gameObject, attrTpl.gameObject, 5u, true);
             (base.transform.Find("Mask").GetComponent("XUISprite") as IXUISprite).RegisterSpriteClickEventHandler(new SpriteClickEventHandler(this.OnCloseClicked));
         }
 
@@ -312,19 +312,19 @@ namespace XMainClient
             {
                 return;
             }
-            double num = 0.0;
+            double totalPPT = 0.0;
             List<FollowerMonsterAttr> allattr = XMonsterPetDocument.Doc.BaseInfo.allattr;
             this.m_attrPool.ReturnAll(false);
             for (int i = 0; i < allattr.Count; i++)
             {
-                GameObject gameObject = this.m_attrPool.FetchGameObject(false);
-                gameObject.SetActive(true);
-                gameObject.transform.localPosition = new Vector3(0f, (float)(-140 - i * this.m_attrPool.TplHeight), 0f);
-                (gameObject.transform.Find("Right").GetComponent("XUILabel") as IXUILabel).SetText(allattr[i].value.ToString());
-                (gameObject.transform.Find("Left").GetComponent("XUILabel") as IXUILabel).SetText(XAttributeCommon.GetAttrStr((int)allattr[i].id));
-                num += XSingleton<XPowerPointCalculator>.singleton.GetPPT(allattr[i].id, allattr[i].value, null, -1);
+                GameObject attrObj = this.m_attrPool.FetchGameObject(false);
+                attrObj.SetActive(true);
+                attrObj.transform.localPosition = new Vector3(0f, (float)(-140 - i * this.m_attrPool.TplHeight), 0f);
+                (attrObj.transform.Find("Right").GetComponent("XUILabel") as IXUILabel).SetText(allattr[i].value.ToString());
+                (attrObj.transform.Find("Left").GetComponent("XUILabel") as IXUILabel).SetText(XAttributeCommon.GetAttrStr((int)allattr[i].id));
+                totalPPT += XSingleton<XPowerPointCalculator>.singleton.GetPPT(allattr[i].id, allattr[i].value, null, -1);
             }
-            this.pptLbl.SetText(int.Parse(Math.Round(num).ToString()).ToString());
+            this.pptLbl.SetText(int.Parse(Math.Round(totalPPT).ToString()).ToString());
         }
 
         private void OnCloseClicked(IXUISprite sp)
