@@ -637,22 +637,22 @@ namespace XMainClient
                 List<uint> rewadList = baseInfo.master_item_give_level;
                 uint time = baseInfo.allstarcount;
                 FollowerMaster.RowData[] masterList = GetMasterTable();
-                bool flag = false;
+                bool rewardReady = false;
                 for (int i = 0; i < masterList.Length; i++)
                 {
-                    flag = (!rewadList.Contains(masterList[i].level) && (masterList[i].needstar <= time));
-                    if (flag)
+                    rewardReady = (!rewadList.Contains(masterList[i].level) && (masterList[i].needstar <= time));
+                    if (rewardReady)
                     {
-                        XSingleton<XGameSysMgr>.singleton.SetSysRedPointState(XSysDefine.XSys_MonsterPet, flag);
+                        XSingleton<XGameSysMgr>.singleton.SetSysRedPointState(XSysDefine.XSys_MonsterPet, rewardReady);
                         XSingleton<XGameSysMgr>.singleton.RecalculateRedPointState(XSysDefine.XSys_MonsterPet, true);
                         break;
                     }
                 }
-                if (!flag)
+                if (!rewardReady)
                 {
                     CheckRedPointMainInterface();
                 }
-                return flag;
+                return rewardReady;
             }
             return false;
         }
@@ -660,17 +660,17 @@ namespace XMainClient
         [XIDAttribute(4144)]
         public void CheckRedPointMainInterface()
         {
-            bool flag = false;
+            bool anyPetCanUpgrade = false;
             FollowerCombo.RowData[] groupList = _followerComboTable.Table;
             for (int i = 0; i < groupList.Length; ++i)
             {
                 if (CheckRedPointGroup(groupList[i]))
                 {
-                    flag = true;
+                    anyPetCanUpgrade = true;
                     break;
                 }
             }
-            XSingleton<XGameSysMgr>.singleton.SetSysRedPointState(XSysDefine.XSys_MonsterPet, flag);
+            XSingleton<XGameSysMgr>.singleton.SetSysRedPointState(XSysDefine.XSys_MonsterPet, anyPetCanUpgrade);
             XSingleton<XGameSysMgr>.singleton.RecalculateRedPointState(XSysDefine.XSys_MonsterPet, true);
         }
 
