@@ -74,13 +74,13 @@ namespace XMainClient
                 }
                 for (int i = 0; i < XMachineArmorDocument._mechaBuffTable.Table.Length; i++)
                 {
-                    MechaBuff.RowData rowData = XMachineArmorDocument._mechaBuffTable.Table[i];
-                    if (!XMachineArmorDocument._entityDataDic.ContainsKey(rowData.PresentID))
+                    MechaBuff.RowData buffRow = XMachineArmorDocument._mechaBuffTable.Table[i];
+                    if (!XMachineArmorDocument._entityDataDic.ContainsKey(buffRow.PresentID))
                     {
-                        XEntityStatistics.RowData byID = XSingleton<XEntityMgr>.singleton.EntityStatistics.GetByID(rowData.PresentID);
-                        if (byID != null)
+                        XEntityStatistics.RowData statistics = XSingleton<XEntityMgr>.singleton.EntityStatistics.GetByID(buffRow.PresentID);
+                        if (statistics != null)
                         {
-                            XMachineArmorDocument._entityDataDic.Add(rowData.PresentID, byID);
+                            XMachineArmorDocument._entityDataDic.Add(buffRow.PresentID, statistics);
                         }
                     }
                 }
@@ -120,32 +120,32 @@ namespace XMainClient
             XMachineArmorDocument.MechaCount = 0;
             if (XMachineArmorDocument._levelUpTable.Table != null)
             {
-                uint num = 0u;
+                uint levelKey = 0u;
                 for (int i = 0; i < XMachineArmorDocument._levelUpTable.Table.Length; i++)
                 {
-                    MechaLevelUp.RowData rowData = XMachineArmorDocument._levelUpTable.Table[i];
-                    if (!XMachineArmorDocument._mechaLevelDic.ContainsKey(rowData.MechaID))
+                    MechaLevelUp.RowData levelRow = XMachineArmorDocument._levelUpTable.Table[i];
+                    if (!XMachineArmorDocument._mechaLevelDic.ContainsKey(levelRow.MechaID))
                     {
-                        XMachineArmorDocument._mechaid2MaxLevel.Add(rowData.MechaID, 0u);
-                        XMachineArmorDocument._mechaLevelDic.Add(rowData.MechaID, new Dictionary<uint, List<MechaLevelUp.RowData>>());
+                        XMachineArmorDocument._mechaid2MaxLevel.Add(levelRow.MechaID, 0u);
+                        XMachineArmorDocument._mechaLevelDic.Add(levelRow.MechaID, new Dictionary<uint, List<MechaLevelUp.RowData>>());
                     }
-                    Dictionary<uint, List<MechaLevelUp.RowData>> dictionary = XMachineArmorDocument._mechaLevelDic[rowData.MechaID];
-                    if (!dictionary.ContainsKey(rowData.MechaLevel))
+                    Dictionary<uint, List<MechaLevelUp.RowData>> levelDic = XMachineArmorDocument._mechaLevelDic[levelRow.MechaID];
+                    if (!levelDic.ContainsKey(levelRow.MechaLevel))
                     {
-                        num = XMachineArmorDocument.GetIdWithLevel2Key(rowData.MechaID, rowData.MechaLevel);
-                        XMachineArmorDocument._mechaidAndLevel2MaxChipLevel.Add(num, rowData.MechaSmallLevel);
-                        if (XMachineArmorDocument._mechaid2MaxLevel[rowData.MechaID] < rowData.MechaLevel)
+                        levelKey = XMachineArmorDocument.GetIdWithLevel2Key(levelRow.MechaID, levelRow.MechaLevel);
+                        XMachineArmorDocument._mechaidAndLevel2MaxChipLevel.Add(levelKey, levelRow.MechaSmallLevel);
+                        if (XMachineArmorDocument._mechaid2MaxLevel[levelRow.MechaID] < levelRow.MechaLevel)
                         {
-                            XMachineArmorDocument._mechaid2MaxLevel[rowData.MechaID] = rowData.MechaLevel;
+                            XMachineArmorDocument._mechaid2MaxLevel[levelRow.MechaID] = levelRow.MechaLevel;
                         }
                         XMachineArmorDocument.MechaCount++;
-                        dictionary.Add(rowData.MechaLevel, new List<MechaLevelUp.RowData>());
+                        levelDic.Add(levelRow.MechaLevel, new List<MechaLevelUp.RowData>());
                     }
-                    if (XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[num] < rowData.MechaSmallLevel)
+                    if (XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[levelKey] < levelRow.MechaSmallLevel)
                     {
-                        XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[num] = rowData.MechaSmallLevel;
+                        XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[levelKey] = levelRow.MechaSmallLevel;
                     }
-                    dictionary[rowData.MechaLevel].Add(rowData);
+                    levelDic[levelRow.MechaLevel].Add(levelRow);
                 }
             }
             if (XMachineArmorDocument._mechaSkinTable.Table != null && XMachineArmorDocument._mechaSkinDic.Count == 0)
@@ -304,13 +304,13 @@ namespace XMainClient
                         {
                             for (int k = 0; k < otherSkills.count; k++)
                             {
-                                uint num = XSingleton<XCommon>.singleton.XHash(otherSkills[k, 0]);
-                                uint skillLevel2 = uint.Parse(otherSkills[k, 1]);
-                                if (num == list[j].skillid)
+                                uint curSkillid = XSingleton<XCommon>.singleton.XHash(otherSkills[k, 0]);
+                                uint curSkillLevel = uint.Parse(otherSkills[k, 1]);
+                                if (curSkillid == list[j].skillid)
                                 {
                                     list[j].isLocked = false;
-                                    list[j].canLearn = (skillLevel2 < list[j].skillLevel);
-                                    list[j].skillLevel = skillLevel2;
+                                    list[j].canLearn = (curSkillLevel < list[j].skillLevel);
+                                    list[j].skillLevel = curSkillLevel;
                                     break;
                                 }
                             }
@@ -336,7 +336,7 @@ namespace XMainClient
         {
             List<MechaSkillData> list = new List<MechaSkillData>();
             uint mechaLevel = nextLevel;
-            uint num = nextLevel - 1u;
+            uint prevLevel = nextLevel - 1u;
             MechaBuff.RowData mechaBuffData = XMachineArmorDocument.GetMechaBuffData(machineid, mechaLevel);
             if (mechaBuffData != null)
             {
@@ -353,7 +353,7 @@ namespace XMainClient
                         change = false
                     });
                 }
-                mechaBuffData = XMachineArmorDocument.GetMechaBuffData(machineid, num);
+                mechaBuffData = XMachineArmorDocument.GetMechaBuffData(machineid, prevLevel);
                 if (mechaBuffData != null)
                 {
                     SeqListRef<string> otherSkills = mechaBuffData.OtherSkills;
@@ -361,12 +361,12 @@ namespace XMainClient
                     {
                         for (int k = 0; k < otherSkills.count; k++)
                         {
-                            uint num2 = XSingleton<XCommon>.singleton.XHash(otherSkills[k, 0]);
-                            uint skillLevel2 = uint.Parse(otherSkills[k, 1]);
-                            if (num2 == list[j].skillid)
+                            uint prevSkillid = XSingleton<XCommon>.singleton.XHash(otherSkills[k, 0]);
+                            uint prevSkillLevel = uint.Parse(otherSkills[k, 1]);
+                            if (prevSkillid == list[j].skillid)
                             {
                                 list[j].isLocked = false;
-                                list[j].canLearn = (skillLevel2 < list[j].skillLevel);
+                                list[j].canLearn = (prevSkillLevel < list[j].skillLevel);
                                 list[j].isNew = false;
                                 break;
                             }
@@ -422,26 +422,26 @@ namespace XMainClient
             if (XMachineArmorDocument.GetMechaMaxLevel(machineid) > level)
             {
                 MechaLevelUp.RowData mechaLevelUpData = XMachineArmorDocument.GetMechaLevelUpData(machineid, level, 0u);
-                MechaLevelUp.RowData mechaLevelUpData2 = XMachineArmorDocument.GetMechaLevelUpData(machineid, level + 1u, 0u);
-                for (int i = 0; i < mechaLevelUpData2.AddAttr.count; i++)
+                MechaLevelUp.RowData nextLevelData = XMachineArmorDocument.GetMechaLevelUpData(machineid, level + 1u, 0u);
+                for (int i = 0; i < nextLevelData.AddAttr.count; i++)
                 {
                     if (i >= mechaLevelUpData.AddAttr.count)
                     {
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                            Num = mechaLevelUpData2.AddAttr[i, 1]
+                            AttributeID = nextLevelData.AddAttr[i, 0],
+                            Num = nextLevelData.AddAttr[i, 1]
                         });
                     }
                     else
                     {
-                        uint num = mechaLevelUpData2.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
-                        if (num > 0u)
+                        uint attrGain = nextLevelData.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
+                        if (attrGain > 0u)
                         {
                             list.Add(new AttributeSeq
                             {
-                                AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                                Num = num
+                                AttributeID = nextLevelData.AddAttr[i, 0],
+                                Num = attrGain
                             });
                         }
                     }
@@ -460,24 +460,24 @@ namespace XMainClient
             if (mechaMaxLevel >= level)
             {
                 MechaLevelUp.RowData mechaLevelUpData = XMachineArmorDocument.GetMechaLevelUpData(machineid, 0u, 0u);
-                MechaLevelUp.RowData mechaLevelUpData2 = XMachineArmorDocument.GetMechaLevelUpData(machineid, currMaxMechaLevel, currentChipLevel);
-                for (int i = 0; i < mechaLevelUpData2.AddAttr.count; i++)
+                MechaLevelUp.RowData currentData = XMachineArmorDocument.GetMechaLevelUpData(machineid, currMaxMechaLevel, currentChipLevel);
+                for (int i = 0; i < currentData.AddAttr.count; i++)
                 {
                     if (i >= mechaLevelUpData.AddAttr.count)
                     {
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                            Num = mechaLevelUpData2.AddAttr[i, 1]
+                            AttributeID = currentData.AddAttr[i, 0],
+                            Num = currentData.AddAttr[i, 1]
                         });
                     }
                     else
                     {
-                        uint num = mechaLevelUpData2.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
+                        uint attrGain = currentData.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                            Num = num
+                            AttributeID = currentData.AddAttr[i, 0],
+                            Num = attrGain
                         });
                     }
                 }
@@ -488,69 +488,69 @@ namespace XMainClient
         public List<AttributeSeq> GetNextChipLevelAttr(uint machineid, uint level, bool crossLevel = false)
         {
             List<AttributeSeq> list = new List<AttributeSeq>();
-            uint num = 0u;
+            uint maxChipLevel = 0u;
             uint idWithLevel2Key = XMachineArmorDocument.GetIdWithLevel2Key(machineid, level);
             if (XMachineArmorDocument._mechaidAndLevel2MaxChipLevel.ContainsKey(idWithLevel2Key))
             {
-                num = XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[idWithLevel2Key];
+                maxChipLevel = XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[idWithLevel2Key];
             }
             else
             {
                 XSingleton<XDebug>.singleton.AddErrorLog("Something is wrong with id:" + machineid + " level" + level, null, null, null, null, null);
             }
             uint currentChipLevel = this.GetCurrentChipLevel(machineid, level);
-            if (currentChipLevel < num)
+            if (currentChipLevel < maxChipLevel)
             {
                 MechaLevelUp.RowData mechaLevelUpData = XMachineArmorDocument.GetMechaLevelUpData(machineid, level, currentChipLevel);
-                MechaLevelUp.RowData mechaLevelUpData2 = XMachineArmorDocument.GetMechaLevelUpData(machineid, level, currentChipLevel + 1u);
-                if (mechaLevelUpData == null && mechaLevelUpData2 == null)
+                MechaLevelUp.RowData nextChipData = XMachineArmorDocument.GetMechaLevelUpData(machineid, level, currentChipLevel + 1u);
+                if (mechaLevelUpData == null && nextChipData == null)
                 {
                     return list;
                 }
-                for (int i = 0; i < mechaLevelUpData2.AddAttr.count; i++)
+                for (int i = 0; i < nextChipData.AddAttr.count; i++)
                 {
                     if (i >= mechaLevelUpData.AddAttr.count)
                     {
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                            Num = mechaLevelUpData2.AddAttr[i, 1]
+                            AttributeID = nextChipData.AddAttr[i, 0],
+                            Num = nextChipData.AddAttr[i, 1]
                         });
                     }
                     else
                     {
-                        uint num2 = mechaLevelUpData2.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
+                        uint attrGain = nextChipData.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                            Num = num2
+                            AttributeID = nextChipData.AddAttr[i, 0],
+                            Num = attrGain
                         });
                     }
                 }
             }
             else if (crossLevel && XMachineArmorDocument.GetMechaMaxLevel(machineid) > level)
             {
-                MechaLevelUp.RowData mechaLevelUpData3 = XMachineArmorDocument.GetMechaLevelUpData(machineid, level, currentChipLevel);
-                MechaLevelUp.RowData mechaLevelUpData4 = XMachineArmorDocument.GetMechaLevelUpData(machineid, level + 1u, 0u);
-                for (int j = 0; j < mechaLevelUpData4.AddAttr.count; j++)
+                MechaLevelUp.RowData curChipData = XMachineArmorDocument.GetMechaLevelUpData(machineid, level, currentChipLevel);
+                MechaLevelUp.RowData nextLevelData = XMachineArmorDocument.GetMechaLevelUpData(machineid, level + 1u, 0u);
+                for (int j = 0; j < nextLevelData.AddAttr.count; j++)
                 {
-                    if (j >= mechaLevelUpData3.AddAttr.count)
+                    if (j >= curChipData.AddAttr.count)
                     {
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData4.AddAttr[j, 0],
-                            Num = mechaLevelUpData4.AddAttr[j, 1]
+                            AttributeID = nextLevelData.AddAttr[j, 0],
+                            Num = nextLevelData.AddAttr[j, 1]
                         });
                     }
                     else
                     {
-                        uint num3 = mechaLevelUpData4.AddAttr[j, 1] - mechaLevelUpData3.AddAttr[j, 1];
-                        if (num3 > 0u)
+                        uint attrGain = nextLevelData.AddAttr[j, 1] - curChipData.AddAttr[j, 1];
+                        if (attrGain > 0u)
                         {
                             list.Add(new AttributeSeq
                             {
-                                AttributeID = mechaLevelUpData4.AddAttr[j, 0],
-                                Num = num3
+                                AttributeID = nextLevelData.AddAttr[j, 0],
+                                Num = attrGain
                             });
                         }
                     }
@@ -561,18 +561,18 @@ namespace XMainClient
 
         public MechaLevelUp.RowData GetNextSmallLevelData(uint machineid, uint level, uint smallLevel)
         {
-            uint num = 0u;
+            uint maxChipLevel = 0u;
             uint idWithLevel2Key = XMachineArmorDocument.GetIdWithLevel2Key(machineid, level);
             if (XMachineArmorDocument._mechaidAndLevel2MaxChipLevel.ContainsKey(idWithLevel2Key))
             {
-                num = XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[idWithLevel2Key];
+                maxChipLevel = XMachineArmorDocument._mechaidAndLevel2MaxChipLevel[idWithLevel2Key];
             }
             else
             {
                 XSingleton<XDebug>.singleton.AddErrorLog("Something is wrong with id:" + machineid + " level" + level, null, null, null, null, null);
             }
             uint currentChipLevel = this.GetCurrentChipLevel(machineid, level);
-            if (currentChipLevel < num)
+            if (currentChipLevel < maxChipLevel)
             {
                 return XMachineArmorDocument.GetMechaLevelUpData(machineid, level, currentChipLevel + 1u);
             }
@@ -585,26 +585,26 @@ namespace XMainClient
             uint currMaxMechaLevel = this.GetCurrMaxMechaLevel(mechaid);
             uint currentChipLevel = this.GetCurrentChipLevel(mechaid, currMaxMechaLevel);
             MechaLevelUp.RowData mechaLevelUpData = XMachineArmorDocument.GetMechaLevelUpData(mechaid, 0u, 0u);
-            MechaLevelUp.RowData mechaLevelUpData2 = XMachineArmorDocument.GetMechaLevelUpData(mechaid, currMaxMechaLevel, currentChipLevel);
-            for (int i = 0; i < mechaLevelUpData2.AddAttr.count; i++)
+            MechaLevelUp.RowData currentData = XMachineArmorDocument.GetMechaLevelUpData(mechaid, currMaxMechaLevel, currentChipLevel);
+            for (int i = 0; i < currentData.AddAttr.count; i++)
             {
                 if (i >= mechaLevelUpData.AddAttr.count)
                 {
                     list.Add(new AttributeSeq
                     {
-                        AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                        Num = mechaLevelUpData2.AddAttr[i, 1]
+                        AttributeID = currentData.AddAttr[i, 0],
+                        Num = currentData.AddAttr[i, 1]
                     });
                 }
                 else
                 {
-                    uint num = mechaLevelUpData2.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
-                    if (num > 0u)
+                    uint attrGain = currentData.AddAttr[i, 1] - mechaLevelUpData.AddAttr[i, 1];
+                    if (attrGain > 0u)
                     {
                         list.Add(new AttributeSeq
                         {
-                            AttributeID = mechaLevelUpData2.AddAttr[i, 0],
-                            Num = num
+                            AttributeID = currentData.AddAttr[i, 0],
+                            Num = attrGain
                         });
                     }
                 }
@@ -627,28 +627,28 @@ namespace XMainClient
 
         public uint GetCurrentChipLevel(uint machineid, uint level)
         {
-            uint num = 0u;
+            uint chipLevel = 0u;
             for (int i = 0; i < this._allMechaInfoList.Count; i++)
             {
-                if (this._allMechaInfoList[i].mechaID == machineid && this._allMechaInfoList[i].level == level && num < this._allMechaInfoList[i].smallLevel)
+                if (this._allMechaInfoList[i].mechaID == machineid && this._allMechaInfoList[i].level == level && chipLevel < this._allMechaInfoList[i].smallLevel)
                 {
-                    num = this._allMechaInfoList[i].smallLevel;
+                    chipLevel = this._allMechaInfoList[i].smallLevel;
                 }
             }
-            return num;
+            return chipLevel;
         }
 
         public uint GetCurrMaxMechaLevel(uint mechaid)
         {
-            uint num = 0u;
+            uint maxLevel = 0u;
             for (int i = 0; i < this._allMechaInfoList.Count; i++)
             {
-                if (this._allMechaInfoList[i].mechaID == mechaid && this._allMechaInfoList[i].level > num)
+                if (this._allMechaInfoList[i].mechaID == mechaid && this._allMechaInfoList[i].level > maxLevel)
                 {
-                    num = this._allMechaInfoList[i].level;
+                    maxLevel = this._allMechaInfoList[i].level;
                 }
             }
-            return num;
+            return maxLevel;
         }
 
         public uint FightingMechaid
@@ -724,27 +724,27 @@ namespace XMainClient
             int i = 0;
             while (i < skinListByMechaID.Count)
             {
-                MechaSkin.RowData rowData = skinListByMechaID[i];
-                if (rowData != null && !this.SkinIsActived(mechaId, rowData.SkinID))
+                MechaSkin.RowData skinRow = skinListByMechaID[i];
+                if (skinRow != null && !this.SkinIsActived(mechaId, skinRow.SkinID))
                 {
-                    if (rowData.NeedLevel == 0u)
+                    if (skinRow.NeedLevel == 0u)
                     {
-                        if (rowData.NeedItem.Count > 0)
+                        if (skinRow.NeedItem.Count > 0)
                         {
-                            int itemID = (int)rowData.NeedItem[0, 0];
-                            if (XBagDocument.BagDoc.GetItemCount(itemID) >= rowData.NeedItem[0, 1])
+                            int itemID = (int)skinRow.NeedItem[0, 0];
+                            if (XBagDocument.BagDoc.GetItemCount(itemID) >= skinRow.NeedItem[0, 1])
                             {
                                 result = true;
                                 break;
                             }
                         }
-                        else if (rowData.IsDefaultSkin == 0)
+                        else if (skinRow.IsDefaultSkin == 0)
                         {
                             result = true;
                             break;
                         }
                     }
-                    else if (mechaBuffDataByMechaID.MechaLevel >= rowData.NeedLevel)
+                    else if (mechaBuffDataByMechaID.MechaLevel >= skinRow.NeedLevel)
                     {
                         result = true;
                         break;
@@ -856,16 +856,16 @@ namespace XMainClient
                     break;
                 case MechaOpType.MechaOpType_LevelUp:
                     {
-                        bool flag = false;
-                        uint currMaxMechaLevel2 = this.GetCurrMaxMechaLevel(oArg.mechaID);
-                        if (currMaxMechaLevel2 <= XMachineArmorDocument.GetMechaMaxLevel(oArg.mechaID))
+                        bool brokeThrough = false;
+                        uint currMaxMechaLevel = this.GetCurrMaxMechaLevel(oArg.mechaID);
+                        if (currMaxMechaLevel <= XMachineArmorDocument.GetMechaMaxLevel(oArg.mechaID))
                         {
-                            uint maxChipLevelByMechaIDAndLevel = XMachineArmorDocument.GetMaxChipLevelByMechaIDAndLevel(oArg.mechaID, currMaxMechaLevel2);
-                            uint currentChipLevel = this.GetCurrentChipLevel(oArg.mechaID, currMaxMechaLevel2);
+                            uint maxChipLevelByMechaIDAndLevel = XMachineArmorDocument.GetMaxChipLevelByMechaIDAndLevel(oArg.mechaID, currMaxMechaLevel);
+                            uint currentChipLevel = this.GetCurrentChipLevel(oArg.mechaID, currMaxMechaLevel);
                             if (currentChipLevel >= maxChipLevelByMechaIDAndLevel)
                             {
-                                flag = true;
-                                if (currMaxMechaLevel2 < XMachineArmorDocument.GetMechaMaxLevel(oArg.mechaID))
+                                brokeThrough = true;
+                                if (currMaxMechaLevel < XMachineArmorDocument.GetMechaMaxLevel(oArg.mechaID))
                                 {
                                     for (int i = 0; i < this._allMechaInfoList.Count; i++)
                                     {
@@ -895,7 +895,7 @@ namespace XMainClient
                         }
                         else if (DlgBase<XMachineArmorDlg, XMachineArmorDlgBehavior>.singleton.IsVisible())
                         {
-                            if (flag)
+                            if (brokeThrough)
                             {
                                 DlgBase<XMachineArmorDlg, XMachineArmorDlgBehavior>.singleton.OnBreak();
                             }
@@ -1032,12 +1032,12 @@ namespace XMainClient
             List<MechaSkin.RowData> list = new List<MechaSkin.RowData>();
             if (XMachineArmorDocument._mechaSkinDic.ContainsKey(_curSelectedSkinID))
             {
-                List<MechaSkin.RowData> list2 = XMachineArmorDocument._mechaSkinDic[_curSelectedSkinID];
-                if (list2 != null)
+                List<MechaSkin.RowData> mechaSkins = XMachineArmorDocument._mechaSkinDic[_curSelectedSkinID];
+                if (mechaSkins != null)
                 {
-                    for (int i = 0; i < list2.Count; i++)
+                    for (int i = 0; i < mechaSkins.Count; i++)
                     {
-                        list.Add(list2[i]);
+                        list.Add(mechaSkins[i]);
                     }
                 }
             }
@@ -1105,11 +1105,11 @@ namespace XMainClient
 
         private int SortMechaIDList(uint x, uint y)
         {
-            bool flag = this.MachineNotActivedYet(x);
-            bool flag2 = this.MachineNotActivedYet(y);
-            if (flag ^ flag2)
+            bool xNotActive = this.MachineNotActivedYet(x);
+            bool yNotActive = this.MachineNotActivedYet(y);
+            if (xNotActive ^ yNotActive)
             {
-                if (flag)
+                if (xNotActive)
                 {
                     return 1;
                 }
@@ -1117,19 +1117,19 @@ namespace XMainClient
             }
             else
             {
-                uint quality = XMachineArmorDocument.GetMechaCommonTableData(x).Quality;
-                uint quality2 = XMachineArmorDocument.GetMechaCommonTableData(y).Quality;
-                return (int)(quality2 - quality);
+                uint xQuality = XMachineArmorDocument.GetMechaCommonTableData(x).Quality;
+                uint yQuality = XMachineArmorDocument.GetMechaCommonTableData(y).Quality;
+                return (int)(yQuality - xQuality);
             }
         }
 
         private int SortMechaList(MechaBuff.RowData x, MechaBuff.RowData y)
         {
-            bool flag = this.MachineNotActivedYet(x.MechaID);
-            bool flag2 = this.MachineNotActivedYet(y.MechaID);
-            if (flag ^ flag2)
+            bool xNotActive = this.MachineNotActivedYet(x.MechaID);
+            bool yNotActive = this.MachineNotActivedYet(y.MechaID);
+            if (xNotActive ^ yNotActive)
             {
-                if (flag)
+                if (xNotActive)
                 {
                     return 1;
                 }
@@ -1137,7 +1137,7 @@ namespace XMainClient
             }
             else
             {
-                if (flag)
+                if (xNotActive)
                 {
                     if (x.MechaID != y.MechaID)
                     {
@@ -1210,28 +1210,28 @@ namespace XMainClient
                     {
                         if (this.MechaFightingState == XMechaFightingState.NotPlayedYet)
                         {
-                            List<int> intList = XSingleton<XGlobalConfig>.singleton.GetIntList("MechaNeedRemoveBuff");
+                            List<int> removeBuffIDs = XSingleton<XGlobalConfig>.singleton.GetIntList("MechaNeedRemoveBuff");
                             this._tempRemovedBuff.Clear();
-                            for (int i = 0; i < intList.Count; i++)
+                            for (int i = 0; i < removeBuffIDs.Count; i++)
                             {
-                                XBuff buffByID = XSingleton<XEntityMgr>.singleton.Player.Buffs.GetBuffByID(intList[i]);
-                                if (buffByID != null)
+                                XBuff buff = XSingleton<XEntityMgr>.singleton.Player.Buffs.GetBuffByID(removeBuffIDs[i]);
+                                if (buff != null)
                                 {
-                                    this._tempRemovedBuff.Add(new XTuple<int, int>((int)buffByID.UIBuff.buffID, (int)buffByID.UIBuff.buffLevel));
-                                    XBuffRemoveEventArgs @event = XEventPool<XBuffRemoveEventArgs>.GetEvent();
-                                    @event.xBuffID = intList[i];
-                                    @event.Firer = XSingleton<XEntityMgr>.singleton.Player;
-                                    XSingleton<XEventMgr>.singleton.FireEvent(@event);
+                                    this._tempRemovedBuff.Add(new XTuple<int, int>((int)buff.UIBuff.buffID, (int)buff.UIBuff.buffLevel));
+                                    XBuffRemoveEventArgs removeEvent = XEventPool<XBuffRemoveEventArgs>.GetEvent();
+                                    removeEvent.xBuffID = removeBuffIDs[i];
+                                    removeEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+                                    XSingleton<XEventMgr>.singleton.FireEvent(removeEvent);
                                 }
                             }
                             for (int j = 0; j < mechaBuffData.Buffs.count; j++)
                             {
-                                XBuffAddEventArgs @event2 = XEventPool<XBuffAddEventArgs>.GetEvent();
-                                @event2.xBuffDesc.BuffID = (int)mechaBuffData.Buffs[j, 0];
-                                @event2.xBuffDesc.BuffLevel = (int)mechaBuffData.Buffs[j, 1];
-                                @event2.Firer = XSingleton<XEntityMgr>.singleton.Player;
-                                @event2.xBuffDesc.CasterID = XSingleton<XEntityMgr>.singleton.Player.ID;
-                                XSingleton<XEventMgr>.singleton.FireEvent(@event2);
+                                XBuffAddEventArgs addEvent = XEventPool<XBuffAddEventArgs>.GetEvent();
+                                addEvent.xBuffDesc.BuffID = (int)mechaBuffData.Buffs[j, 0];
+                                addEvent.xBuffDesc.BuffLevel = (int)mechaBuffData.Buffs[j, 1];
+                                addEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+                                addEvent.xBuffDesc.CasterID = XSingleton<XEntityMgr>.singleton.Player.ID;
+                                XSingleton<XEventMgr>.singleton.FireEvent(addEvent);
                             }
                             this.ModifyAttributes(mechaBuffData);
                         }
@@ -1252,10 +1252,10 @@ namespace XMainClient
             {
                 for (int i = 0; i < mechaBuffData.Buffs.count; i++)
                 {
-                    XBuffRemoveEventArgs @event = XEventPool<XBuffRemoveEventArgs>.GetEvent();
-                    @event.xBuffID = (int)mechaBuffData.Buffs[i, 0];
-                    @event.Firer = XSingleton<XEntityMgr>.singleton.Player;
-                    XSingleton<XEventMgr>.singleton.FireEvent(@event);
+                    XBuffRemoveEventArgs removeEvent = XEventPool<XBuffRemoveEventArgs>.GetEvent();
+                    removeEvent.xBuffID = (int)mechaBuffData.Buffs[i, 0];
+                    removeEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+                    XSingleton<XEventMgr>.singleton.FireEvent(removeEvent);
                 }
             }
         }
@@ -1301,16 +1301,16 @@ namespace XMainClient
             this._curRoleHpPercent = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_CurrentHP_Basic) / XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxHP_Total);
             this._curRoleMpPercent = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_CurrentMP_Basic) / XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxMP_Total);
             this._hpPercent = data.HPPercent;
-            XAttrChangeEventArgs @event = XEventPool<XAttrChangeEventArgs>.GetEvent();
-            @event.AttrKey = XAttributeDefine.XAttr_MaxHP_Percent;
-            @event.DeltaValue = this._hpPercent;
-            @event.Firer = XSingleton<XEntityMgr>.singleton.Player;
-            XSingleton<XEventMgr>.singleton.FireEvent(@event);
-            XAttrChangeEventArgs event2 = XEventPool<XAttrChangeEventArgs>.GetEvent();
-            event2.AttrKey = XAttributeDefine.XAttr_CurrentHP_Basic;
-            event2.DeltaValue = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxHP_Total);
-            event2.Firer = XSingleton<XEntityMgr>.singleton.Player;
-            XSingleton<XEventMgr>.singleton.FireEvent(event2);
+            XAttrChangeEventArgs maxHpEvent = XEventPool<XAttrChangeEventArgs>.GetEvent();
+            maxHpEvent.AttrKey = XAttributeDefine.XAttr_MaxHP_Percent;
+            maxHpEvent.DeltaValue = this._hpPercent;
+            maxHpEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+            XSingleton<XEventMgr>.singleton.FireEvent(maxHpEvent);
+            XAttrChangeEventArgs curHpEvent = XEventPool<XAttrChangeEventArgs>.GetEvent();
+            curHpEvent.AttrKey = XAttributeDefine.XAttr_CurrentHP_Basic;
+            curHpEvent.DeltaValue = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxHP_Total);
+            curHpEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+            XSingleton<XEventMgr>.singleton.FireEvent(curHpEvent);
         }
 
         private bool OnBuffChanged(XEventArgs e)
@@ -1333,11 +1333,11 @@ namespace XMainClient
                 }
                 else if (this.MechaFightingState == XMechaFightingState.NotPlayedYet && xBuffChangeEventArgs.addBuff != null)
                 {
-                    uint currMaxMechaLevel2 = this.GetCurrMaxMechaLevel(this.FightingMechaid);
-                    MechaBuff.RowData mechaBuffData2 = XMachineArmorDocument.GetMechaBuffData(this.FightingMechaid, currMaxMechaLevel2);
-                    if (mechaBuffData2 != null && mechaBuffData2.Buffs[0, 0] == (ulong)xBuffChangeEventArgs.addBuff.buffID)
+                    uint currMaxMechaLevel = this.GetCurrMaxMechaLevel(this.FightingMechaid);
+                    MechaBuff.RowData mechaBuffData = XMachineArmorDocument.GetMechaBuffData(this.FightingMechaid, currMaxMechaLevel);
+                    if (mechaBuffData != null && mechaBuffData.Buffs[0, 0] == (ulong)xBuffChangeEventArgs.addBuff.buffID)
                     {
-                        this.UpdateDataInNonGamesysMode(mechaBuffData2);
+                        this.UpdateDataInNonGamesysMode(mechaBuffData);
                     }
                 }
             }
@@ -1378,12 +1378,12 @@ namespace XMainClient
             {
                 for (int i = 0; i < this._tempRemovedBuff.Count; i++)
                 {
-                    XBuffAddEventArgs @event = XEventPool<XBuffAddEventArgs>.GetEvent();
-                    @event.xBuffDesc.BuffID = this._tempRemovedBuff[i].Item1;
-                    @event.xBuffDesc.BuffLevel = this._tempRemovedBuff[i].Item2;
-                    @event.Firer = XSingleton<XEntityMgr>.singleton.Player;
-                    @event.xBuffDesc.CasterID = XSingleton<XEntityMgr>.singleton.Player.ID;
-                    XSingleton<XEventMgr>.singleton.FireEvent(@event);
+                    XBuffAddEventArgs addEvent = XEventPool<XBuffAddEventArgs>.GetEvent();
+                    addEvent.xBuffDesc.BuffID = this._tempRemovedBuff[i].Item1;
+                    addEvent.xBuffDesc.BuffLevel = this._tempRemovedBuff[i].Item2;
+                    addEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+                    addEvent.xBuffDesc.CasterID = XSingleton<XEntityMgr>.singleton.Player.ID;
+                    XSingleton<XEventMgr>.singleton.FireEvent(addEvent);
                 }
             }
         }
@@ -1418,15 +1418,15 @@ namespace XMainClient
             }
             if (!XSingleton<XGame>.singleton.SyncMode)
             {
-                XAttrChangeEventArgs @event = XEventPool<XAttrChangeEventArgs>.GetEvent();
-                @event.AttrKey = XAttributeDefine.XAttr_MaxHP_Percent;
-                @event.DeltaValue = -this._hpPercent;
-                @event.Firer = XSingleton<XEntityMgr>.singleton.Player;
-                XSingleton<XEventMgr>.singleton.FireEvent(@event);
-                double num = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxHP_Total) * this._curRoleHpPercent;
-                XSingleton<XAttributeMgr>.singleton.XPlayerData.SetAttr(XAttributeDefine.XAttr_CurrentHP_Basic, num);
-                double num2 = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxMP_Total) * this._curRoleMpPercent;
-                XSingleton<XAttributeMgr>.singleton.XPlayerData.SetAttr(XAttributeDefine.XAttr_CurrentMP_Basic, num2);
+                XAttrChangeEventArgs maxHpEvent = XEventPool<XAttrChangeEventArgs>.GetEvent();
+                maxHpEvent.AttrKey = XAttributeDefine.XAttr_MaxHP_Percent;
+                maxHpEvent.DeltaValue = -this._hpPercent;
+                maxHpEvent.Firer = XSingleton<XEntityMgr>.singleton.Player;
+                XSingleton<XEventMgr>.singleton.FireEvent(maxHpEvent);
+                double curHp = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxHP_Total) * this._curRoleHpPercent;
+                XSingleton<XAttributeMgr>.singleton.XPlayerData.SetAttr(XAttributeDefine.XAttr_CurrentHP_Basic, curHp);
+                double curMp = XSingleton<XAttributeMgr>.singleton.XPlayerData.GetAttr(XAttributeDefine.XAttr_MaxMP_Total) * this._curRoleMpPercent;
+                XSingleton<XAttributeMgr>.singleton.XPlayerData.SetAttr(XAttributeDefine.XAttr_CurrentMP_Basic, curMp);
             }
         }
 
