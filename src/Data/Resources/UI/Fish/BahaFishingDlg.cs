@@ -83,25 +83,25 @@ namespace XMainClient.UI
 				XSysDefine xsysDefine = base.uiBehaviour.m_SysGuild[i];
 				uint unlockLevel = XGuildDocument.GuildConfig.GetUnlockLevel(xsysDefine);
 				IXUIButton sysButton = base.uiBehaviour.GetSysButton(xsysDefine);
-				Transform transform = ((IXUIObject)sysButton).gameObject.transform.Find("OpenAtLevel");
-				IXUILabel ixuilabel = null;
-				IXUISprite ixuisprite = ((IXUIObject)sysButton).gameObject.GetComponent("XUISprite") as IXUISprite;
-				if (transform != null)
+				Transform openAtLevelTransform = ((IXUIObject)sysButton).gameObject.transform.Find("OpenAtLevel");
+				IXUILabel openAtLevelLabel = null;
+				IXUISprite buttonSprite = ((IXUIObject)sysButton).gameObject.GetComponent("XUISprite") as IXUISprite;
+				if (openAtLevelTransform != null)
 				{
-					ixuilabel = (transform.GetComponent("XUILabel") as IXUILabel);
-					ixuilabel.SetText(string.Empty);
+					openAtLevelLabel = (openAtLevelTransform.GetComponent("XUILabel") as IXUILabel);
+					openAtLevelLabel.SetText(string.Empty);
 				}
 				if (this._guildDoc.bInGuild && this._guildDoc.Level >= unlockLevel && XSingleton<XGameSysMgr>.singleton.IsSystemOpened(xsysDefine))
 				{
 					try
 					{
-						if (ixuisprite != null)
+						if (buttonSprite != null)
 						{
-							ixuisprite.SetColor(Color.white);
+							buttonSprite.SetColor(Color.white);
 						}
-						if (ixuilabel != null)
+						if (openAtLevelLabel != null)
 						{
-							ixuilabel.SetVisible(false);
+							openAtLevelLabel.SetVisible(false);
 						}
 					}
 					catch (Exception ex)
@@ -110,9 +110,9 @@ namespace XMainClient.UI
 						XSingleton<XDebug>.singleton.AddErrorLog(ex.Message, null, null, null, null, null);
 					}
 				}
-				else if (ixuilabel != null)
+				else if (openAtLevelLabel != null)
 				{
-					ixuilabel.SetVisible(true);
+					openAtLevelLabel.SetVisible(true);
 				}
 			}
 		}
@@ -177,31 +177,31 @@ namespace XMainClient.UI
 				return;
 			}
 			OpenSystemTable.RowData systemOpen = XSingleton<XGameSysMgr>.singleton.GetSystemOpen(XSysDefine.XSys_GuildBoon_RedPacket);
-			Transform transform = base.uiBehaviour.m_RedpackBtn.gameObject.transform;
-			Transform transform2 = transform.Find("Member");
-			IXUILabel ixuilabel = transform.Find("Member/Num").GetComponent("XUILabel") as IXUILabel;
-			IXUISprite ixuisprite = transform.Find("Invatation").GetComponent("XUISprite") as IXUISprite;
-			IXUISprite ixuisprite2 = transform.Find("Name").GetComponent("XUISprite") as IXUISprite;
-			IXUIButton ixuibutton = transform.GetComponent("XUIButton") as IXUIButton;
+			Transform redpackTransform = base.uiBehaviour.m_RedpackBtn.gameObject.transform;
+			Transform memberTransform = redpackTransform.Find("Member");
+			IXUILabel memberNumLabel = redpackTransform.Find("Member/Num").GetComponent("XUILabel") as IXUILabel;
+			IXUISprite invitationSprite = redpackTransform.Find("Invatation").GetComponent("XUISprite") as IXUISprite;
+			IXUISprite nameSprite = redpackTransform.Find("Name").GetComponent("XUISprite") as IXUISprite;
+			IXUIButton redpackButton = redpackTransform.GetComponent("XUIButton") as IXUIButton;
 			if (count > 0)
 			{
-				transform2.gameObject.SetActive(true);
-				ixuilabel.SetText(count.ToString());
+				memberTransform.gameObject.SetActive(true);
+				memberNumLabel.SetText(count.ToString());
 			}
 			else
 			{
-				transform2.gameObject.SetActive(false);
+				memberTransform.gameObject.SetActive(false);
 			}
-			if (ixuisprite2.SetSprite(systemOpen.NoticeText[0, 1], systemOpen.NoticeText[0, 0], false, false))
+			if (nameSprite.SetSprite(systemOpen.NoticeText[0, 1], systemOpen.NoticeText[0, 0], false, false))
 			{
-				ixuisprite2.MakePixelPerfect();
+				nameSprite.MakePixelPerfect();
 			}
-			if (ixuisprite.SetSprite(systemOpen.NoticeIcon[0, 1], systemOpen.NoticeIcon[0, 0], false, false))
+			if (invitationSprite.SetSprite(systemOpen.NoticeIcon[0, 1], systemOpen.NoticeIcon[0, 0], false, false))
 			{
-				ixuisprite.MakePixelPerfect();
+				invitationSprite.MakePixelPerfect();
 			}
-			ixuibutton.ID = (ulong)((long)systemID);
-			ixuibutton.RegisterClickEventHandler(new ButtonClickEventHandler(UICommon.DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.OnSysIconClicked));
+			redpackButton.ID = (ulong)((long)systemID);
+			redpackButton.RegisterClickEventHandler(new ButtonClickEventHandler(UICommon.DlgBase<XMainInterface, XMainInterfaceBehaviour>.singleton.OnSysIconClicked));
 			if (systemOpen.NoticeEffect != null && systemOpen.NoticeEffect.Length > 0)
 			{
 				this.CreateXFX(systemOpen.NoticeEffect[0]);
@@ -219,10 +219,10 @@ namespace XMainClient.UI
 			{
 				this._xfx = XSingleton<XFxMgr>.singleton.CreateUIFx(effectStr, base.uiBehaviour.mSysGridHObj.transform, false);
 			}
-			Transform transform = this._xfx.GetPrivateField("m_TransformCache") as Transform;
-			if (transform != null)
+			Transform fxTransform = this._xfx.GetPrivateField("m_TransformCache") as Transform;
+			if (fxTransform != null)
 			{
-				transform.localPosition = new Vector3(0f, 6f, 0f);
+				fxTransform.localPosition = new Vector3(0f, 6f, 0f);
 			}
 		}
 		private void DeleteXFX()
@@ -249,13 +249,13 @@ namespace XMainClient.UI
 			SeqList<int> sequence3List = XSingleton<XGlobalConfig>.singleton.GetSequence3List("GuildFishPeopleTips", false);
 			for (int i = 0; i < sequence3List.Count; i++)
 			{
-				int num = sequence3List[i, 0];
-				int num2 = sequence3List[i, 1];
-				int num3 = sequence3List[i, 2];
-				if (num <= this._doc.CacheFishersDataList.Count && this._doc.CacheFishersDataList.Count <= num2)
+				int minFishers = sequence3List[i, 0];
+				int maxFishers = sequence3List[i, 1];
+				int rareRatePercent = sequence3List[i, 2];
+				if (minFishers <= this._doc.CacheFishersDataList.Count && this._doc.CacheFishersDataList.Count <= maxFishers)
 				{
 					StringBuilder stringBuilder = new StringBuilder();
-					stringBuilder.Append(num3);
+					stringBuilder.Append(rareRatePercent);
 					stringBuilder.Append("%");
 					base.uiBehaviour.m_RareRateAdditionLb.SetText(stringBuilder.ToString());
 				}
@@ -278,10 +278,10 @@ namespace XMainClient.UI
 			}
 			for (int j = this._doc.GuildFishBuffDatasList.Count - 1; j >= 0; j--)
 			{
-				BuffData buffData2 = this._doc.GuildFishBuffDatasList[j];
-				if (buffData2.Buff != null && buffData2.Stage == GuildBuffStage.CounitngEndTime)
+				BuffData countingBuffData = this._doc.GuildFishBuffDatasList[j];
+				if (countingBuffData.Buff != null && countingBuffData.Stage == GuildBuffStage.CounitngEndTime)
 				{
-					this.GuildShowBuffTips(buffData2);
+					this.GuildShowBuffTips(countingBuffData);
 					return;
 				}
 			}
@@ -322,20 +322,20 @@ namespace XMainClient.UI
 			{
 				return;
 			}
-			string text = "";
+			string buffTypeTip = "";
 			switch (buffData.Buff.bufftype)
 			{
 			case TALNEVEX.GuildFishBuffType.GuildBuffMultiple:
-				text = XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips2");
+				buffTypeTip = XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips2");
 				break;
 			case TALNEVEX.GuildFishBuffType.GuildBuffRedpacket:
-				text = XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips3");
+				buffTypeTip = XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips3");
 				break;
 			case TALNEVEX.GuildFishBuffType.GuildBuffReduceCD:
-				text = XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips4");
+				buffTypeTip = XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips4");
 				break;
 			}
-			string content = string.Format(XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips1"), this.buffRollExsitTime, text);
+			string content = string.Format(XSingleton<XStringTable>.singleton.GetString("GuildFishRandomTips1"), this.buffRollExsitTime, buffTypeTip);
 			base.uiBehaviour.m_Tips.SetText(content);
 			this.buffRollExsitTime -= 1f;
 			if (this.buffRollExsitTime < 0f)
@@ -362,9 +362,9 @@ namespace XMainClient.UI
 					this.m_scrollFx.SetActive(false);
 					this.m_scrollFx.Stop();
 				}
-				float num = base.uiBehaviour.m_rollFx.localRotation.eulerAngles.z;
+				float rollAngle = base.uiBehaviour.m_rollFx.localRotation.eulerAngles.z;
 				this.ClearRollingTimerAndCdTimer();
-				if (num > 39f && num < 49f)
+				if (rollAngle > 39f && rollAngle < 49f)
 				{
 					base.uiBehaviour.m_rollPerfectFxTween.gameObject.SetActive(true);
 					base.uiBehaviour.m_rollFailFx.gameObject.SetActive(false);
@@ -617,13 +617,13 @@ namespace XMainClient.UI
 		}
 		public void RefreshProgressFunc(object o = null)
 		{
-			float num = 0f;
+			float progress = 0f;
 			if (this._doc.FishingNeedTime != 0f)
 			{
-				num = this._doc.CurrentFishingEndTime / this._doc.FishingNeedTime;
+				progress = this._doc.CurrentFishingEndTime / this._doc.FishingNeedTime;
 			}
 			this._doc.CurrentFishingEndTime -= 0.1f;
-			base.uiBehaviour.m_GuildAutoTimeProgress.value = num;
+			base.uiBehaviour.m_GuildAutoTimeProgress.value = progress;
 			if (this._doc.CurrentFishingEndTime > 0f)
 			{
 				this.pregressTimerToken = XSingleton<XTimerMgr>.singleton.SetTimer(0.1f, new XTimerMgr.ElapsedEventHandler(this.RefreshProgressFunc), null);
