@@ -142,28 +142,28 @@ namespace XMainClient
             for (int i = 0; i < oRes.RankList.RankData.Count; i++)
             {
                 RankData rankData = oRes.RankList.RankData[i];
-                bool flag = false;
+                bool passesAreaFilter = false;
                 switch (this._AreaIndex)
                 {
                 case FashionAllRankAreaType.All:
-                    flag = true;
+                    passesAreaFilter = true;
                     break;
                 case FashionAllRankAreaType.Big:
-                    flag = ((int)rankData.regionlargeid == this._SelfBigRegion);
+                    passesAreaFilter = ((int)rankData.regionlargeid == this._SelfBigRegion);
                     break;
                 case FashionAllRankAreaType.Small:
-                    flag = ((int)rankData.regionsmallid == this._SelfSmallRegion);
+                    passesAreaFilter = ((int)rankData.regionsmallid == this._SelfSmallRegion);
                     break;
                 }
                 if (this._MainIndex == FashionAllRankMainType.Part)
                 {
-                    flag = true;
+                    passesAreaFilter = true;
                 }
                 if (this._SecondIndex == FashionAllRankSecondType.Friend)
                 {
-                    flag = true;
+                    passesAreaFilter = true;
                 }
-                if (flag && (this._SecondIndex == FashionAllRankSecondType.All || (this._SecondIndex == FashionAllRankSecondType.Friend && rankData.isfriend) || rankData.RoleId == this.m_MyRankInfo.roleID))
+                if (passesAreaFilter && (this._SecondIndex == FashionAllRankSecondType.All || (this._SecondIndex == FashionAllRankSecondType.Friend && rankData.isfriend) || rankData.RoleId == this.m_MyRankInfo.roleID))
                 {
                     if (rankData.RoleId == this.m_MyRankInfo.roleID)
                     {
@@ -241,12 +241,12 @@ namespace XMainClient
         {
             for (int i = 0; i < XFashionAllRankDocument.m_CharmRankReward.Table.Length; i++)
             {
-                CharmRankReward.RowData rowData = XFashionAllRankDocument.m_CharmRankReward.Table[i];
-                int num = rowData.rank[0];
-                int num2 = rowData.rank[1];
-                if ((long)num <= (long)((ulong)rank) && (long)((ulong)rank) <= (long)num2 && isworld == rowData.isworld)
+                CharmRankReward.RowData rewardRow = XFashionAllRankDocument.m_CharmRankReward.Table[i];
+                int minRank = rewardRow.rank[0];
+                int maxRank = rewardRow.rank[1];
+                if ((long)minRank <= (long)((ulong)rank) && (long)((ulong)rank) <= (long)maxRank && isworld == rewardRow.isworld)
                 {
-                    return rowData.reward;
+                    return rewardRow.reward;
                 }
             }
             return default(SeqListRef<uint>);
