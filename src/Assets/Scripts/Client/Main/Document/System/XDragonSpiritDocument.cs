@@ -153,17 +153,17 @@ namespace XMainClient
         public uint GetSoulMaxLevel(uint id, uint baseProfession)
         {
             uint maxLevel = 0;
-            DragonSoulLevelUp.RowData rowData = null;
+            DragonSoulLevelUp.RowData levelUpRow = null;
             for (int i = 0; i < m_soulLevelUpTab.Table.Length; i++)
             {
-                rowData = m_soulLevelUpTab.Table[i];
-                if (rowData.ID == id)
+                levelUpRow = m_soulLevelUpTab.Table[i];
+                if (levelUpRow.ID == id)
                 {
-                    for (int j = 0; j < rowData.Profession.Length; j++)
+                    for (int j = 0; j < levelUpRow.Profession.Length; j++)
                     {
-                        if (rowData.Profession[j] == baseProfession)
+                        if (levelUpRow.Profession[j] == baseProfession)
                         {
-                            maxLevel = rowData.Level > maxLevel ? rowData.Level : maxLevel;
+                            maxLevel = levelUpRow.Level > maxLevel ? levelUpRow.Level : maxLevel;
                             break;
                         }
                     }
@@ -186,17 +186,17 @@ namespace XMainClient
         [IDTag(0)]
         public DragonSoulLevelUp.RowData GetSoulLevelUpRow(uint id, uint level, uint baseProfession)
         {
-            DragonSoulLevelUp.RowData rowData = null;
+            DragonSoulLevelUp.RowData levelUpRow = null;
             for (int i = 0; i < m_soulLevelUpTab.Table.Length; i++)
             {
-                rowData = m_soulLevelUpTab.Table[i];
-                if (rowData.ID == id && rowData.Level == level)
+                levelUpRow = m_soulLevelUpTab.Table[i];
+                if (levelUpRow.ID == id && levelUpRow.Level == level)
                 {
-                    for (int j = 0; j < rowData.Profession.Length; j++)
+                    for (int j = 0; j < levelUpRow.Profession.Length; j++)
                     {
-                        if (rowData.Profession[j] == baseProfession)
+                        if (levelUpRow.Profession[j] == baseProfession)
                         {
-                            return rowData;
+                            return levelUpRow;
                         }
                     }
                 }
@@ -222,7 +222,7 @@ namespace XMainClient
             {
                 return null;
             }
-            List<XItemChangeAttr> value = new List<XItemChangeAttr>();
+            List<XItemChangeAttr> totalAttrs = new List<XItemChangeAttr>();
             DragonSoulInfo dragonSoulInfo = null;
             DragonSoulLevelUp.RowData row = null;
             uint basicTypeID = XSingleton<XAttributeMgr>.singleton.XPlayerData.BasicTypeID;
@@ -236,32 +236,32 @@ namespace XMainClient
                     {
                         for (int j = 0; j < row.Attrs.Count; j++)
                         {
-                            int num = -1;
-                            for (int k = 0; k < value.Count; k++)
+                            int existingIndex = -1;
+                            for (int k = 0; k < totalAttrs.Count; k++)
                             {
-                                if (row.Attrs[j, 0] == value[k].AttrID)
+                                if (row.Attrs[j, 0] == totalAttrs[k].AttrID)
                                 {
-                                    num = k;
+                                    existingIndex = k;
                                     break;
                                 }
                             }
                             XItemChangeAttr item = default(XItemChangeAttr);
                             item.AttrID = row.Attrs[j, 0];
-                            if (num != -1)
+                            if (existingIndex != -1)
                             {
-                                item.AttrValue = value[num].AttrValue + row.Attrs[j, 1];
-                                value[num] = item;
+                                item.AttrValue = totalAttrs[existingIndex].AttrValue + row.Attrs[j, 1];
+                                totalAttrs[existingIndex] = item;
                             }
                             else
                             {
                                 item.AttrValue = row.Attrs[j, 1];
-                                value.Add(item);
+                                totalAttrs.Add(item);
                             }
                         }
                     }
                 }
             }
-            return value;
+            return totalAttrs;
         }
         
         private List<DragonSoulSkill.RowData> m_soulSkillList = new List<DragonSoulSkill.RowData>();
@@ -300,27 +300,27 @@ namespace XMainClient
                 dragonSoulData.NextAttrValue = 0u;
                 m_dragonSouleData.Add(dragonSoulData);
             }
-            DragonSoulLevelUp.RowData levelUpRow2 = this.GetSoulLevelUpRow(info.ID, info.CurLevel + 1u, XSingleton<XAttributeMgr>.singleton.XPlayerData.BasicTypeID);
-            if (levelUpRow2 != null)
+            DragonSoulLevelUp.RowData nextLevelRow = this.GetSoulLevelUpRow(info.ID, info.CurLevel + 1u, XSingleton<XAttributeMgr>.singleton.XPlayerData.BasicTypeID);
+            if (nextLevelRow != null)
             {
-                for (int i = 0; i < levelUpRow2.Attrs.Count; i++)
+                for (int i = 0; i < nextLevelRow.Attrs.Count; i++)
                 {
-                    bool flag = false;
+                    bool attrListed = false;
                     for (int j = 0; j < m_dragonSouleData.Count; j++)
                     {
                         DragonSoulData dragonSoulData = m_dragonSouleData[j];
-                        if (dragonSoulData.AttrId == levelUpRow2.Attrs[i, 0])
+                        if (dragonSoulData.AttrId == nextLevelRow.Attrs[i, 0])
                         {
-                            flag = true;
-                            dragonSoulData.NextAttrValue = levelUpRow2.Attrs[i, 1];
+                            attrListed = true;
+                            dragonSoulData.NextAttrValue = nextLevelRow.Attrs[i, 1];
                         }
                     }
-                    if (!flag)
+                    if (!attrListed)
                     {
                         DragonSoulData dragonSoulData = new DragonSoulData();
-                        dragonSoulData.AttrId = levelUpRow2.Attrs[i, 0];
+                        dragonSoulData.AttrId = nextLevelRow.Attrs[i, 0];
                         dragonSoulData.CurAttrValue = 0u;
-                        dragonSoulData.NextAttrValue = levelUpRow2.Attrs[i, 1];
+                        dragonSoulData.NextAttrValue = nextLevelRow.Attrs[i, 1];
                         m_dragonSouleData.Add(dragonSoulData);
                     }
                 }
@@ -507,7 +507,7 @@ namespace XMainClient
 
         public List<KeyValuePair<DragonSoulInfo, uint>> GetOpenSkillList()
         {
-            List<KeyValuePair<DragonSoulInfo, uint>> list = new List<KeyValuePair<DragonSoulInfo, uint>>();
+            List<KeyValuePair<DragonSoulInfo, uint>> openSkills = new List<KeyValuePair<DragonSoulInfo, uint>>();
             for (int i = 0; i < this.SoulInfos.Count; i++)
             {
                 DragonSoulInfo dragonSoulInfo = this.SoulInfos[i];
@@ -515,56 +515,56 @@ namespace XMainClient
                 {
                     for (int j = 0; j < XDragonSpiritDocument.m_soulSkillTab.Table.Length; j++)
                     {
-                        DragonSoulSkill.RowData rowData = XDragonSpiritDocument.m_soulSkillTab.Table[j];
-                        if (rowData.ID == dragonSoulInfo.ID)
+                        DragonSoulSkill.RowData skillRow = XDragonSpiritDocument.m_soulSkillTab.Table[j];
+                        if (skillRow.ID == dragonSoulInfo.ID)
                         {
-                            if (rowData.Level > dragonSoulInfo.HistoryMaxLevel)
+                            if (skillRow.Level > dragonSoulInfo.HistoryMaxLevel)
                             {
                                 break;
                             }
-                            int num = int.Parse(rowData.UnLockedSkillOrItem[0]);
-                            int num2 = int.Parse(rowData.UnLockedSkillOrItem[2]);
-                            if (num == 1 && num2 == 2)
+                            int unlockKind = int.Parse(skillRow.UnLockedSkillOrItem[0]);
+                            int skillKind = int.Parse(skillRow.UnLockedSkillOrItem[2]);
+                            if (unlockKind == 1 && skillKind == 2)
                             {
-                                uint value = 1u;
-                                uint key = XSingleton<XCommon>.singleton.XHash(rowData.UnLockedSkillOrItem[1]);
-                                DragonSoulSkillList.RowData soulSkillInfo = this.GetSoulSkillInfo(key);
+                                uint skillCD = 1u;
+                                uint skillHash = XSingleton<XCommon>.singleton.XHash(skillRow.UnLockedSkillOrItem[1]);
+                                DragonSoulSkillList.RowData soulSkillInfo = this.GetSoulSkillInfo(skillHash);
                                 if (soulSkillInfo != null)
                                 {
-                                    value = soulSkillInfo.SkillCD;
+                                    skillCD = soulSkillInfo.SkillCD;
                                 }
-                                list.Add(new KeyValuePair<DragonSoulInfo, uint>(dragonSoulInfo, value));
+                                openSkills.Add(new KeyValuePair<DragonSoulInfo, uint>(dragonSoulInfo, skillCD));
                                 break;
                             }
                         }
                     }
                 }
             }
-            return list;
+            return openSkills;
         }
 
         private DragonSoulSkillList.RowData GetUsedSkillInfo()
         {
-            uint num = 0;
+            uint skillHash = 0;
             for (int i = 0; i < m_soulSkillTab.Table.Length; i++)
             {
-                DragonSoulSkill.RowData rowData = m_soulSkillTab.Table[i];
-                if (rowData.ID == UsedSoulId)
+                DragonSoulSkill.RowData skillRow = m_soulSkillTab.Table[i];
+                if (skillRow.ID == UsedSoulId)
                 {
-                    int num2 = int.Parse(rowData.UnLockedSkillOrItem[0]);
-                    int num3 = int.Parse(rowData.UnLockedSkillOrItem[2]);
-                    if (num2 == 1 && num3 == 2)
+                    int unlockKind = int.Parse(skillRow.UnLockedSkillOrItem[0]);
+                    int skillKind = int.Parse(skillRow.UnLockedSkillOrItem[2]);
+                    if (unlockKind == 1 && skillKind == 2)
                     {
-                        num = XSingleton<XCommon>.singleton.XHash(rowData.UnLockedSkillOrItem[1]);
+                        skillHash = XSingleton<XCommon>.singleton.XHash(skillRow.UnLockedSkillOrItem[1]);
                         break;
                     }
                 }
             }
-            if (num == 0)
+            if (skillHash == 0)
             {
                 return null;
             }
-            return GetSoulSkillInfo(num);
+            return GetSoulSkillInfo(skillHash);
         }
         private bool m_playingSkill = false;
         public bool PlayskingSkill
@@ -618,19 +618,19 @@ namespace XMainClient
                 return;
             }
             XDragonSpiritDocument doc = Doc;
-            DragonSoulSkillList.RowData rowData = doc.GetUsedSkillInfo();
-            if (rowData == null)
+            DragonSoulSkillList.RowData usedSkillRow = doc.GetUsedSkillInfo();
+            if (usedSkillRow == null)
             {
                 XSingleton<XDebug>.singleton.AddLog("cur skill is null!", null, null, null, null, null, XDebugColor.XDebug_None);
                 return;
             }
             if (bPlaying)
             {
-                doc.StartPlaySkill(rowData, entity);
+                doc.StartPlaySkill(usedSkillRow, entity);
             }
             else
             {
-                doc.StopPlaySkill(rowData, entity);
+                doc.StopPlaySkill(usedSkillRow, entity);
             }
         }
         public void StartPlaySkill(DragonSoulSkillList.RowData skillRow, XEntity entity)
