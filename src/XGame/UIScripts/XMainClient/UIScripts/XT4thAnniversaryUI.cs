@@ -97,15 +97,15 @@ namespace XMainClient.UI
 			{
 			if (XRechargeDocument.IsExPackageUsed)
 			{
-				IXUILabelSymbol component = base.uiBehaviour.m_leftgetbtnLabel.gameObject.transform.GetComponent("XUILabelSymbol") as IXUILabelSymbol;
-				component.InputText = diamond_num.ToString() + XLabelSymbolHelper.FormatSmallIcon(9) + "+\n" + diamond_num.ToString() + "[FFE96B]" + XStringDefineProxy.GetString("POINT") + "[-]";
+				IXUILabelSymbol leftGetBtnSymbol = base.uiBehaviour.m_leftgetbtnLabel.gameObject.transform.GetComponent("XUILabelSymbol") as IXUILabelSymbol;
+				leftGetBtnSymbol.InputText = diamond_num.ToString() + XLabelSymbolHelper.FormatSmallIcon(9) + "+\n" + diamond_num.ToString() + "[FFE96B]" + XStringDefineProxy.GetString("POINT") + "[-]";
 				XRechargeDocument.ExPackageInfo mExPackageInfo = XDocuments.GetSpecificDocument<XRechargeDocument>(XRechargeDocument.uuID).mExPackageInfo;
-				IXUILabel component2 = base.uiBehaviour.m_integral.transform.Find("num").GetComponent<IXUILabel>();
-				component2.SetText(mExPackageInfo.weekPoint.ToString());
-				IXUILabel component3 = base.uiBehaviour.m_integral.transform.Find("integral").GetComponent<IXUILabel>();
-				component3.SetText(XSingleton<XStringTable>.singleton.GetString("OM_Current_Ex_Package_Point_Desc_Head"));
-				IXUILabel component4 = base.uiBehaviour.m_integral.transform.Find("tips").GetComponent<IXUILabel>();
-				component4.SetText(XSingleton<XStringTable>.singleton.GetString("OM_Current_Ex_Package_Point_Desc_Tail"));
+				IXUILabel weekPointLabel = base.uiBehaviour.m_integral.transform.Find("num").GetComponent<IXUILabel>();
+				weekPointLabel.SetText(mExPackageInfo.weekPoint.ToString());
+				IXUILabel pointDescHeadLabel = base.uiBehaviour.m_integral.transform.Find("integral").GetComponent<IXUILabel>();
+				pointDescHeadLabel.SetText(XSingleton<XStringTable>.singleton.GetString("OM_Current_Ex_Package_Point_Desc_Head"));
+				IXUILabel pointDescTailLabel = base.uiBehaviour.m_integral.transform.Find("tips").GetComponent<IXUILabel>();
+				pointDescTailLabel.SetText(XSingleton<XStringTable>.singleton.GetString("OM_Current_Ex_Package_Point_Desc_Tail"));
 			}
 			else
 			{
@@ -214,21 +214,21 @@ namespace XMainClient.UI
 		{
 			if (!IFix.WrappersManagerImpl.IsPatched(12351))
 			{
-			uint num = oRes.reward ^ To_reward;
+			uint newRewardBits = oRes.reward ^ To_reward;
 			SeqList<int> sequence4List = XSingleton<XGlobalConfig>.singleton.GetSequence4List("AYiXia_BigReward", true);
 			for (int i = 0; i < sequence4List.Count; i++)
 			{
-				if ((1 << i & num) > 0u)
+				if ((1 << i & newRewardBits) > 0u)
 				{
 					base.uiBehaviour.m_Result.gameObject.SetActive(true);
-					Transform transform = base.uiBehaviour.m_Result.Find("ResultTpl/ItemTpl");
-					XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(transform.gameObject, sequence4List[i, 0], sequence4List[i, 1], false);
+					Transform itemTpl = base.uiBehaviour.m_Result.Find("ResultTpl/ItemTpl");
+					XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(itemTpl.gameObject, sequence4List[i, 0], sequence4List[i, 1], false);
 					ItemList.RowData itemConf = XBagDocument.GetItemConf(sequence4List[i, 0]);
-					IXUILabel component = transform.Find("Name").GetComponent("XUILabel") as IXUILabel;
-					component.SetText(itemConf.ItemName[0]);
-					IXUISprite component2 = transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-					component2.ID = (ulong)((long)sequence4List[i, 0]);
-					component2.RegisterSpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick);
+					IXUILabel nameLabel = itemTpl.Find("Name").GetComponent("XUILabel") as IXUILabel;
+					nameLabel.SetText(itemConf.ItemName[0]);
+					IXUISprite iconSprite = itemTpl.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+					iconSprite.ID = (ulong)((long)sequence4List[i, 0]);
+					iconSprite.RegisterSpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick);
 					break;
 				}
 			}
@@ -259,35 +259,35 @@ namespace XMainClient.UI
 			SeqList<int> sequence4List = XSingleton<XGlobalConfig>.singleton.GetSequence4List("AYiXia_BigReward", false);
 			for (int i = 0; i < 4; i++)
 			{
-				Transform transform = base.uiBehaviour.m_leftGird.Find("icon" + (i + 1).ToString());
-				XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(transform.gameObject, sequence3List[i, 0], sequence3List[i, 1], false);
-				IXUISprite component = transform.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-				component.ID = (ulong)((long)sequence3List[i, 0]);
-				component.RegisterSpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick);
+				Transform dailyGiftItem = base.uiBehaviour.m_leftGird.Find("icon" + (i + 1).ToString());
+				XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(dailyGiftItem.gameObject, sequence3List[i, 0], sequence3List[i, 1], false);
+				IXUISprite dailyGiftIcon = dailyGiftItem.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+				dailyGiftIcon.ID = (ulong)((long)sequence3List[i, 0]);
+				dailyGiftIcon.RegisterSpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick);
 			}
 			for (int j = 0; j < sequence4List.Count; j++)
 			{
-				Transform transform2 = base.uiBehaviour.m_rightGird.Find("icon" + (j + 1).ToString());
-				XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(transform2.gameObject, sequence4List[j, 0], sequence4List[j, 1], false);
-				IXUISprite component2 = transform2.Find("Icon").GetComponent("XUISprite") as IXUISprite;
-				component2.ID = (ulong)((long)sequence4List[j, 0]);
-				component2.RegisterSpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick);
+				Transform bigRewardItem = base.uiBehaviour.m_rightGird.Find("icon" + (j + 1).ToString());
+				XSingleton<XItemDrawerMgr>.singleton.normalItemDrawer.DrawItem(bigRewardItem.gameObject, sequence4List[j, 0], sequence4List[j, 1], false);
+				IXUISprite bigRewardIcon = bigRewardItem.Find("Icon").GetComponent("XUISprite") as IXUISprite;
+				bigRewardIcon.ID = (ulong)((long)sequence4List[j, 0]);
+				bigRewardIcon.RegisterSpriteClickEventHandler(XSingleton<UiUtility>.singleton.OnItemClick);
 				if ((1 << j & oRes.reward) > 0u)
 				{
 					this.HAVGET++;
 				}
-				transform2.Find("ylq").gameObject.SetActive((1 << j & oRes.reward) > 0u);
+				bigRewardItem.Find("ylq").gameObject.SetActive((1 << j & oRes.reward) > 0u);
 			}
-			int @int = XSingleton<XGlobalConfig>.singleton.GetInt("AYiXia_BuyLimitTimes");
-			int int2 = XSingleton<XGlobalConfig>.singleton.GetInt("AYiXia_BuyRewardSatiety");
+			int buyLimitTimes = XSingleton<XGlobalConfig>.singleton.GetInt("AYiXia_BuyLimitTimes");
+			int satietyNeeded = XSingleton<XGlobalConfig>.singleton.GetInt("AYiXia_BuyRewardSatiety");
 			base.uiBehaviour.time_Label.SetText(XStringDefineProxy.GetString("AYiXia_Time"));
-			base.uiBehaviour.m_leftgetbtn.SetEnable((long)(@int - oRes.purchtimes) >= 1L && (long)((ulong)oRes.satiety) < (long)((ulong)int2), false);
+			base.uiBehaviour.m_leftgetbtn.SetEnable(buyLimitTimes - oRes.purchtimes >= 1L && (long)((ulong)oRes.satiety) < (long)((ulong)satietyNeeded), false);
 			base.uiBehaviour.m_leftgetbtn.RegisterClickEventHandler(OnClickRecharge);
-			base.uiBehaviour.m_ProgBarNum.SetText(oRes.satiety.ToString() + "/" + int2.ToString());
-			float value = (float)oRes.satiety / int2;
-			base.uiBehaviour.m_ProgBar.value = value;
-			base.uiBehaviour.m_ProgBar.gameObject.SetActive((long)((ulong)oRes.satiety) < (long)((ulong)int2));
-			base.uiBehaviour.m_Rightgetbtn.gameObject.SetActive((long)((ulong)oRes.satiety) >= (long)((ulong)int2));
+			base.uiBehaviour.m_ProgBarNum.SetText(oRes.satiety.ToString() + "/" + satietyNeeded.ToString());
+			float satietyProgress = (float)oRes.satiety / satietyNeeded;
+			base.uiBehaviour.m_ProgBar.value = satietyProgress;
+			base.uiBehaviour.m_ProgBar.gameObject.SetActive((long)((ulong)oRes.satiety) < (long)((ulong)satietyNeeded));
+			base.uiBehaviour.m_Rightgetbtn.gameObject.SetActive((long)((ulong)oRes.satiety) >= (long)((ulong)satietyNeeded));
 			List<int> intList = XSingleton<XGlobalConfig>.singleton.GetIntList("AYiXia_DiamondConsume");
 			if (oRes.isget)
 			{
