@@ -10,20 +10,17 @@ namespace XMainClient
 	{
 		public static void OnReply(GuildFishBuffArg oArg, GuildFishRes oRes)
 		{
-			bool flag = oRes.result != ErrorCode.ERR_SUCCESS;
-			if (flag)
+			if (oRes.result != ErrorCode.ERR_SUCCESS)
 			{
 				XSingleton<UiUtility>.singleton.ShowSystemTip(oRes.result, "fece00");
-				bool flag2 = DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.IsVisible();
-				if (flag2)
+				if (DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.IsVisible())
 				{
 					DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.ProcessBuff();
 				}
 			}
 			else
 			{
-				bool flag3 = oRes.buff.bufftype != GuildFishBuffType.GuildBuffNone;
-				if (flag3)
+				if (oRes.buff.bufftype != GuildFishBuffType.GuildBuffNone)
 				{
 					XGuildFishingDocument specificDocument = XDocuments.GetSpecificDocument<XGuildFishingDocument>(XGuildFishingDocument.uuID);
 					specificDocument.SelfGuildFishInfo = null;
@@ -31,8 +28,7 @@ namespace XMainClient
 				}
 				else
 				{
-					bool flag4 = DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.IsVisible();
-					if (flag4)
+					if (DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.IsVisible())
 					{
 						DlgBase<GuildFishingDlg, GuildFishingBehaviour>.singleton.ProcessBuff();
 					}
