@@ -12,28 +12,24 @@ namespace XMainClient
 		{
 			XGachaDocument specificDocument = XDocuments.GetSpecificDocument<XGachaDocument>(XGachaDocument.uuID);
 			specificDocument.ShowGachaResultFrame = false;
-			bool flag = oRes == null;
-			if (flag)
+			if (oRes == null)
 			{
 				XSingleton<UiUtility>.singleton.ShowSystemTip(ErrorCode.ERR_FAILED, "fece00");
 			}
 			else
 			{
-				bool flag2 = oRes.error == ErrorCode.ERR_INVALID_REQUEST;
-				if (flag2)
+				if (oRes.error == ErrorCode.ERR_INVALID_REQUEST)
 				{
 					string fullName = MethodBase.GetCurrentMethod().ReflectedType.FullName;
 					XSingleton<UiUtility>.singleton.OnGetInvalidRequest(fullName);
 				}
 				else
 				{
-					bool flag3 = oRes.error == ErrorCode.ERR_SUCCESS;
-					if (flag3)
+					if (oRes.error == ErrorCode.ERR_SUCCESS)
 					{
 						specificDocument.SetGachaData(oRes.gachainfo);
 						XDocuments.GetSpecificDocument<XShowGetItemDocument>(XShowGetItemDocument.uuID).ClearItemQueue();
-						bool flag4 = oRes.rewards.Count != 0;
-						if (flag4)
+						if (oRes.rewards.Count != 0)
 						{
 							specificDocument.SetGachaResultData(oRes.rewards);
 						}
