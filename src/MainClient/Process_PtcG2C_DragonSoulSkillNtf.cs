@@ -9,15 +9,14 @@ namespace XMainClient
         public static void Process(PtcG2C_DragonSoulSkillNtf roPtc)
 		{
 			XEntity entity = XSingleton<XEntityMgr>.singleton.GetEntity(roPtc.Data.roleid);
-			bool flag = entity == null || !entity.IsVisible || !entity.IsInnerCamera;
-			if (!flag)
+			bool notInView = entity == null || !entity.IsVisible || !entity.IsInnerCamera;
+			if (!notInView)
 			{
-				bool flag2 = entity is XRole;
-				if (flag2)
+				if (entity is XRole)
 				{
 					DragonSoulSkillList.RowData soulSkillInfo = XDragonSpiritDocument.Doc.GetSoulSkillInfo(roPtc.Data.skillhash);
-					bool flag3 = soulSkillInfo == null;
-					if (!flag3)
+					bool noSkillInfo = soulSkillInfo == null;
+					if (!noSkillInfo)
 					{
 						(entity as XRole).PlayGotDragonSoulBuffEffect(soulSkillInfo.Effect);
 						bool isPlayer = entity.IsPlayer;
