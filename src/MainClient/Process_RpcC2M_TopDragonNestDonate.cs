@@ -10,8 +10,7 @@ namespace XMainClient
 		public static void OnReply(TopDragonNestDonateArg oArg, TopDragonNestDonateRes oRes)
 		{
 			XDragonNestDocument specificDocument = XDocuments.GetSpecificDocument<XDragonNestDocument>(XDragonNestDocument.uuID);
-			bool flag = specificDocument != null;
-			if (flag)
+			if (specificDocument != null)
 			{
 				specificDocument.TopDNInfoReply(oArg, oRes);
 			}

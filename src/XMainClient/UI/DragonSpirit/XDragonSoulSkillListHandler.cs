@@ -98,23 +98,23 @@ namespace XMainClient
 			this.m_tplPool.ActualReturnAll(false);
 			this.m_uiList.Refresh();
 			IXUISprite closedSpr = this.m_closedSpr;
-			int num;
+			int shownSlots;
 			if (openSkillList.Count == 0)
 			{
-				num = 1;
+				shownSlots = 1;
 			}
 			else
 			{
-				num = openSkillList.Count;
+				shownSlots = openSkillList.Count;
 			}
-			closedSpr.spriteWidth = num * this.m_tplPool.TplWidth;
+			closedSpr.spriteWidth = shownSlots * this.m_tplPool.TplWidth;
 			XSingleton<XTimerMgr>.singleton.KillTimer(this.m_token);
 			this.m_token = XSingleton<XTimerMgr>.singleton.SetTimer(0f, new XTimerMgr.ElapsedEventHandler(this.UpdateCd), null);
 		}
 
 		private void UpdateCd(object o)
 		{
-			int num = 0;
+			int cooling = 0;
 			for (int i = 0; i < this.m_cdSprList.Count; i++)
 			{
 				uint value = this.m_cdSprList[i].Value;
@@ -131,10 +131,10 @@ namespace XMainClient
 					{
 						key.transform.parent.Find("Select").gameObject.SetActive(true);
 					}
-					num++;
+					cooling++;
 				}
 			}
-			if (num > 0)
+			if (cooling > 0)
 			{
 				this.m_token = XSingleton<XTimerMgr>.singleton.SetTimer(1f, new XTimerMgr.ElapsedEventHandler(this.UpdateCd), null);
 			}
@@ -142,16 +142,16 @@ namespace XMainClient
 
 		private void PlaySkill(IXUISprite spr)
 		{
-			uint num = (uint)spr.ID / 100U;
-			DragonSoulInfo soulInfo = this.m_doc.GetSoulInfo(num);
+			uint soulID = (uint)spr.ID / 100U;
+			DragonSoulInfo soulInfo = this.m_doc.GetSoulInfo(soulID);
 			if (soulInfo == null)
 			{
 				return;
 			}
 			if (soulInfo.CdTime > 0U)
 			{
-				int num2 = (int)spr.ID % 100;
-				string text = XSingleton<UiUtility>.singleton.TimeDuarationFormatString((int)this.m_cdSprList[num2].Value, 5);
+				int cdIndex = (int)spr.ID % 100;
+				string text = XSingleton<UiUtility>.singleton.TimeDuarationFormatString((int)this.m_cdSprList[cdIndex].Value, 5);
 				XSingleton<UiUtility>.singleton.ShowSystemTip(string.Format(XSingleton<XStringTable>.singleton.GetString("ThisDragonSoulSkillIsCD"), text), "fece00");
 				return;
 			}
@@ -173,7 +173,7 @@ namespace XMainClient
 				XSingleton<UiUtility>.singleton.ShowSystemTip(XSingleton<XStringTable>.singleton.GetString("OnlyNormalStatusCanPlayDragonSoulSkill"), "fece00");
 				return;
 			}
-			this.m_doc.UsedSoulId = num;
+			this.m_doc.UsedSoulId = soulID;
 			XDragonSpiritDocument.Doc.ReqStartPlayDrgonSoulSkill();
 			this.SetVisible(false);
 		}

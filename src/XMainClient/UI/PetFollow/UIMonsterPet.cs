@@ -34,8 +34,8 @@ namespace XMainClient
             this.m_CloseBtn = (base.transform.Find("Close").GetComponent("XUISprite") as IXUISprite);
             this.m_HelpBtn = (base.transform.Find("Help").GetComponent("XUISprite") as IXUISprite);
             Transform transform = base.transform.Find("GroupInfo");
-            Transform transform2 = transform.Find("Menu/TabTpl");
-            this.m_tabPool.SetupPool(transform2.parent.gameObject, transform2.gameObject, 6u, false);
+            Transform tabTpl = transform.Find("Menu/TabTpl");
+            this.m_tabPool.SetupPool(tabTpl.parent.gameObject, tabTpl.gameObject, 6u, false);
             this.m_TipsBtn = (transform.Find("Process/Help").GetComponent("XUISprite") as IXUISprite);
             this.m_TipsPanelObj = transform.Find("Process/Panel").gameObject;
             this.m_TipsLabel = (transform.Find("Process/Panel/Content").GetComponent("XUILabel") as IXUILabel);

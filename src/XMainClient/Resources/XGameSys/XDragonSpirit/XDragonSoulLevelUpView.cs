@@ -560,8 +560,7 @@ namespace XMainClient
             {
                 return true;
             }
-            int flag = (int)btn.ID;
-            switch (flag)
+            switch ((int)btn.ID)
             {
                 case 1:
                     m_doc.ReqDragonSouleActiveOrLevelUp(DragonSoulReqEnum.LevelUpMany);
