@@ -635,12 +635,12 @@ namespace XMainClient
             if (baseInfo != null)
             {
                 List<uint> rewadList = baseInfo.master_item_give_level;
-                uint time = baseInfo.allstarcount;
+                uint allStars = baseInfo.allstarcount;
                 FollowerMaster.RowData[] masterList = GetMasterTable();
                 bool rewardReady = false;
                 for (int i = 0; i < masterList.Length; i++)
                 {
-                    rewardReady = (!rewadList.Contains(masterList[i].level) && (masterList[i].needstar <= time));
+                    rewardReady = (!rewadList.Contains(masterList[i].level) && (masterList[i].needstar <= allStars));
                     if (rewardReady)
                     {
                         XSingleton<XGameSysMgr>.singleton.SetSysRedPointState(XSysDefine.XSys_MonsterPet, rewardReady);
