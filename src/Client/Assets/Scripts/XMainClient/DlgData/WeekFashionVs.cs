@@ -327,22 +327,10 @@ namespace XMainClient.UI
 					leftdummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonRoleDummy(m_dummPool, data.unit, panel.snap, leftdummy);
 
 					XSpriteSystemDocument spritedoc = XDocuments.GetSpecificDocument<XSpriteSystemDocument>(XSpriteSystemDocument.uuID);
-					if (data.unit.sprites!=null&&data.unit.sprites.Count>0)
+					var item1 = data.unit.sprites!=null&&data.unit.sprites.Count>0 ? spritedoc._SpriteTable.GetBySpriteID(data.unit.sprites[0].SpriteID) : null;
+					if (item1!=null)
 					{
-						var item1 = spritedoc._SpriteTable.GetBySpriteID(data.unit.sprites[0].SpriteID);
-
-						if (item1!=null)
-						{
-							lspritedummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(m_dummPool, item1.SpriteModelID, m_uiBehaviour.left.spritesnap, lspritedummy);
-						}
-						else
-						{
-							if (lspritedummy!=null)
-							{
-								XSingleton<X3DAvatarMgr>.singleton.DestroyDummy(m_dummPool, lspritedummy);
-								lspritedummy = null;
-							}
-						}
+						lspritedummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(m_dummPool, item1.SpriteModelID, m_uiBehaviour.left.spritesnap, lspritedummy);
 					}
 					else if (lspritedummy != null)
 					{
@@ -355,22 +343,10 @@ namespace XMainClient.UI
 				{
 					rightdummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonRoleDummy(m_dummPool, data.unit, panel.snap, rightdummy);
 					XSpriteSystemDocument spritedoc1 = XDocuments.GetSpecificDocument<XSpriteSystemDocument>(XSpriteSystemDocument.uuID);
-					if (data.unit.sprites != null && data.unit.sprites.Count > 0)
+					var item1 = data.unit.sprites != null && data.unit.sprites.Count > 0 ? spritedoc1._SpriteTable.GetBySpriteID(data.unit.sprites[0].SpriteID) : null;
+					if (item1 != null)
 					{
-						var item1 = spritedoc1._SpriteTable.GetBySpriteID(data.unit.sprites[0].SpriteID);
-
-						if (item1 != null)
-						{
-							rspritedummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(m_dummPool, item1.SpriteModelID, m_uiBehaviour.right.spritesnap, rspritedummy);
-						}
-						else
-						{
-							if (rspritedummy != null)
-							{
-								XSingleton<X3DAvatarMgr>.singleton.DestroyDummy(m_dummPool, rspritedummy);
-								rspritedummy = null;
-							}
-						}
+						rspritedummy = XSingleton<X3DAvatarMgr>.singleton.CreateCommonEntityDummy(m_dummPool, item1.SpriteModelID, m_uiBehaviour.right.spritesnap, rspritedummy);
 					}
 					else if (rspritedummy != null)
 					{
